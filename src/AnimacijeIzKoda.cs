@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AnimacijeIzKoda : MonoBehaviour {
+
+	void Start () {}
+	
+	void Update () {}
+}

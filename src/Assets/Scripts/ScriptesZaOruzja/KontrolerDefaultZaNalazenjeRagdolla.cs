@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class KontrolerDefaultZaNalazenjeRagdolla : MonoBehaviour {
+
+///Inspector:
+  public Transform Ragdoll;
+
+} //class

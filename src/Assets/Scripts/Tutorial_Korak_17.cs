@@ -1,0 +1,113 @@
+using UnityEngine;
+using System.Collections;
+
+public class Tutorial_Korak_17 : MonoBehaviour
+{
+	
+	
+	public Transform dijamanti_interfejs;
+	
+	public Transform Tabla;
+	
+	public Transform Strelica;
+	
+	public Transform[] kolajderi_koji_brane_klikove;
+	
+	public Transform item;
+	
+	public bool setovan_item;
+	
+	private bool sklanja_tablu;
+	
+	
+	
+	
+	
+	
+	private void OnEnable()
+	{
+		
+		Tabla.animation["TablaTut"].time = 0;
+		Tabla.animation["TablaTut"].speed = 1;
+		
+		
+		Postavi_Tablu_Na_Mesto ();
+	}
+	
+	
+	private void Update ()
+	{
+	
+		if(setovan_item)
+		{
+			Strelica.transform.position = item.transform.position;
+		}
+	
+	}
+	
+	
+	
+	
+	
+	private void Postavi_Tablu_Na_Mesto()
+	{
+		Tabla.transform.position = new Vector3 (0, dijamanti_interfejs.transform.position.y - 7, dijamanti_interfejs.transform.position.z);
+	
+	
+	
+		kolajderi_koji_brane_klikove[0].transform.position = new Vector3 (-13.75f, dijamanti_interfejs.transform.position.y, -98);
+		
+	
+		kolajderi_koji_brane_klikove[1].transform.localPosition = new Vector3 (40,0,0);
+		
+	}
+	
+	
+	
+	private void Skloni_Tablu_Posle(int sekunde)
+	{
+		if(!sklanja_tablu)
+		{
+			StartCoroutine("SkloniTablu",sekunde);
+		}
+	}
+	
+	
+	
+	private IEnumerator SkloniTablu(int sekunde)
+	{
+		
+		sklanja_tablu = true;
+		
+		yield return new WaitForSeconds(sekunde);
+		
+		
+		
+		Tabla.animation["TablaTut"].time = Tabla.animation["TablaTut"].length;
+		Tabla.animation["TablaTut"].speed = -1;
+		Tabla.animation.Play ();
+		yield return new WaitForSeconds(Tabla.animation["TablaTut"].length);
+		
+		Tabla.animation["TablaTut"].time = 0;
+		Tabla.animation["TablaTut"].speed = 1;
+		
+		Tabla.gameObject.SetActive(false);
+		
+		
+		yield return new WaitForSeconds(4);
+		
+		
+		
+		
+		sklanja_tablu = false;
+		
+		Strelica.gameObject.SetActive(false);
+		
+		Tabla.gameObject.SetActive(true);
+		
+		Strelica.gameObject.SetActive(true);
+		
+	}
+	
+	
+}

@@ -1,0 +1,93 @@
+using UnityEngine;
+using System.Collections;
+
+public class Tutorial_Korak_3 : MonoBehaviour
+{
+	
+	
+	public Transform dijamanti_interfejs;
+	
+	public Transform Tabla;
+	
+	public Transform Strelica;
+	
+	public Transform[] kolajderi_koji_brane_klikove;
+	
+	
+	private bool sklanja_tablu;
+	
+	private void OnEnable()
+	{
+		Postavi_Tablu_Na_Mesto ();
+	}
+	
+	
+	private void Update ()
+	{
+	
+	
+	}
+	
+	
+	
+	
+	
+	private void Postavi_Tablu_Na_Mesto()
+	{
+		Tabla.transform.position = new Vector3 (0, dijamanti_interfejs.transform.position.y - 7, dijamanti_interfejs.transform.position.z);
+	
+		kolajderi_koji_brane_klikove[0].transform.position = new Vector3 (0, dijamanti_interfejs.transform.position.y, -98);
+		
+		Strelica.transform.position = new Vector3 (dijamanti_interfejs.transform.position.x + 16, dijamanti_interfejs.transform.position.y -14, dijamanti_interfejs.transform.position.z);
+		
+	}
+	
+	
+	
+	private void Skloni_Tablu_Posle(int sekunde)
+	{
+		if(!sklanja_tablu)
+		{
+			StartCoroutine("SkloniTablu",sekunde);
+		}
+	}
+	
+	
+	
+	private IEnumerator SkloniTablu(int sekunde)
+	{
+		
+		sklanja_tablu = true;
+		
+		yield return new WaitForSeconds(sekunde);
+		
+		
+		
+		Tabla.animation["TablaTut"].time = Tabla.animation["TablaTut"].length;
+		Tabla.animation["TablaTut"].speed = -1;
+		Tabla.animation.Play ();
+		yield return new WaitForSeconds(Tabla.animation["TablaTut"].length);
+		
+		Tabla.animation["TablaTut"].time = 0;
+		Tabla.animation["TablaTut"].speed = 1;
+		
+		Tabla.gameObject.SetActive(false);
+		
+		
+		yield return new WaitForSeconds(4);
+		
+		
+		
+		
+		sklanja_tablu = false;
+		
+		Strelica.GetChild(0).gameObject.SetActive(false);
+		
+		Tabla.gameObject.SetActive(true);
+		
+		Strelica.GetChild(0).gameObject.SetActive(true);
+		
+	}
+	
+	
+}

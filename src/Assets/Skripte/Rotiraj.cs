@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Rotiraj : MonoBehaviour {
+
+	
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		transform.Rotate(0, 0, 5.0f);
+		
+	}
+}

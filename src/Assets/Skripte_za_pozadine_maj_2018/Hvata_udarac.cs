@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class HvataUdarac : MonoBehaviour {
+
+    void Start () {
+		
+	}
+
+
+    void Update () {
+		
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+
+public class Skripta_za_treperenje_zvezdica : MonoBehaviour {
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class IskljuciSe : MonoBehaviour {
+	
+	public void Iskljuci_Se()
+	{
+		gameObject.SetActive(false);
+	}
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Zvuk_steampunk : MonoBehaviour {
+
+    void Start(){}
+
+    void Update(){}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[AddComponentMenu("Rendering/SetRenderQueue")]
+public class SetRenderQueue : MonoBehaviour
+{
+	[SerializeField]
+	protected int[] m_queues = new int[] { 3000 };
+	
+	private void OnEnable()
+	{		
+		Material[] materials = renderer.materials;
+		for (var i = 0; i < materials.Length && i < m_queues.Length; ++i) 
+		{
+			materials[i].renderQueue = m_queues[i];
+		}
+	}
+}
