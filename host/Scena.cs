@@ -1,0 +1,162 @@
+// The scene kit: what the Unity editor's scene files held, written as code. Objects, their
+// components and the fields the inspector set. Art is absent: an inspector field that points at
+// scenery the game only shows, hides, moves or animates gets a plain object of its own (named after
+// the field, under the object that holds it), and a field that points at one of the scene's central
+// objects is set to it by name, as the scene author wired it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace Host
+{
+	public static class Scena
+	{
+		// Central objects by the names that inspector fields give them.
+		static readonly Dictionary<string, GameObject> shared = new Dictionary<string, GameObject>();
+		// Where placeholder buttons go on the screen, one free spot each.
+		static int buttonSlot;
+
+		// Every clip that the scene does not list is this long (seconds of game time).
+		public const float ClipLength = 0.5f;
+
+		public static void Begin() { shared.Clear(); buttonSlot = 0; }
+
+		static string Key(string name) { return name.Replace("_", "").ToLowerInvariant(); }
+
+		// A central object, known to inspector fields under these names.
+		public static GameObject Shared(GameObject go, params string[] names)
+		{
+			shared[Key(go.name)] = go;
+			foreach (var n in names) shared[Key(n)] = go;
+			return go;
+		}
+
+		public static GameObject Obj(string name, Transform parent = null, bool active = true)
+		{
+			var go = new GameObject(name);
+			if (parent != null) Engine.SetParent(go.transform, parent);
+			go.SetActive(active);
+			return go;
+		}
+
+		public static GameObject Obj(string name, Transform parent, float x, float y, float z, bool active = true)
+		{
+			var go = Obj(name, parent, active);
+			go.transform.localPosition = new Vector3(x, y, z);
+			return go;
+		}
+
+		// A clickable object: a box collider of that size.
+		public static GameObject Button(string name, Transform parent, float x, float y, float z, float w = 1f, float h = 1f, bool active = true)
+		{
+			var go = Obj(name, parent, x, y, z, active);
+			go.AddComponent<BoxCollider>().size = new Vector3(w, h, 1f);
+			return go;
+		}
+
+		public static T Add<T>(this GameObject go) where T : Component { return go.AddComponent<T>(); }
+
+		public static TextMesh Text(string name, Transform parent, string text = "")
+		{
+			var t = Obj(name, parent).AddComponent<TextMesh>();
+			t.text = text;
+			return t;
+		}
+
+		public static EasyFontTextMesh EasyText(string name, Transform parent, string text = "")
+		{
+			var t = Obj(name, parent).AddComponent<EasyFontTextMesh>();
+			t.Text = text;
+			return t;
+		}
+
+		public static AudioSource Sound(GameObject go, float length)
+		{
+			var a = go.AddComponent<AudioSource>();
+			a.clip = new AudioClip { name = go.name, length = length };
+			return a;
+		}
+
+		public static GameObject Child(GameObject go, int index) { return go.transform.GetChild(index).gameObject; }
+
+		// -------------------------------------------------------------- the inspector's remaining fields
+		// Sets what the scene builder left unset: central objects by name, other scripts of the scene by
+		// type, and plain objects for scenery; every object gets an Animation for its clips.
+		public static void Finish(IEnumerable<GameObject> roots)
+		{
+			var all = new List<GameObject>();
+			foreach (var r in roots) r.transform.Walk(t => all.Add(t.gameObject));
+			var scripts = all.SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
+			foreach (var mb in scripts) FillFields(mb, scripts);
+			foreach (var r in roots) r.transform.Walk(t => { if (t.GetComponent<Animation>() == null) t.gameObject.AddComponent<Animation>(); });
+		}
+
+		static void FillFields(MonoBehaviour mb, List<MonoBehaviour> scripts)
+		{
+			for (Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsStatic || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+					if (!typeof(Object).IsAssignableFrom(f.FieldType)) continue;
+					var current = f.GetValue(mb) as Object;
+					if (current != null) continue;
+					var value = Resolve(mb, f, scripts);
+					if (value != null) f.SetValue(mb, value);
+				}
+		}
+
+		static Object Resolve(MonoBehaviour mb, FieldInfo f, List<MonoBehaviour> scripts)
+		{
+			Type type = f.FieldType;
+			GameObject named;
+			if (shared.TryGetValue(Key(f.Name), out named))
+			{
+				if (type == typeof(GameObject)) return named;
+				var c = named.GetComponent(type);
+				if (c != null) return c;
+			}
+			if (typeof(MonoBehaviour).IsAssignableFrom(type) && type != typeof(EasyFontTextMesh))
+				return scripts.FirstOrDefault(s => type.IsInstanceOfType(s) && s.gameObject.activeSelf && !Engine.IsPrefab(s.gameObject));
+			return Placeholder(mb.transform, f.Name, type);
+		}
+
+		// Plain scenery for a field: a button (collider at a spot of its own) for fields named dugme*,
+		// an inactive object for the rest, with the component the field's type asks for.
+		public static Object Placeholder(Transform owner, string fieldName, Type type)
+		{
+			bool button = fieldName.ToLowerInvariant().StartsWith("dugme") && (type == typeof(Transform) || type == typeof(GameObject));
+			if (type == typeof(Material)) return new Material { name = fieldName };
+			if (type == typeof(AudioClip)) return new AudioClip { name = fieldName, length = 1f };
+			if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D { name = fieldName };
+			if (type == typeof(TextAsset)) return null;
+			if (typeof(MonoBehaviour).IsAssignableFrom(type) && type != typeof(EasyFontTextMesh)) return null;
+			var go = Obj(fieldName, owner, !button ? false : true);
+			if (button)
+			{
+				// The camera looks along +z from (0, 0, -150) over 71 x 40 units: a spot 2 units apart each.
+				int slot = buttonSlot++;
+				go.transform.position = new Vector3(-29f + 2f * (slot % 30), 17f - 2f * ((slot / 30) % 18), -110f);
+				go.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 1f);
+			}
+			if (type == typeof(GameObject)) return go;
+			if (type == typeof(Transform)) return go.transform;
+			if (type == typeof(Collider)) { var b = go.AddComponent<BoxCollider>(); b.size = Vector3.zero; return b; }
+			if (type == typeof(AudioSource)) return Sound(go, 1f);
+			if (type == typeof(Renderer)) return go.AddComponent<SpriteRenderer>();
+			if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) return go.AddComponent(type);
+			return go;
+		}
+
+		// Sets an array field of a script by name (the inspector's lists).
+		public static void Set(Component c, string field, object value)
+		{
+			var f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (f == null) throw new ArgumentException(c.GetType().Name + " has no field " + field);
+			f.SetValue(c, value);
+		}
+	}
+}

@@ -1,0 +1,37 @@
+// The player's side of the tests: launches the game through the host, in a folder of its own.
+using System;
+using System.IO;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	public static class Igrac
+	{
+		static string folder;
+
+		// A first launch: no saved data.
+		public static void Novo()
+		{
+			folder = Path.Combine(Path.GetTempPath(), "btd-tests", Guid.NewGuid().ToString("N"));
+			Igra.Launch(folder);
+		}
+
+		// The next launch, with what the last one saved.
+		public static void Ponovo()
+		{
+			PlayerPrefs.Save();
+			Igra.Launch(folder);
+		}
+
+		public static void Do(params string[] commands)
+		{
+			foreach (var c in commands) Igra.Do(c);
+		}
+
+		public static T Nadji<T>(string name) where T : Component { return Igra.Find(name).GetComponent<T>(); }
+	}
+}
