@@ -10,7 +10,7 @@ namespace Host
 	public static partial class Scena1
 	{
 		// The objects that the areas' builders reach for.
-		public static GameObject Kamera, UI, Dijalozi, Komunikacija, Podesavanja, Zvuk, Health, Oruzja, Holder,
+		public static GameObject Kamera, UI, Dijalozi, Komunikacija, Podesavanja, Zvuk, Health, GlavnaOruzja, Holder,
 			Likovi, Soba, Patos, Plafon, Misije, Leveli, Tekstovi, Meni, Interfejs, HUD, Tutorial, Dragger;
 		public static KontrolerHealth KontrolerHealth;
 		static readonly Dictionary<string, List<GameObject>> holderi = new Dictionary<string, List<GameObject>>();
@@ -60,14 +60,16 @@ namespace Host
 			OruzjaBuild();
 			SobaBuild();
 			Misije = Scena.Shared(Koren("Misije_Glavna", 0f, 0f, 0f, false), "Misije_Glavni_Kontroler", "Misije");
-			Misije.Add<Misije_Glavna>().opisi = MisijeOpisi();
+			var misije = Misije.Add<Misije_Glavna>();
+			misije.opisi = MisijeOpisi();
 			Leveli = Scena.Shared(Koren("Leveli_Glavna"));
 			Leveli.Add<Leveli_Glavna>();
 			Tekstovi = Scena.Shared(Koren("Spisak_Tekstova"));
 			InterfejsBuild();
+			misije.interfejs_oruzja = KatalogBuild();
 			LikoviBuild();
 			Tutorial = Scena.Shared(Scena.Obj("Tutorial", UI.transform, false), "Tutorial_GO");
-			Tutorial.Add<Tutorial>();
+			TutorialBuild(Tutorial.Add<Tutorial>());
 			var tekstovi = Tekstovi.Add<Spisak_Tekstova>();
 
 			// The camera's scripts, once the objects they point at exist.
@@ -127,9 +129,9 @@ namespace Host
 		// ------------------------------------------------------------------ weapons holder and table
 		static void OruzjaBuild()
 		{
-			Oruzja = Scena.Shared(Koren("Kontroler0GlavniOruzja"), "KontrolerGlavniOruzja", "Oruzja_sve", "Kontroler_Glavni_Oruzja");
-			var k = Oruzja.Add<Kontroler0GlavniOruzja>();
-			Holder = Scena.Obj("OruzjaGlavniHolder", Oruzja.transform);
+			GlavnaOruzja = Scena.Shared(Koren("Kontroler0GlavniOruzja"), "KontrolerGlavniOruzja", "Oruzja_sve", "Kontroler_Glavni_Oruzja");
+			var k = GlavnaOruzja.Add<Kontroler0GlavniOruzja>();
+			Holder = Scena.Obj("OruzjaGlavniHolder", GlavnaOruzja.transform);
 			k.OruzjaGlavniHolder = Holder.transform;
 			for (int i = 0; i < 237; i++) Scena.Obj("Oruzje_" + (i + 1), Holder.transform, false);
 			// The damage and coin table: the same plain values for every weapon.
@@ -288,6 +290,46 @@ namespace Host
 			KontrolerHealth.br_dijamanata_text = Scena.Text("br_dijamanata", Scena.Obj("Dijamanti", brojevi.transform).transform);
 			KontrolerHealth.br_novcica_text = Scena.Text("br_novcica", Scena.Obj("Novcici", brojevi.transform).transform);
 			KontrolerHealth.zeleno = Scena.Obj("zeleno", brojevi.transform).transform;
+		}
+
+		// ------------------------------------------------------------------ the tutorial's steps
+		static readonly string[] koraci = { "Pocetak", "Drugi_Korak", "Treci_Korak", "Cetvrti_Korak", "Peti_Korak", "Sesti_Korak",
+			"Sedmi_Korak", "Osmi_Korak", "Deveti_Korak", "Deseti_Korak", "Jedanaesti_Korak", "Dvanaesti_Korak", "Trinaesti_Korak",
+			"Cetrnaesti_Korak", "Petnaesti_Korak", "Sesnaesti_Korak", "Sedamnaesti_Korak", "Osamnaesti_Korak", "Devetnaesti_Korak", "Dvadeseti_Korak" };
+
+		// Each step is an object of its own under the Tutorial, with its step's script (Tutorial_Pocetak,
+		// Tutorial_Korak_2 .. Tutorial_Korak_20), shown when the tutorial reaches it.
+		static void TutorialBuild(Tutorial t)
+		{
+			for (int i = 0; i < koraci.Length; i++)
+			{
+				string klasa = i == 0 ? "Tutorial_Pocetak" : "Tutorial_Korak_" + (i + 1);
+				var korak = Scena.Obj("Tutorial_" + koraci[i], Tutorial.transform, false);
+				korak.AddComponent(typeof(Tutorial).Assembly.GetType(klasa));
+				Scena.Set(t, "Tutorial_" + koraci[i], korak);
+			}
+		}
+
+		// ------------------------------------------------------------------ the weapons catalogue
+		public static SkrolInterfejs[] Katalog;
+		static readonly string[] kategorije = { "Sekirce", "Pistoljce", "Dinamit", "Pesnicka", "Buzda" };
+
+		// One list per category under the Weapon tab, with the rigs its cards select (Host.Oruzja).
+		static SkrolInterfejs[] KatalogBuild()
+		{
+			var weapon = HUD.GetComponent<InterfejsKontroler>().holder_Weapon;
+			Katalog = new SkrolInterfejs[5];
+			for (int k = 1; k <= 5; k++)
+			{
+				var lista = Scena.Obj("Holder_" + kategorije[k - 1], weapon.transform, k == 1);
+				var skrol = lista.Add<SkrolInterfejs>();
+				var oruzja = Host.Oruzja.Sva.Where(o => o.Kategorija == k).OrderBy(o => o.Mesto).ToArray();
+				skrol.niz_indekasa_oruzja = oruzja.Select(o => o.Indeks).ToArray();
+				skrol.niz_indekasa_upgradeovanih_oruzja = oruzja.Select(o => o.IndeksUpgrade).ToArray();
+				skrol.imena_oruzja = oruzja.Select(o => o.Ime).ToArray();
+				Katalog[k - 1] = skrol;
+			}
+			return Katalog;
 		}
 
 		// ------------------------------------------------------------------ data the inspector held

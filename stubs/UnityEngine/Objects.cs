@@ -37,6 +37,11 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static void DontDestroyOnLoad(Object target) { Engine.DontDestroyOnLoad(target); }
 		public static Object Instantiate(Object original) { return Engine.Instantiate(original); }
+		// The first active component of that type in the running scene.
+		public static T FindObjectOfType<T>() where T : Component
+		{
+			return Engine.LiveObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+		}
 	}
 
 	public sealed class GameObject : Object
