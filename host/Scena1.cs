@@ -15,6 +15,12 @@ namespace Host
 		public static KontrolerHealth KontrolerHealth;
 		static readonly Dictionary<string, List<GameObject>> holderi = new Dictionary<string, List<GameObject>>();
 		static readonly List<GameObject> koreni = new List<GameObject>();
+		static readonly List<GameObject> ekrani = new List<GameObject>();
+		// The exit dialog: the last of the screens that the back key handles (Podesavanja.niz_ekrana).
+		public static GameObject IzlazniEkran;
+
+		// A dialog that the back key closes (Podesavanja sends it KlikNaDugmeBack while it is open).
+		public static void Ekran(GameObject dijalog) { ekrani.Add(dijalog); }
 
 		// A weapon rig: the holder's child at that index (r_b_oruzja = index + 1).
 		public static GameObject Rig(int indeks) { return Holder.transform.GetChild(indeks).gameObject; }
@@ -39,6 +45,8 @@ namespace Host
 			Scena.Begin();
 			holderi.Clear();
 			koreni.Clear();
+			ekrani.Clear();
+			IzlazniEkran = null;
 
 			// The camera rig: the camera shakes through its parent's clips; UI and dialogs hang under it.
 			var kameraRig = Koren("KameraHolder");
@@ -89,8 +97,8 @@ namespace Host
 			// The areas' lists, then the texts that Spisak_Tekstova fills, then the dialogs the back key closes.
 			foreach (var h in holderi) Scena.Set(KontrolerHealth, h.Key, h.Value.ToArray());
 			tekstovi.tekstovi = TekstoviZaPrevod();
-			if (podesavanja.niz_ekrana == null || podesavanja.niz_ekrana.Length == 0)
-				podesavanja.niz_ekrana = new[] { Scena.Obj("EkranAreYouSureYouWantToExit", Dijalozi.transform, false) };
+			if (IzlazniEkran == null) IzlazniEkran = Scena.Obj("EkranAreYouSureYouWantToExit", Dijalozi.transform, false);
+			podesavanja.niz_ekrana = ekrani.Concat(new[] { IzlazniEkran }).ToArray();
 			Scena.Obj("Kraj", Dijalozi.transform, false);
 			Scena.Finish(koreni.Concat(Engine.AllObjects().Where(g => g.transform.parent == null && Engine.IsPrefab(g))));
 		}
@@ -378,7 +386,9 @@ namespace Host
 			Everyday();
 			Menu();
 			Catalogue();
+			Celeb();
 			World();
+			Inventory();
 			Shop();
 			Missions();
 			Dialogs();
@@ -392,7 +402,9 @@ namespace Host
 		static partial void Everyday();
 		static partial void Menu();
 		static partial void Catalogue();
+		static partial void Celeb();
 		static partial void World();
+		static partial void Inventory();
 		static partial void Shop();
 		static partial void Missions();
 		static partial void Dialogs();

@@ -27,6 +27,17 @@ namespace Tests
 			Igra.Launch(folder);
 		}
 
+		// A launch after the tutorial was finished (the usual state of a player's game).
+		public static void PosleTutoriala()
+		{
+			Novo();
+			Igra.Wait(1f);
+			PlayerPrefs.SetInt("tutorial_zavrsen", 1);
+			PlayerPrefs.SetInt("Korak_tut", 21);
+			Ponovo();
+			Igra.Wait(1f);
+		}
+
 		public static void Do(params string[] commands)
 		{
 			foreach (var c in commands) Igra.Do(c);
