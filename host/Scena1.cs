@@ -316,6 +316,9 @@ namespace Host
 				korak.AddComponent(typeof(Tutorial).Assembly.GetType(klasa));
 				Scena.Set(t, "Tutorial_" + koraci[i], korak);
 			}
+			// The skip button on its board (at the end the Tutorial hides the button's parent's parent).
+			var skip = Scena.Obj("Tabla_Skip", Scena.Obj("Skip_Tutorial", Tutorial.transform).transform, 0f, -13.8f, 0f);
+			t.Dugme_Skip_Tutorial = Scena.Button("Dugme_Skip_Tutorial", skip.transform, 0f, 0f, -3f, 8f, 2f).transform;
 		}
 
 		// ------------------------------------------------------------------ the weapons catalogue
