@@ -98,9 +98,7 @@ namespace Host
 			leveli.Ekran_Reached_Level = EkranReachedLevel = ReachedLevel();
 
 			// Resume: the texts that the Windows build redraws (Komunikacija.Obj_Za_Windows_text_refresh_na_resume).
-			// On resume Komunikacija also asks the platform for a video and tells the HUD (Interfejs_) the answer.
 			var komunikacija = Komunikacija.GetComponent<Komunikacija>();
-			komunikacija.Interfejs_ = HUD;
 			var refresh = Scena.Obj("Za_Windows_text_refresh_na_resume", Komunikacija.transform).Add<Za_Windows_text_refresh_na_resume>();
 			komunikacija.Obj_Za_Windows_text_refresh_na_resume = refresh.gameObject;
 			var ik = HUD.GetComponent<InterfejsKontroler>();
@@ -117,14 +115,6 @@ namespace Host
 			refresh.Reached_Lvl_Holder = EkranReachedLevel;
 			refresh.Tutorial_Holder = Tutorial;
 
-			// The tutorial's skip button sits on a board under the Tutorial: Tutorial.Start hides the
-			// board (the button's parent's parent) once the tutorial is over.
-			var t = Tutorial.GetComponent<Tutorial>();
-			if (t.Dugme_Skip_Tutorial == null)
-			{
-				var tabla = Scena.Obj("Tabla_Skip", Scena.Obj("Skip_Tutorial", Tutorial.transform, 28f, -12f, -2f).transform);
-				t.Dugme_Skip_Tutorial = Scena.Button("Dugme_Skip_Tutorial", tabla.transform, 0f, -5f, 0f, 5f, 2f).transform;
-			}
 		}
 
 		// EkranYouReachedLevel: the level number and an Agree button; it arrives with a clip whose event
