@@ -4,6 +4,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Tip = Misije_Glavna.Opisi_Misija.Tipovi_Misija;
 
 namespace Host
 {
@@ -316,6 +317,9 @@ namespace Host
 				korak.AddComponent(typeof(Tutorial).Assembly.GetType(klasa));
 				Scena.Set(t, "Tutorial_" + koraci[i], korak);
 			}
+			// The skip button on its board (Tutorial hides the board: Dugme_Skip_Tutorial.parent.parent).
+			var tabla = Scena.Obj("Skip_Tutorial", Tutorial.transform);
+			t.Dugme_Skip_Tutorial = Scena.Button("Dugme_Skip_Tutorial", Scena.Obj("Tabla", tabla.transform).transform, 0f, -5f, 0f, 3f, 1.5f).transform;
 		}
 
 		// ------------------------------------------------------------------ the weapons catalogue
@@ -342,23 +346,28 @@ namespace Host
 
 		// ------------------------------------------------------------------ data the inspector held
 		// The mission list: plain missions that meet Misije_Glavna's rules (90 of them, exactly 7 Tip_F,
-		// 5 Tip_G, the first 3 enabled: kill once, revive once, collect 100 coins).
+		// 5 Tip_G, the first 3 enabled: kill once, revive once, finish the tutorial). The missions that
+		// Misije_Glavna counts by their index (Misija_I_rb_<index + 1>: the tutorial's end, weapon feats,
+		// days in a row) are Tip_B with no weapon, counted there only; the other Tip_B name a weapon.
+		static readonly int[] posebneMisije = { 2, 9, 10, 13, 16, 18, 32, 36, 41, 46, 51, 55, 56, 63, 65, 68, 74, 76, 79, 82, 87 };
+		static readonly int[] misijeUpgrade = { 3, 4, 5, 6, 7, 8, 11 }, misijeNivoa = { 12, 14, 15, 17, 19 };
+
 		static Misije_Glavna.Opisi_Misija[] MisijeOpisi()
 		{
 			var opisi = new List<Misije_Glavna.Opisi_Misija>();
+			var ostale = new[] { Tip.Tip_A, Tip.Tip_B, Tip.Tip_C, Tip.Tip_D };
 			for (int i = 0; i < 90; i++)
 			{
-				var tip = i == 0 ? Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_A : i == 1 ? Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_C
-					: i == 2 ? Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_D : i < 10 ? Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_F
-					: i < 15 ? Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_G
-					: (i % 3 == 0 ? Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_A : i % 3 == 1 ? Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_C : Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_D);
-				int potrebno = tip == Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_D ? 100 * (1 + i / 3)
-					: tip == Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_F ? 1
-					: tip == Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_G ? i - 8 : 1 + i / 3;
+				bool posebna = posebneMisije.Contains(i);
+				var tip = i == 0 ? Tip.Tip_A : i == 1 ? Tip.Tip_C : posebna ? Tip.Tip_B : misijeUpgrade.Contains(i) ? Tip.Tip_F
+					: misijeNivoa.Contains(i) ? Tip.Tip_G : ostale[i % 4];
+				int potrebno = tip == Tip.Tip_D ? 100 * (1 + i / 3) : tip == Tip.Tip_F ? 1
+					: tip == Tip.Tip_G ? 1 + System.Array.IndexOf(misijeNivoa, i) : tip == Tip.Tip_B ? 1 + i / 10 : 1 + i / 3;
 				opisi.Add(new Misije_Glavna.Opisi_Misija
 				{
 					za_Inspector = "Misija " + i, Naslov_misije = "Mission " + (i + 1), opis_misije = tip + " " + potrebno,
-					tip_misije = tip, broj_u_xml_u_naslov = 300 + i % 100, broj_u_xml_u_opis = 300 + i % 100,
+					tip_misije = tip, Oruzje_za_tip_B = tip == Tip.Tip_B && !posebna ? (Misije_Glavna.Opisi_Misija.Oruzja_za_Tip_B)(1 + i / 4 % 18) : 0,
+					broj_u_xml_u_naslov = 300 + i % 100, broj_u_xml_u_opis = 300 + i % 100,
 					broj_potrebno_za_ostvarenje = potrebno, omogucena = i < 3, broj_dijamanata_za_skip = 10 + i,
 					Nagrade = new Misije_Glavna.Nagrade_za_misije { nagradni_dijamanti = 5, nagradni_novcici = 100, nagradna_srca = 1, nagradni_xp = 10 }
 				});
