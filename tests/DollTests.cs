@@ -46,6 +46,9 @@ namespace Tests
 		{
 			Igrac.PosleTutoriala();
 			PlayerPrefs.SetInt("quadruple_coins", 1);
+			// A coin mission among the three enabled ones.
+			int misija = Array.FindIndex(Scena1.Misije.GetComponent<Misije_Glavna>().opisi, o => o.tip_misije == Misije_Glavna.Opisi_Misija.Tipovi_Misija.Tip_D);
+			PlayerPrefsX.SetIntArray("niz_omogucenih", new[] { 0, 1, misija });
 			Igrac.Ponovo();
 			Igra.Wait(1f);
 			int novcici = Pref("br_novcica");
@@ -54,7 +57,7 @@ namespace Tests
 			Assert.Equal(360, KontrolerHealth.Health);
 			Assert.Equal(novcici + 16, Pref("br_novcica"));
 			Assert.Equal((novcici + 16).ToString(), Scena1.KontrolerHealth.br_novcica_text.text);
-			Assert.Equal(16, Ostvareno(2));
+			Assert.Equal(16, Ostvareno(misija));
 			Assert.Equal(7.2f, Scena1.KontrolerHealth.zeleno.localScale.x, 3);
 			Assert.NotEqual(Color.white, Lutka.elementi[0].color);
 			Igra.Wait(0.6f);
