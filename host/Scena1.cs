@@ -216,7 +216,7 @@ namespace Host
 			};
 			delovi[0].Add<SkriptaZaGlavu>();
 			kl.delovi = delovi.Select(g => g.transform).ToArray();
-			kl.noge = new[] { Scena.Obj("StopaL", delovi[4].transform, 0f, -3f, 0f), Scena.Obj("StopaD", delovi[5].transform, 0f, -3f, 0f) }
+			kl.noge = new[] { Scena.Obj("StopaL", delovi[4].transform.GetChild(0), 0f, -3f, 0f), Scena.Obj("StopaD", delovi[5].transform.GetChild(0), 0f, -3f, 0f) }
 				.Select(g => { g.Add<Rigidbody>(); return g.transform; }).ToArray();
 			kl.elementi = delovi.Select(g => g.GetComponent<SpriteRenderer>()).ToArray();
 			var glava = delovi[0].transform.GetChild(0);
@@ -316,6 +316,9 @@ namespace Host
 				korak.AddComponent(typeof(Tutorial).Assembly.GetType(klasa));
 				Scena.Set(t, "Tutorial_" + koraci[i], korak);
 			}
+			// The skip button sits in its panel (Skip_Tutorial/Okvir), which the tutorial hides at its end.
+			var okvir = Scena.Obj("Okvir", Scena.Obj("Skip_Tutorial", Tutorial.transform).transform);
+			t.Dugme_Skip_Tutorial = Scena.Button("Dugme_Skip_Tutorial", okvir.transform, 28f, -17f, -1f, 4f, 2f).transform;
 		}
 
 		// ------------------------------------------------------------------ the weapons catalogue
