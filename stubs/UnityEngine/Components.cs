@@ -239,7 +239,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				var cams = Engine.LiveObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Camera>()).Where(c => c.enabled).ToList();
+				var cams = Engine.cameras.Where(c => !c.destroyed && c.gameObject.activeInHierarchy && c.enabled).ToList();
 				return cams.FirstOrDefault(c => c.CompareTag("MainCamera")) ?? cams.FirstOrDefault();
 			}
 		}

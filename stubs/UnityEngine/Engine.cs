@@ -20,6 +20,10 @@ namespace UnityEngine
 		class Contact { public Collider a, b; public Vector3 velocity, point; public int stage; }
 
 		static readonly List<GameObject> objects = new List<GameObject>();
+		// The scripts and clips of all objects, in the order they were added (the frame's passes walk these).
+		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+		internal static readonly List<Animation> animations = new List<Animation>();
+		internal static readonly List<Camera> cameras = new List<Camera>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, double>> toDestroy = new List<KeyValuePair<Object, double>>();
 		static readonly List<Contact> contacts = new List<Contact>();
@@ -56,7 +60,25 @@ namespace UnityEngine
 		// A prefab: an asset that Instantiate copies, never part of the running scene itself.
 		public static GameObject MakePrefab(GameObject go) { MarkAsset(go); return go; }
 		public static bool IsPrefab(GameObject go) { return go.asset; }
-		internal static void MarkAsset(GameObject go) { go.transform.Walk(t => t.gameObject.asset = true); }
+		internal static void MarkAsset(GameObject go) { go.transform.Walk(t => t.gameObject.asset = true); Refresh(go); }
+
+		// Keeps activeInHierarchy: an object is active in the scene when it, and every parent, is.
+		internal static void Refresh(GameObject go)
+		{
+			var p = go.transform.parent;
+			bool h = !go.destroyed && !go.asset && go.active && (p == null || p.gameObject.hier);
+			if (h == go.hier) return;
+			go.hier = h;
+			foreach (var c in go.transform.children) Refresh(c.gameObject);
+		}
+
+		static void Track(Component c)
+		{
+			var mb = c as MonoBehaviour;
+			if (mb != null) behaviours.Add(mb);
+			else if (c is Animation) animations.Add((Animation)c);
+			else if (c is Camera) cameras.Add((Camera)c);
+		}
 
 		// Parents the way a scene file states it: the child's local values stay as they are.
 		public static void SetParent(Transform child, Transform parent) { child.SetParentRaw(parent); }
@@ -68,6 +90,7 @@ namespace UnityEngine
 			c.gameObject = go;
 			if (c is MonoBehaviour) InitSerialized(c);
 			go.components.Add(c);
+			Track(c);
 			if (!loading && go.activeInHierarchy) Wake(c);
 			return c;
 		}
@@ -116,6 +139,7 @@ namespace UnityEngine
 			if (go.active == value) return;
 			bool before = go.activeInHierarchy;
 			go.active = value;
+			Refresh(go);
 			ActivityChanged(go, before);
 		}
 
@@ -149,19 +173,20 @@ namespace UnityEngine
 		}
 
 		// ---------------------------------------------------------------- calling scripts
-		static readonly Dictionary<string, MethodInfo[]> methodCache = new Dictionary<string, MethodInfo[]>();
+		static readonly Dictionary<Type, Dictionary<string, MethodInfo[]>> methodCache = new Dictionary<Type, Dictionary<string, MethodInfo[]>>();
 
 		static MethodInfo[] Methods(Type type, string name)
 		{
-			string key = type.FullName + "::" + name;
+			Dictionary<string, MethodInfo[]> byName;
+			if (!methodCache.TryGetValue(type, out byName)) methodCache[type] = byName = new Dictionary<string, MethodInfo[]>();
 			MethodInfo[] found;
-			if (methodCache.TryGetValue(key, out found)) return found;
+			if (byName.TryGetValue(name, out found)) return found;
 			var list = new List<MethodInfo>();
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (m.Name == name && m.GetParameters().Length <= 1 && !list.Any(x => SameSignature(x, m))) list.Add(m);
 			found = list.ToArray();
-			methodCache[key] = found;
+			byName[name] = found;
 			return found;
 		}
 
@@ -295,14 +320,13 @@ namespace UnityEngine
 				if (!c.owner.gameObject.activeInHierarchy) continue;
 				if (Time.frameCount >= c.resumeFrame && Time.timeD >= c.resumeTime - 1e-5) Step(c);
 			}
+			foreach (var c in coroutines) if (c.done) c.owner.coroutines.Remove(c);
 			coroutines.RemoveAll(c => c.done);
-			foreach (var mb in LiveObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.coroutines.Count > 0))
-				mb.coroutines.RemoveAll(c => c.done);
 		}
 
 		static void RunInvokes()
 		{
-			foreach (var mb in LiveObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.invokes.Count > 0).ToList())
+			foreach (var mb in behaviours.Where(m => m.invokes.Count > 0 && !m.destroyed && m.gameObject.hier).ToList())
 			{
 				foreach (var inv in mb.invokes.ToList())
 				{
@@ -337,6 +361,7 @@ namespace UnityEngine
 		{
 			var go = new GameObject(src.name + (parent == null ? "(Clone)" : "")) { tag = src.tag, layer = src.layer };
 			go.active = src.active;
+			Refresh(go);
 			map[src] = go;
 			map[src.transform] = go.transform;
 			go.transform.localPosition = src.transform.localPosition;
@@ -349,6 +374,7 @@ namespace UnityEngine
 				var n = (Component)Activator.CreateInstance(c.GetType(), true);
 				n.gameObject = go;
 				go.components.Add(n);
+				Track(n);
 				map[c] = n;
 				pairs.Add(new KeyValuePair<Component, Component>(c, n));
 			}
@@ -480,6 +506,7 @@ namespace UnityEngine
 				go.transform.Walk(t =>
 				{
 					t.gameObject.destroyed = true;
+					t.gameObject.hier = false;
 					foreach (var c in t.gameObject.components) { c.destroyed = true; var mb = c as MonoBehaviour; if (mb != null) foreach (var co in mb.coroutines) co.done = true; }
 				});
 				return;
@@ -505,6 +532,9 @@ namespace UnityEngine
 				DestroyNow(d.Key);
 			}
 			if (objects.Count(g => g.destroyed) > 500) objects.RemoveAll(g => g.destroyed);
+			if (behaviours.Count(m => m.destroyed) > 500) behaviours.RemoveAll(m => m.destroyed);
+			animations.RemoveAll(a => a.destroyed);
+			cameras.RemoveAll(c => c.destroyed);
 		}
 
 		// ---------------------------------------------------------------- scenes
@@ -519,6 +549,9 @@ namespace UnityEngine
 			foreach (var go in objects.Where(g => !g.destroyed && g.transform.parent == null && !g.transform.gameObject.keepOnLoad).ToList())
 				DestroyNow(go);
 			objects.RemoveAll(g => g.destroyed);
+			behaviours.RemoveAll(m => m.destroyed);
+			animations.RemoveAll(a => a.destroyed);
+			cameras.RemoveAll(c => c.destroyed);
 			toDestroy.RemoveAll(d => d.Key.destroyed);
 			LoadedLevel = level;
 			var before = new HashSet<GameObject>(objects);
@@ -532,7 +565,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in objects.ToList()) if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
-			objects.Clear(); coroutines.Clear(); toDestroy.Clear(); contacts.Clear(); playingSources.Clear(); platformMessages.Clear();
+			objects.Clear(); behaviours.Clear(); animations.Clear(); cameras.Clear(); coroutines.Clear(); toDestroy.Clear(); contacts.Clear(); playingSources.Clear(); platformMessages.Clear();
 			Log.Clear();
 			ErrorCount = 0;
 			pendingLevel = -1;
@@ -548,8 +581,7 @@ namespace UnityEngine
 		// ---------------------------------------------------------------- the frame
 		static IEnumerable<MonoBehaviour> Running()
 		{
-			return LiveObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>())
-				.Where(m => m.isEnabled && !m.destroyed).ToList();
+			return behaviours.Where(m => m.isEnabled && !m.destroyed && m.gameObject.hier).ToList();
 		}
 
 		public static void Frame()
@@ -593,7 +625,7 @@ namespace UnityEngine
 
 		static void RunAnimations()
 		{
-			foreach (var anim in LiveObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Animation>()).ToList())
+			foreach (var anim in animations.Where(a => !a.destroyed && a.gameObject.hier && a.states.Any(x => x.enabled)).ToList())
 			{
 				if (!anim.enabled) continue;
 				foreach (var s in anim.states.Where(x => x.enabled).ToList())
@@ -690,8 +722,8 @@ namespace UnityEngine
 		// OnApplicationPause(bool) to every script of the running scene.
 		public static void Pause(bool paused)
 		{
-			foreach (var mb in LiveObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
-				if (!mb.destroyed) Call(mb, "OnApplicationPause", paused);
+			foreach (var mb in behaviours.Where(m => !m.destroyed && m.gameObject.hier).ToList())
+				Call(mb, "OnApplicationPause", paused);
 		}
 	}
 }

@@ -40,7 +40,7 @@ namespace UnityEngine
 		// The first active component of that type in the running scene.
 		public static T FindObjectOfType<T>() where T : Component
 		{
-			return Engine.LiveObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+			return Engine.LiveObjects().Where(g => g.hier).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 		}
 	}
 
@@ -48,6 +48,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool active = true;
+		internal bool hier;
 		internal bool asset;
 		internal bool keepOnLoad;
 		public string tag = "Untagged";
@@ -61,6 +62,7 @@ namespace UnityEngine
 			transform = new Transform();
 			transform.gameObject = this;
 			components.Add(transform);
+			hier = true;
 			Engine.Register(this);
 		}
 
@@ -68,7 +70,7 @@ namespace UnityEngine
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy
 		{
-			get { return !destroyed && !asset && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+			get { return hier; }
 		}
 		public void SetActive(bool value) { Engine.SetActive(this, value); }
 		public bool CompareTag(string t) { return tag == t; }
@@ -216,6 +218,7 @@ namespace UnityEngine
 			if (parentT != null) parentT.children.Remove(this);
 			parentT = p;
 			if (p != null) { p.children.Add(this); if (p.gameObject.asset) Engine.MarkAsset(gameObject); }
+			Engine.Refresh(gameObject);
 			Engine.ActivityChanged(gameObject, before);
 		}
 
