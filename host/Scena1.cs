@@ -123,7 +123,7 @@ namespace Host
 			z.pozadinske_obj = Enumerable.Range(0, 5).Select(i => Scena.Obj("Pozadinska_" + (i + 1), t, i == 0)).ToArray();
 			z.pozadinske = z.pozadinske_obj.Select(o => { var a = Scena.Sound(o, 60f); a.loop = true; return a; }).ToArray();
 			z.zvuci_ouch = Enumerable.Range(0, 6).Select(i => Scena.Sound(Scena.Obj("Ouch_" + i, t), 0.6f)).ToArray();
-			z.zvuci_puske = Enumerable.Range(0, 40).Select(i => Scena.Sound(Scena.Obj("Puska_" + i, t), 0.3f)).ToArray();
+			z.zvuci_puske = Enumerable.Range(0, 43).Select(i => Scena.Sound(Scena.Obj("Puska_" + i, t), 0.3f)).ToArray();
 			z.zvuci_novcic_parent = ZvukPool("Novcici", t, 4, 5, 0.3f).transform;
 			z.zvuci_eksplozija_parent = ZvukPool("Eksplozije", t, 23, 2, 1f).transform;
 			z.zvuci_bacanja_parent = ZvukPool("Bacanja", t, 10, 2, 0.4f).transform;
