@@ -130,9 +130,9 @@ namespace Host
 				case "hit":
 					var x = Find(a[1]); var y = Find(a[2]);
 					if (x == null || y == null) return "no object named " + (x == null ? a[1] : a[2]);
-					Engine.ReportContact(x, y, a.Length > 3 ? float.Parse(a[3], CultureInfo.InvariantCulture) : 50f);
+					bool dodir = Engine.ReportContact(x, y, a.Length > 3 ? float.Parse(a[3], CultureInfo.InvariantCulture) : 50f);
 					Engine.Run(0.1f);
-					return null;
+					return dodir ? null : "no contact: " + a[1] + " or " + a[2] + " has no enabled collider";
 				case "pause": Engine.Pause(true); Engine.Frame(); return null;
 				case "resume": Engine.Pause(false); Engine.Frame(); return null;
 				case "show": return Show(string.Join(" ", a.Skip(1)));

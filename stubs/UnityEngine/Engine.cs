@@ -660,15 +660,17 @@ namespace UnityEngine
 
 		// ---------------------------------------------------------------- what the host reports
 		// A contact found by physics between two objects: enter now, stay the next step, exit after.
-		public static void ReportContact(GameObject a, GameObject b, float speed)
+		// Physics finds no contact for a disabled collider or an inactive object: then it returns false.
+		public static bool ReportContact(GameObject a, GameObject b, float speed)
 		{
-			var ca = a.GetComponent<Collider>() ?? a.GetComponentInChildren<Collider>();
-			var cb = b.GetComponent<Collider>() ?? b.GetComponentInChildren<Collider>();
-			if (ca == null || cb == null) { LogError("contact needs two colliders: " + a.name + ", " + b.name); return; }
+			var ca = a.GetComponentsInChildren<Collider>(false).FirstOrDefault(c => c.enabled);
+			var cb = b.GetComponentsInChildren<Collider>(false).FirstOrDefault(c => c.enabled);
+			if (ca == null || cb == null) return false;
 			Vector3 pa = ca.transform.position, pb = cb.transform.position;
 			Vector3 dir = (pb - pa).magnitude > 1e-4f ? (pb - pa).normalized : -Vector3.up;
 			Vector3 point = cb.ClosestPoint(pa);
 			contacts.Add(new Contact { a = ca, b = cb, velocity = dir * speed, point = point });
+			return true;
 		}
 
 		static void RunContacts()
