@@ -643,7 +643,8 @@ namespace UnityEngine
 		{
 			foreach (var c in contacts.ToList())
 			{
-				if (c.a.destroyed || c.b.destroyed) { contacts.Remove(c); continue; }
+				// A destroyed or disabled collider touches nothing (and gets no Stay or Exit).
+				if (c.a.destroyed || c.b.destroyed || !c.a.enabled || !c.b.enabled) { contacts.Remove(c); continue; }
 				if (c.a.isTrigger || c.b.isTrigger)
 				{
 					contacts.Remove(c);
