@@ -185,6 +185,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AStarGoesBackAfterItsThrowsAndServesAgainLater()
+		{
+			Igrac.PosleTutoriala();
+			Izaberi(31);
+			var zvezda = Igra.Find("Oruzje_32/Zvezda_0");
+			Igrac.Do("tap 1000 324");
+			Igra.Wait(15.5f);
+			Assert.False(zvezda.activeSelf);
+			Assert.Same(Scena1.Rig(31).transform, zvezda.transform.parent);
+			// Its throws (InvokeRepeating) went on while it was away: set again, it is thrown again.
+			Igra.Wait(15f);
+			Igrac.Do(Enumerable.Range(0, 5).Select(k => "tap 1000 " + (324 + 72 * k)).ToArray());
+			Igra.Wait(2f);
+			Assert.True(zvezda.activeSelf);
+			Assert.Equal(1, Pogoci("wait 1", "hit Aktivne/Zvezda_0 Glava 50"));
+		}
+
+		[Fact]
 		public void TrapsBiteOnlyWhenSetAndTheirRulesHold()
 		{
 			Igrac.PosleTutoriala();

@@ -300,9 +300,10 @@ namespace UnityEngine
 				mb.coroutines.RemoveAll(c => c.done);
 		}
 
+		// Invokes go on while their object is inactive (unlike coroutines), until CancelInvoke.
 		static void RunInvokes()
 		{
-			foreach (var mb in LiveObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.invokes.Count > 0).ToList())
+			foreach (var mb in LiveObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.invokes.Count > 0 && !m.destroyed).ToList())
 			{
 				foreach (var inv in mb.invokes.ToList())
 				{
