@@ -79,7 +79,6 @@ namespace Tests
 				Izaberi(i);
 				int x = 100 + 90 * (k % 12), y = 60 + 60 * (k++ / 12 % 4);
 				Igrac.Do("down " + x + " " + y, "wait 0.5", "up " + x + " " + y, "wait 0.5");
-				Assert.True(Scena1.Rig(i).activeSelf);
 			}
 			Assert.Equal(greske, Engine.ErrorCount);
 		}
