@@ -324,9 +324,10 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 		}
 
+		// Invokes go on while their object is inactive (unlike coroutines), until CancelInvoke.
 		static void RunInvokes()
 		{
-			foreach (var mb in behaviours.Where(m => m.invokes.Count > 0 && !m.destroyed && m.gameObject.hier).ToList())
+			foreach (var mb in behaviours.Where(m => m.invokes.Count > 0 && !m.destroyed && !m.gameObject.asset).ToList())
 			{
 				foreach (var inv in mb.invokes.ToList())
 				{
@@ -677,7 +678,8 @@ namespace UnityEngine
 		{
 			foreach (var c in contacts.ToList())
 			{
-				if (c.a.destroyed || c.b.destroyed) { contacts.Remove(c); continue; }
+				// A destroyed or disabled collider touches nothing (and gets no Stay or Exit).
+				if (c.a.destroyed || c.b.destroyed || !c.a.enabled || !c.b.enabled) { contacts.Remove(c); continue; }
 				if (c.a.isTrigger || c.b.isTrigger)
 				{
 					contacts.Remove(c);
