@@ -4,7 +4,7 @@ using System.Collections;
 public class KontrolerBombonePingvin : MonoBehaviour 
 {
 	public PoolBoy BazenEksplozije;
-	public float r_b_oruzja = 5f;
+	public int r_b_oruzja = 5;
 	private Vector3 pozicija_reset = new Vector3(250,250,0);
 	public GameObject KontrolerHealth;
 	public Transform tatko;
