@@ -12,8 +12,7 @@ namespace Host
 {
 	public static partial class Scena1
 	{
-		// Where ammo lives while in play (one holder per row), and the blasts' effect pool.
-		static GameObject bombe;
+		// The blasts' effect pool.
 		static PoolBoy bazenBombi;
 
 		// The builder of each family: (rig, r_b_oruzja, upgraded, the row's holder, the row).
@@ -64,7 +63,8 @@ namespace Host
 
 		static partial void Bombs()
 		{
-			bombe = Koren("Bombe");
+			// Where ammo lives while in play: one holder per row.
+			var bombe = Koren("Bombe");
 			var eksplozija = Scena.Obj("Eksplozija", null, false);
 			eksplozija.Add<PoolKapUMoru>().vreme_trajanja = 1f;
 			bazenBombi = Scena.Obj("Bazen_Eksplozija", bombe.transform, -200f, -200f, 0f).Add<PoolBoy>();
@@ -87,7 +87,7 @@ namespace Host
 			foreach (var f in typeof(T).GetFields())
 			{
 				if (f.Name == "tatko" && tatko != null) f.SetValue(s, tatko);
-				else if (f.Name == "r_b_oruzja") f.SetValue(s, Convert.ChangeType(r, f.FieldType));
+				else if (f.Name == "r_b_oruzja") f.SetValue(s, r);
 				else if (f.FieldType == typeof(PoolBoy)) f.SetValue(s, bazenBombi);
 				else if (f.FieldType == typeof(bool) && (f.Name.StartsWith("zvuk") || f.Name == "bool_pokupi_draggerom")) f.SetValue(s, true);
 			}
