@@ -208,7 +208,7 @@ namespace Host
 			kl.m_diktator = d;
 			var delovi = new[]
 			{
-				Deo("Glava", lutka.transform, 0f, -2f, 4f, 4f, 0),
+				Deo("Mglava", lutka.transform, 0f, -2f, 4f, 4f, 0),
 				Deo("RukaL", lutka.transform, -3.5f, -7f, 1.5f, 5f, 1),
 				Deo("RukaD", lutka.transform, 3.5f, -7f, 1.5f, 5f, 2),
 				Deo("Telo", lutka.transform, 0f, -7f, 5f, 6f, 3),

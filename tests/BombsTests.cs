@@ -28,7 +28,7 @@ namespace Tests
 			Izaberi(85);
 			Igrac.Do("down " + Tacka(0, 8), "move " + Tacka(3, 10), "up " + Tacka(5, 12));
 			Assert.Equal(new Vector3(0f, 8f, 0f), Igra.Find("Bombica").transform.position);
-			Igrac.Do("hit Bombica Glava 150");
+			Igrac.Do("hit Bombica Mglava 150");
 			Assert.Equal(380, KontrolerHealth.Health);
 			Assert.False(Aktivan("Bombica"));
 		}
@@ -41,7 +41,7 @@ namespace Tests
 			var kamen = Igra.Find("Grudva");
 			Assert.Equal(new Vector3(-8f, 8f, 0f), kamen.transform.position);
 			Assert.True(kamen.GetComponent<Rigidbody>().velocity.x > 1000f);
-			Igrac.Do("hit Grudva Glava 50");
+			Igrac.Do("hit Grudva Mglava 50");
 			Assert.Equal(380, KontrolerHealth.Health);
 		}
 
@@ -59,7 +59,7 @@ namespace Tests
 			Izaberi(indeks);
 			Igrac.Do("down " + Tacka(0, 8), "move " + Tacka(1, 9), "up " + Tacka(2, 10));
 			Assert.True(Aktivan(ime));
-			Igrac.Do("hit " + ime + " Glava 150", "wait 0.2");
+			Igrac.Do("hit " + ime + " Mglava 150", "wait 0.2");
 			Assert.Equal(380, KontrolerHealth.Health);
 		}
 
@@ -69,7 +69,7 @@ namespace Tests
 			Izaberi(162);
 			Igrac.Do("tap " + Tacka(0, 8), "wait 1");
 			Assert.False(Igra.Find("Osigurac").GetComponent<Rigidbody>().isKinematic);
-			Igrac.Do("hit Granata Glava 50", "wait 1.5");
+			Igrac.Do("hit Granata Mglava 50", "wait 1.5");
 			Assert.Equal(400, KontrolerHealth.Health);
 			Assert.True(Aktivan("Granata"));
 			Igrac.Do("wait 0.5");
@@ -94,7 +94,7 @@ namespace Tests
 			int greske = Engine.ErrorCount;
 			Igrac.Do("tap " + Tacka(-10, -15), "wait 0.5");
 			Assert.True(Aktivan("Bombona"));
-			Igrac.Do("hit Bombona Glava 50");
+			Igrac.Do("hit Bombona Mglava 50");
 			Assert.Equal(380, KontrolerHealth.Health);
 			Assert.Equal(greske, Engine.ErrorCount);
 		}
@@ -172,7 +172,7 @@ namespace Tests
 			Izaberi(99);
 			Igrac.Do("tap " + Tacka(8, 2), "wait 5");
 			Assert.True(Aktivan("Govance"));
-			Igrac.Do("hit Govance Glava 30");
+			Igrac.Do("hit Govance Mglava 30");
 			Assert.Equal(380, KontrolerHealth.Health);
 		}
 
@@ -182,7 +182,7 @@ namespace Tests
 			Izaberi(74);
 			Igrac.Do("tap " + Tacka(8, 2), "wait 0.2");
 			Assert.False(Aktivan("Kamen"));
-			Igrac.Do("wait 0.4", "hit Kamen Glava 30");
+			Igrac.Do("wait 0.4", "hit Kamen Mglava 30");
 			Assert.Equal(380, KontrolerHealth.Health);
 		}
 
@@ -192,7 +192,7 @@ namespace Tests
 			Izaberi(75);
 			Igrac.Do("tap " + Tacka(8, 2));
 			Assert.True(Aktivan("Tenk_76/Tenk"));
-			Igrac.Do("tap " + Tacka(8, 2), "wait 1.5", "hit Tenk_76/Djule(Clone) Glava 50");
+			Igrac.Do("tap " + Tacka(8, 2), "wait 1.5", "hit Tenk_76/Djule(Clone) Mglava 50");
 			Assert.Equal(380, KontrolerHealth.Health);
 			Igrac.Do("wait 2.5");
 			Assert.False(Aktivan("Oruzje_76/Tenk"));

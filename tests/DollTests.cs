@@ -27,14 +27,14 @@ namespace Tests
 			Igrac.Novo();
 			Igra.Wait(1f);
 			var joint = Scena1.Dragger.GetComponent<SpringJoint>();
-			Igrac.Do("down Glava", "move 700 300");
-			Assert.Same(Igra.Find("Glava").GetComponent<Rigidbody>(), joint.connectedBody);
+			Igrac.Do("down Mglava", "move 700 300");
+			Assert.Same(Igra.Find("Mglava").GetComponent<Rigidbody>(), joint.connectedBody);
 			Assert.Equal(3.33f, Scena1.Dragger.transform.position.x, 1);
 			Assert.Equal(-3.33f, Scena1.Dragger.transform.position.y, 1);
 			Igrac.Do("up");
 			Igra.Wait(0.02f);
 			Assert.Null(joint.connectedBody);
-			Igrac.Do("hit Glava patos 150");
+			Igrac.Do("hit Mglava patos 150");
 			Assert.Equal(310, KontrolerHealth.Health);
 			// The tutorial was told (Kliknuo_Na_Lika): its second step comes 7 s later.
 			Igra.Wait(7f);
@@ -193,12 +193,12 @@ namespace Tests
 		public void OnlyAHeadHitOnTheRoomFasterThan100HurtsAndNotAgainWithin2_5Seconds()
 		{
 			Igrac.PosleTutoriala();
-			Igrac.Do("hit Glava patos 90", "hit Glava RukaL 150");
+			Igrac.Do("hit Mglava patos 90", "hit Mglava RukaL 150");
 			Assert.Equal(400, KontrolerHealth.Health);
-			Igrac.Do("hit Glava LeviZid 150", "hit Glava patos 150");
+			Igrac.Do("hit Mglava LeviZid 150", "hit Mglava patos 150");
 			Assert.Equal(380, KontrolerHealth.Health);
 			Igra.Wait(2.5f);
-			Igrac.Do("hit Glava plafon 150");
+			Igrac.Do("hit Mglava plafon 150");
 			Assert.Equal(360, KontrolerHealth.Health);
 		}
 

@@ -20,7 +20,7 @@ namespace Tests
 		}
 
 		static GameObject Nadji(string ime) { return Igra.Find(ime); }
-		static Transform Glava { get { return Nadji("Glava").transform; } }
+		static Transform Mglava { get { return Nadji("Mglava").transform; } }
 
 		[Fact]
 		public void GumballQuickTapOnThePlacedMachineShootsGumThatSticksToTheDoll()
@@ -33,9 +33,9 @@ namespace Tests
 			var zvaka = Nadji("Zvaka_0");
 			Assert.True(zvaka.activeInHierarchy);
 			Assert.True(zvaka.rigidbody.velocity.x > 200f);
-			Igrac.Do("hit Zvaka_0 Glava");
+			Igrac.Do("hit Zvaka_0 Mglava");
 			Assert.Equal(380, KontrolerHealth.Health);
-			Assert.Equal(Glava, zvaka.transform.parent);
+			Assert.Equal(Mglava, zvaka.transform.parent);
 		}
 
 		[Fact]
@@ -56,7 +56,7 @@ namespace Tests
 		{
 			Igrac.PosleTutoriala();
 			Izaberi(118);
-			Glava.position = new Vector3(20f, -2f, 0f);
+			Mglava.position = new Vector3(20f, -2f, 0f);
 			Igrac.Do("tap dugme_Fart");
 			var oblak = Nadji("Oblak_0").transform;
 			Igra.Wait(1f);
@@ -95,7 +95,7 @@ namespace Tests
 		{
 			Igrac.PosleTutoriala();
 			Izaberi(86);
-			var telo = Glava.GetComponent<Rigidbody>();
+			var telo = Mglava.GetComponent<Rigidbody>();
 			Igrac.Do("down " + Levo);
 			Assert.True(Nadji("Magnet").activeInHierarchy);
 			Igra.Wait(1.05f);
@@ -128,10 +128,10 @@ namespace Tests
 			Igrac.Do("tap " + Levo);
 			var pow = Nadji("POW_0");
 			Assert.True(pow.activeInHierarchy);
-			Assert.Equal(Glava.position, pow.transform.position);
+			Assert.Equal(Mglava.position, pow.transform.position);
 			Assert.Equal("POW", pow.GetComponentInChildren<EasyFontTextMesh>().Text);
 			Assert.Equal(380, KontrolerHealth.Health);
-			var v = Glava.GetComponent<Rigidbody>().velocity;
+			var v = Mglava.GetComponent<Rigidbody>().velocity;
 			Assert.True(Mathf.Abs(v.x) >= 1000f && v.y >= 2000f);
 			// One hit per 0.4 s.
 			Igrac.Do("tap " + Levo);
@@ -143,12 +143,12 @@ namespace Tests
 		{
 			Igrac.PosleTutoriala();
 			Izaberi(103);
-			Igrac.Do("down Glava", "up Glava");
+			Igrac.Do("down Mglava", "up Mglava");
 			Assert.False(Nadji("POW_0").activeInHierarchy);
 			Izaberi(86);
-			Igrac.Do("down Glava", "wait 0.6", "up Glava");
+			Igrac.Do("down Mglava", "wait 0.6", "up Mglava");
 			Assert.False(Nadji("Magnet").activeInHierarchy);
-			Assert.Equal(Vector3.zero, Glava.GetComponent<Rigidbody>().velocity);
+			Assert.Equal(Vector3.zero, Mglava.GetComponent<Rigidbody>().velocity);
 			Assert.Equal(400, KontrolerHealth.Health);
 		}
 
@@ -159,7 +159,7 @@ namespace Tests
 			Izaberi(114);
 			Igrac.Do("tap " + Desno);
 			Assert.Equal(new Vector3(31f, -9.9f, 0f), Nadji("Solarijum").transform.position);
-			Glava.position = new Vector3(31f, -5f, 0f);
+			Mglava.position = new Vector3(31f, -5f, 0f);
 			Igra.Wait(0.1f);
 			Assert.Equal(380, KontrolerHealth.Health);
 			Igra.Wait(1f);
@@ -167,8 +167,8 @@ namespace Tests
 			Assert.True(Nadji("Poklopac").activeInHierarchy);
 			Igra.Wait(12.5f);
 			var vatra = Enumerable.Range(0, 4).Select(i => Nadji("Vatrica_" + i)).First(v => v.activeInHierarchy);
-			Igrac.Do("hit " + vatra.name + " Glava");
-			Assert.Equal(Glava, vatra.transform.parent);
+			Igrac.Do("hit " + vatra.name + " Mglava");
+			Assert.Equal(Mglava, vatra.transform.parent);
 			Assert.True(vatra.transform.GetChild(0).gameObject.activeSelf);
 		}
 
@@ -197,7 +197,7 @@ namespace Tests
 			Assert.True(jastuk.activeInHierarchy);
 			Assert.Equal(jastuk.transform, perca.transform.parent);
 			Assert.True(perca.GetComponent<ParticleSystem>().isPlaying);
-			Igrac.Do("hit Udarac Glava");
+			Igrac.Do("hit Udarac Mglava");
 			Assert.Equal(380, KontrolerHealth.Health);
 			Igrac.Do("up " + Levo);
 			Assert.False(jastuk.activeInHierarchy);
@@ -212,11 +212,11 @@ namespace Tests
 			Izaberi(indeks);
 			Igrac.Do("down " + Levo, "wait 1.3");
 			Assert.True(Nadji(strela).activeInHierarchy);
-			Igrac.Do("hit " + strela + " Glava", "up " + Levo);
+			Igrac.Do("hit " + strela + " Mglava", "up " + Levo);
 			Assert.Equal(380, KontrolerHealth.Health);
 			var znak = Nadji(trag);
 			Assert.True(znak.activeInHierarchy);
-			Assert.Equal(Glava, znak.transform.parent);
+			Assert.Equal(Mglava, znak.transform.parent);
 		}
 
 		[Fact]

@@ -10,7 +10,7 @@ namespace Tests
 	{
 		// A point of the screen over the background (world x -20, y 5), away from the doll and the HUD.
 		const string Pozadina = "280 450";
-		const string Glava = "Lutka/Glava";
+		const string Mglava = "Lutka/Mglava";
 
 		static void Izaberi(int indeks) { Scena1.GlavnaOruzja.GetComponent<Kontroler0GlavniOruzja>().PromeniOruzjeParam(indeks); }
 		static int Aktivnih(string ime) { return Engine.AllObjects().Count(g => g.name == ime && g.activeInHierarchy); }
@@ -37,7 +37,7 @@ namespace Tests
 			int novcici = Novcici;
 			Igrac.Do("down " + Pozadina, "wait " + cekaj);
 			Assert.True(Igra.Find(metak).activeInHierarchy);
-			Igrac.Do("hit " + metak + " " + Glava + " 50", "up " + Pozadina);
+			Igrac.Do("hit " + metak + " " + Mglava + " 50", "up " + Pozadina);
 			Assert.Equal(380, KontrolerHealth.Health);
 			Assert.Equal(novcici + 2, Novcici);
 		}
@@ -73,7 +73,7 @@ namespace Tests
 			Assert.Single(oblici);
 			Assert.Single(new[] { "Reci", "Cvetic" }, n => oblici[0].Find(n).gameObject.activeSelf);
 			// After a hit the shape falls apart and the pellet is gone.
-			Igrac.Do("up " + Pozadina, "hit Peleta(Clone) " + Glava + " 50", "wait 1.5");
+			Igrac.Do("up " + Pozadina, "hit Peleta(Clone) " + Mglava + " 50", "wait 1.5");
 			Assert.True(oblici[0].Find("Reci").GetComponent<Rigidbody>().useGravity);
 			Igrac.Do("wait 0.5");
 			Assert.Equal(4, Aktivnih("Peleta(Clone)"));
@@ -84,13 +84,13 @@ namespace Tests
 		{
 			Igrac.PosleTutoriala();
 			Izaberi(59);
-			Igrac.Do("down " + Pozadina, "wait 0.5", "hit Boja(Clone) " + Glava + " 50");
-			var boja = Igra.Find("Glava/Mrlja_Boje(Clone)/Sprajt").GetComponent<SpriteRenderer>().color;
+			Igrac.Do("down " + Pozadina, "wait 0.5", "hit Boja(Clone) " + Mglava + " 50");
+			var boja = Igra.Find("Mglava/Mrlja_Boje(Clone)/Sprajt").GetComponent<SpriteRenderer>().color;
 			Assert.Equal(KontrolerMetka_Paintball.boja, boja);
 			Assert.True(Igra.Find("Prskanje_Boje(Clone)").activeInHierarchy);
 			Igrac.Do("up " + Pozadina);
 			Izaberi(91);
-			Igrac.Do("down " + Pozadina, "wait 0.5", "hit Kolac(Clone) " + Glava + " 50");
+			Igrac.Do("down " + Pozadina, "wait 0.5", "hit Kolac(Clone) " + Mglava + " 50");
 			var kokica = Engine.AllObjects().First(g => g.name.StartsWith("Kokica_") && g.activeInHierarchy);
 			Assert.Equal(20f, kokica.GetComponent<Rigidbody>().velocity.y);
 		}
@@ -104,19 +104,19 @@ namespace Tests
 			int pogodaka = 0;
 			while (Igra.Find("Led(Clone)") == null && pogodaka < 40)
 			{
-				Igrac.Do("wait 0.35", "hit Ledeni_Metak(Clone) " + Glava + " 50");
+				Igrac.Do("wait 0.35", "hit Ledeni_Metak(Clone) " + Mglava + " 50");
 				pogodaka++;
 			}
 			Igrac.Do("up " + Pozadina);
 			Assert.True(Igra.Find("Led(Clone)").activeInHierarchy);
 			Assert.True(Misije_Glavna.aktivan_led);
-			Assert.False(Igra.Find(Glava).GetComponent<Collider>().enabled);
+			Assert.False(Igra.Find(Mglava).GetComponent<Collider>().enabled);
 			Assert.Equal(400 - 20 * (pogodaka - 1), KontrolerHealth.Health);
 			// The doll thaws after 10 s; the next hit hurts.
 			Igrac.Do("wait 10.5");
-			Assert.True(Igra.Find(Glava).GetComponent<Collider>().enabled);
+			Assert.True(Igra.Find(Mglava).GetComponent<Collider>().enabled);
 			int zdravlje = KontrolerHealth.Health;
-			Igrac.Do("down " + Pozadina, "wait 0.5", "hit Ledeni_Metak(Clone) " + Glava + " 50");
+			Igrac.Do("down " + Pozadina, "wait 0.5", "hit Ledeni_Metak(Clone) " + Mglava + " 50");
 			Assert.Equal(zdravlje - 20, KontrolerHealth.Health);
 		}
 
@@ -160,7 +160,7 @@ namespace Tests
 			Assert.Equal(1, Aktivnih("Djule(Clone)"));
 			Igrac.Do("hit Djule(Clone) patos 50", "wait 0.1");
 			Assert.Equal(2, Aktivnih("Djule_Odbijeno(Clone)"));
-			Igrac.Do("wait 0.5", "hit Djule_Odbijeno(Clone) " + Glava + " 50");
+			Igrac.Do("wait 0.5", "hit Djule_Odbijeno(Clone) " + Mglava + " 50");
 			Assert.Equal(380, KontrolerHealth.Health);
 			// Six shells a second apart, then the tank drives off.
 			Igrac.Do("wait 7");
@@ -179,7 +179,7 @@ namespace Tests
 			Igrac.Do("wait 2.5");
 			// The dark fades as the sun rises.
 			Assert.True(Igra.Find("Mrak").GetComponent<SpriteRenderer>().sharedMaterial.color.a < 0.5f);
-			Igrac.Do("hit Sunce_Zrak " + Glava + " 50");
+			Igrac.Do("hit Sunce_Zrak " + Mglava + " 50");
 			Assert.Equal(380, KontrolerHealth.Health);
 			Igrac.Do("wait 9");
 			Assert.False(sunce.activeInHierarchy);
@@ -194,7 +194,7 @@ namespace Tests
 			Igrac.Do("tap " + Pozadina, "wait 2.5");
 			var oko = Igra.Find("Oko");
 			Assert.Equal(-20f, oko.transform.position.x, 3);
-			Igrac.Do("hit Oko_Zrak " + Glava + " 50");
+			Igrac.Do("hit Oko_Zrak " + Mglava + " 50");
 			Assert.Equal(380, KontrolerHealth.Health);
 			Igrac.Do("wait 9.5");
 			Assert.False(oko.activeInHierarchy);
