@@ -20,8 +20,8 @@ namespace Tests
 			Korak(1);
 			Assert.False(Aktivan("dugme_on"));
 			// 1: take the doll; the menu's turn comes 7 s later.
-			Igra.Do("down Glava");
-			Igra.Do("up Glava");
+			Igra.Do("down Mglava");
+			Igra.Do("up Mglava");
 			Igra.Do("wait 7.5");
 			Korak(2);
 			// 2: open the menu (on the Everyday list); 3: choose the bow.
@@ -36,17 +36,17 @@ namespace Tests
 			// 4: shoot the doll, every arrow takes 90; the first hit shows the praise board.
 			Igra.Do("down 280 450");
 			Igra.Do("wait 0.7");
-			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Mglava 50");
 			Assert.Equal(310, KontrolerHealth.Health);
 			Assert.Equal(Spisak_Tekstova.specijalni_tekstovi[4], Igrac.Nadji<EasyFontTextMesh>("Tutorial_Cetvrti_Korak/Tabla/Tekst").Text);
 			Igra.Do("wait 0.4");
-			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Mglava 50");
 			Igra.Do("wait 0.4");
-			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Mglava 50");
 			Igra.Do("wait 0.4");
-			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Mglava 50");
 			Igra.Do("wait 0.4");
-			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_88/U_Letu/Strela Lutka/Mglava 50");
 			Igra.Do("up 280 450");
 			Igra.Do("wait 1");
 			Korak(5);
@@ -84,15 +84,15 @@ namespace Tests
 			// 16: kill with the upgraded bow; 17: the arrow points at the item that the first death dropped.
 			Igra.Do("down 280 450");
 			Igra.Do("wait 0.7");
-			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Mglava 50");
 			Igra.Do("wait 0.4");
-			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Mglava 50");
 			Igra.Do("wait 0.4");
-			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Mglava 50");
 			Igra.Do("wait 0.4");
-			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Mglava 50");
 			Igra.Do("wait 0.4");
-			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Glava 50");
+			Igra.Do("hit Oruzje_224/U_Letu/Strela Lutka/Mglava 50");
 			Igra.Do("up 280 450");
 			Igra.Do("wait 1");
 			Korak(17);
@@ -128,7 +128,7 @@ namespace Tests
 		{
 			Igrac.Novo();
 			Igra.Wait(1f);
-			Igrac.Do("down Glava", "up Glava", "wait 7.5");
+			Igrac.Do("down Mglava", "up Mglava", "wait 7.5");
 			Korak(2);
 			Igrac.Do("tap Dugme_Skip_Tutorial", "wait 1");
 			Assert.True(Tutorial.kraj_tutoriala);
