@@ -81,6 +81,19 @@ namespace Host
 			return a;
 		}
 
+		// An effect pool: PoolBoy copies its inactive prefab, which PoolKapUMoru sends back after trajanje
+		// seconds; the prefab's child (the particles) is switched on again at each use.
+		public static PoolBoy Bazen(string ime, Transform parent, float trajanje, Action<GameObject> cestice = null)
+		{
+			var efekat = Obj(ime + "_Efekat", null, false);
+			efekat.AddComponent<PoolKapUMoru>().vreme_trajanja = trajanje;
+			var c = Obj("Cestice", efekat.transform);
+			if (cestice != null) cestice(c);
+			var pool = Obj(ime, parent).AddComponent<PoolBoy>();
+			pool.prefab_objekta = Engine.MakePrefab(efekat);
+			return pool;
+		}
+
 		public static GameObject Child(GameObject go, int index) { return go.transform.GetChild(index).gameObject; }
 
 		// -------------------------------------------------------------- the inspector's remaining fields

@@ -19,8 +19,8 @@ namespace Host
 			aktivnaOruzja = Scena.Obj("Aktivna_Oruzja", GlavnaOruzja.transform);
 			// The effect pools (sparks and blood of a hit, explosions) that the weapons activate.
 			var bazeni = Scena.Obj("Bazeni_Blades", GlavnaOruzja.transform);
-			bazenUdarci = Bazen("Bazen_Udarci", bazeni.transform);
-			bazenEksplozije = Bazen("Bazen_Eksplozije", bazeni.transform);
+			bazenUdarci = Scena.Bazen("Bazen_Udarci", bazeni.transform, 1f);
+			bazenEksplozije = Scena.Bazen("Bazen_Eksplozije", bazeni.transform, 1f);
 			mojDrag = Kamera.GetComponent<MojDrag>();
 			GameObject obicniBuzdovan = null;
 			foreach (var o in Host.Oruzja.Sva)
@@ -50,15 +50,6 @@ namespace Host
 		}
 
 		// ------------------------------------------------------------------ kit
-		static PoolBoy Bazen(string ime, Transform parent)
-		{
-			var kap = Scena.Obj(ime + "_Kap", null, false);
-			kap.Add<PoolKapUMoru>().vreme_trajanja = 1f;
-			var bazen = Scena.Obj(ime, parent).Add<PoolBoy>();
-			bazen.prefab_objekta = Engine.MakePrefab(kap);
-			return bazen;
-		}
-
 		// A solid part: a box collider (w x h) and a rigidbody (kinematic while it only follows the finger or a parent).
 		static GameObject Telo(string ime, Transform parent, float x, float y, float w, float h, bool aktivan = true, bool kinematic = true)
 		{

@@ -18,18 +18,6 @@ namespace Host
 			return t;
 		}
 
-		// An effect pool (PoolBoy): copies of an inactive prefab that go back to the pool after their
-		// time; the prefab's child, the particles, is switched on again at each use.
-		static PoolBoy TabPool(string ime, Transform parent, float trajanje, System.Action<GameObject> cestice)
-		{
-			var pool = Scena.Obj(ime, parent).Add<PoolBoy>();
-			var efekat = Scena.Obj(ime + "_Efekat", null, false);
-			efekat.Add<PoolKapUMoru>().vreme_trajanja = trajanje;
-			cestice(Scena.Obj("Cestice", efekat.transform));
-			pool.prefab_objekta = Engine.MakePrefab(efekat);
-			return pool;
-		}
-
 		// A sorted sprite: the layer and order that SortingLayers/maska give its renderer.
 		static GameObject TabSprajt(string ime, Transform parent, float x, float y, string lejer, int red, bool maska = false)
 		{

@@ -12,17 +12,6 @@ namespace Host
 		// The level-up dialog (Leveli_Glavna.Ekran_Reached_Level).
 		public static GameObject EkranReachedLevel;
 
-		// An effect pool: PoolBoy copies its prefab (with PoolKapUMoru, back in the pool after trajanje s).
-		static PoolBoy Efekat(string ime, Transform parent, float trajanje)
-		{
-			var prefab = Scena.Obj(ime + "_Efekat", null, false);
-			prefab.Add<PoolKapUMoru>().vreme_trajanja = trajanje;
-			Scena.Obj("Cestice", prefab.transform);
-			var pool = Scena.Obj(ime, parent, -200f, -200f, 0f).Add<PoolBoy>();
-			pool.prefab_objekta = Engine.MakePrefab(prefab);
-			return pool;
-		}
-
 		// A pick-up pool under KontrolerHealth (the scripts send their message to tatko's parent):
 		// inactive bodies with a collider, launched from the doll by KontrolerHealth.
 		static Transform[] PickUpi(string bazen, string ime, int broj, float velicina, System.Action<GameObject, Transform> skripta)
@@ -55,10 +44,10 @@ namespace Host
 			kh.tekst_multi = Scena.EasyText("tekst_multi", bonus.transform);
 
 			// Effects.
-			kh.Efekat_Ozivljavanja = Efekat("Efekat_Ozivljavanja", Health.transform, 1.5f);
-			var prate = Efekat("Zvezdice_Prate", Health.transform, 1f);
-			var efekat = Efekat("Zvezdice_Efekat", Health.transform, 1f);
-			var naKlik = Efekat("Partikli_Na_Klik", Health.transform, 1f);
+			kh.Efekat_Ozivljavanja = Scena.Bazen("Efekat_Ozivljavanja", Health.transform, 1.5f);
+			var prate = Scena.Bazen("Zvezdice_Prate", Health.transform, 1f);
+			var efekat = Scena.Bazen("Zvezdice_Efekat", Health.transform, 1f);
+			var naKlik = Scena.Bazen("Partikli_Na_Klik", Health.transform, 1f);
 
 			// Flying coins and diamonds (collected by holding the pointer over them) and dropped items
 			// (collected on release over them; one child per item kind, 34 kinds).
@@ -129,7 +118,7 @@ namespace Host
 			var tabla = Scena.Obj("Tabla", d.transform);
 			e.tekstovi = new[] { Scena.EasyText("Nivo", tabla.transform), Scena.EasyText("You_Reached_Level", tabla.transform, "You reached level") };
 			e.dugme_Agree = Scena.Button("dugme_Agree", tabla.transform, 0f, -8f, -1f, 6f, 2.5f).transform;
-			e.Efekat_za_dijalog_reached_lvl = Efekat("Efekat_Reached_Lvl", d.transform, 1f);
+			e.Efekat_za_dijalog_reached_lvl = Scena.Bazen("Efekat_Reached_Lvl", d.transform, 1f);
 			e.zvuk_bool = true;
 			Ekran(d);
 			return d;

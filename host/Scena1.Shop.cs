@@ -84,7 +84,7 @@ namespace Host
 			k.slicica_novcici = Scena.Obj("Slicica_novcici", zaglavlje.transform, -12f, 0f, 0f).transform;
 			k.slicica_dijamanti = Scena.Obj("Slicica_dijamanti", zaglavlje.transform, 0f, 0f, 0f).transform;
 			k.slicica_srca = Scena.Obj("Slicica_srca", zaglavlje.transform, 12f, 0f, 0f).transform;
-			System.Func<string, PoolBoy> cestice = ime => TabPool(ime, tab.transform, 0.8f, c =>
+			System.Func<string, PoolBoy> cestice = ime => Scena.Bazen(ime, tab.transform, 0.8f, c =>
 			{
 				c.Add<ParticleEmitter>();
 				c.Add<ParticleRenderer>();

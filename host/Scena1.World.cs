@@ -65,7 +65,7 @@ namespace Host
 		// from one pool; the stars of the walk of fame; night falls over it (Zatamni).
 		static void Celebwood(Transform p)
 		{
-			var blic = TabPool("Blicevi", p, 0.3f, c =>
+			var blic = Scena.Bazen("Blicevi", p, 0.3f, c =>
 			{
 				c.Add<ParticleSystem>();
 				c.Add<ParticleRenderer>();
@@ -148,7 +148,7 @@ namespace Host
 			k.clickable_obj = k.niz_pinova.Concat(k.niz_oblacica).Select(g => g.transform)
 				.Concat(new[] { Scena.Button("Pozadina_Mape", mapa.transform, 0f, -1f, 1f, 66f, 26f).transform }).ToArray();
 			// The sparks where a bought place opens (each spark switches itself off).
-			k.Efekat_za_otkljucavanje = TabPool("Efekat_Otkljucavanja", tab.transform, 1f, c =>
+			k.Efekat_za_otkljucavanje = Scena.Bazen("Efekat_Otkljucavanja", tab.transform, 1f, c =>
 			{
 				c.Add<ParticleEmitter>();
 				c.Add<ParticleRenderer>();
