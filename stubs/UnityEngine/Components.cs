@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2 }
 
 	public class Rigidbody : Component
 	{
@@ -24,7 +24,6 @@ namespace UnityEngine
 			switch (mode)
 			{
 				case ForceMode.Force: velocity += force / mass * Time.fixedDeltaTime; break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
 				case ForceMode.Impulse: velocity += force / mass; break;
 				default: velocity += force; break;
 			}
@@ -165,7 +164,7 @@ namespace UnityEngine
 		public Vector3 anchor, connectedAnchor;
 		public Rigidbody connectedBody;
 	}
-	public class SpringJoint : Joint { public float spring = 2f, damper = 0.2f; }
+	public class SpringJoint : Joint { }
 	public class HingeJoint : Joint { }
 
 	public struct ContactPoint
@@ -232,7 +231,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5f;
-		public bool orthographic = true;
 		public Color backgroundColor;
 
 		public static Camera main
@@ -282,7 +280,6 @@ namespace UnityEngine
 			get { return new[] { sharedMaterial }; }
 			set { if (value != null && value.Length > 0) sharedMaterial = value[0]; }
 		}
-		public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
 		public string sortingLayerName = "Default";
 		public int sortingOrder;
 
@@ -347,7 +344,7 @@ namespace UnityEngine
 		public void Clear() { }
 	}
 
-	public class ParticleEmitter : Component { public bool emit = true; }
+	public class ParticleEmitter : Component { }
 	public class ParticleAnimator : Component { public Color[] colorAnimation = new Color[5]; }
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }

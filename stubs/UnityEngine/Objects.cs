@@ -251,7 +251,6 @@ namespace UnityEngine
 			Vector3 v = Quaternion.Inverse(localRot) * (inParent - localPos);
 			return new Vector3(Div(v.x, localScl.x), Div(v.y, localScl.y), Div(v.z, localScl.z));
 		}
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
 		public void Rotate(Vector3 eulerAngles) { localRot = (localRot * Quaternion.Euler(eulerAngles)).Proper; }

@@ -35,9 +35,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; internal set; }
 		public Vector2 position { get; internal set; }
-		public Vector2 deltaPosition { get; internal set; }
 		public TouchPhase phase { get; internal set; }
 	}
 
@@ -63,7 +61,7 @@ namespace UnityEngine
 			if (index != 0 || touchCount == 0) throw new ArgumentException("Index out of bounds.");
 			Vector3 d = position - previous;
 			TouchPhase phase = down ? TouchPhase.Began : up ? TouchPhase.Ended : d.magnitude > 0f ? TouchPhase.Moved : TouchPhase.Stationary;
-			return new Touch { position = position, deltaPosition = d, phase = phase };
+			return new Touch { position = position, phase = phase };
 		}
 
 		// The host's pointer: each change is seen from the next frame on.
@@ -71,7 +69,6 @@ namespace UnityEngine
 		public static void PointerMove(Vector2 at) { pendingPosition = at; }
 		public static void PointerUp(Vector2 at) { pendingPosition = at; pendingUp = true; }
 		public static void PressKey(KeyCode key) { pendingKeys.Add(key); }
-		public static bool PointerHeld { get { return held || pendingDown; } }
 
 		internal static void BeginFrame()
 		{
@@ -138,11 +135,9 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat(string key, float defaultValue) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; changed = true; }
-		public static void SetFloat(string key, float value) { values[key] = value; changed = true; }
 		public static void SetString(string key, string value) { values[key] = value ?? ""; changed = true; }
 		public static void DeleteKey(string key) { values.Remove(key); changed = true; }
 		public static void DeleteAll() { values.Clear(); changed = true; }
@@ -175,7 +170,6 @@ namespace UnityEngine
 				if (parts.Length != 3) continue;
 				string key = Unescape(parts[1]), v = Unescape(parts[2]);
 				if (parts[0] == "i") values[key] = int.Parse(v, CultureInfo.InvariantCulture);
-				else if (parts[0] == "f") values[key] = float.Parse(v, CultureInfo.InvariantCulture);
 				else values[key] = v;
 			}
 		}
@@ -185,7 +179,7 @@ namespace UnityEngine
 			if (!changed || file == null) return;
 			changed = false;
 			var lines = values.OrderBy(kv => kv.Key, StringComparer.Ordinal).Select(kv =>
-				(kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" + Escape(kv.Key) + "\t"
+				(kv.Value is int ? "i" : "s") + "\t" + Escape(kv.Key) + "\t"
 				+ Escape(Convert.ToString(kv.Value, CultureInfo.InvariantCulture)));
 			System.IO.File.WriteAllLines(file, lines);
 		}
