@@ -94,8 +94,6 @@ namespace Host
 			return pool;
 		}
 
-		public static GameObject Child(GameObject go, int index) { return go.transform.GetChild(index).gameObject; }
-
 		// -------------------------------------------------------------- the inspector's remaining fields
 		// Sets what the scene builder left unset: central objects by name, other scripts of the scene by
 		// type, and plain objects for scenery; every object gets an Animation for its clips.
