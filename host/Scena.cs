@@ -17,13 +17,11 @@ namespace Host
 	{
 		// Central objects by the names that inspector fields give them.
 		static readonly Dictionary<string, GameObject> shared = new Dictionary<string, GameObject>();
-		// Where placeholder buttons go on the screen, one free spot each.
-		static int buttonSlot;
 
 		// Every clip that the scene does not list is this long (seconds of game time).
 		public const float ClipLength = 0.5f;
 
-		public static void Begin() { shared.Clear(); buttonSlot = 0; }
+		public static void Begin() { shared.Clear(); }
 
 		static string Key(string name) { return name.Replace("_", "").ToLowerInvariant(); }
 
@@ -135,24 +133,15 @@ namespace Host
 			return Placeholder(mb.transform, f.Name, type);
 		}
 
-		// Plain scenery for a field: a button (collider at a spot of its own) for fields named dugme*,
-		// an inactive object for the rest, with the component the field's type asks for.
+		// Plain scenery for a field: an inactive object with the component the field's type asks for.
 		public static Object Placeholder(Transform owner, string fieldName, Type type)
 		{
-			bool button = fieldName.ToLowerInvariant().StartsWith("dugme") && (type == typeof(Transform) || type == typeof(GameObject));
 			if (type == typeof(Material)) return new Material { name = fieldName };
 			if (type == typeof(AudioClip)) return new AudioClip { name = fieldName, length = 1f };
 			if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D { name = fieldName };
 			if (type == typeof(TextAsset)) return null;
 			if (typeof(MonoBehaviour).IsAssignableFrom(type) && type != typeof(EasyFontTextMesh)) return null;
-			var go = Obj(fieldName, owner, !button ? false : true);
-			if (button)
-			{
-				// The camera looks along +z from (0, 0, -150) over 71 x 40 units: a spot 2 units apart each.
-				int slot = buttonSlot++;
-				go.transform.position = new Vector3(-29f + 2f * (slot % 30), 17f - 2f * ((slot / 30) % 18), -110f);
-				go.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 1f);
-			}
+			var go = Obj(fieldName, owner, false);
 			if (type == typeof(GameObject)) return go;
 			if (type == typeof(Transform)) return go.transform;
 			if (type == typeof(Collider)) { var b = go.AddComponent<BoxCollider>(); b.size = Vector3.zero; return b; }

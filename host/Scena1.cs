@@ -254,6 +254,7 @@ namespace Host
 		static void LikoviBuild()
 		{
 			Led = Engine.MakePrefab(Scena.Obj("Led", null, false));
+			Led.Add<DestroyObjectTimed>().vreme_unistenja = 10f;
 			Likovi = Koren("Start_Za_Likove");
 			var s = Likovi.Add<Start_Za_Likove>();
 			s.prefab_objekti = diktatori.Select(Lik).ToArray();
@@ -286,6 +287,10 @@ namespace Host
 			sredi.dugme_Missions = ik.dugme_Missions;
 			sredi.dugme_Lives = ik.dugme_Lives;
 			sredi.dugme_Settings = ik.dugme_settings;
+			// Kamcord and the fuel offer: SrediInterfejs places them in a holder of the corner, then moves them up into it.
+			var ugao = Scena.Obj("Dugmici_Ugao", red.transform);
+			sredi.dugme_Kamcord = Scena.Button("dugme_Kamcord", ugao.transform, 0f, 0f, 0f, 0.8f, 0.8f).transform;
+			sredi.dugme_In_App_Fuel = Scena.Button("dugme_In_App_Fuel", ugao.transform, 0f, 0f, 0f, 0.8f, 0.8f).transform;
 			ik.dugme_on = Scena.Button("dugme_on", HUD.transform, 30f, 17f, 0f, 2f, 2f).transform;
 			ik.dugme_off = Scena.Button("dugme_off", Meni.transform, 30f, 17f, -1f, 2f, 2f).transform;
 			ik.holder_Weapon = Scena.Obj("holder_Weapon", Meni.transform);

@@ -52,5 +52,8 @@ public class GameControl : MonoBehaviour {
 		PlayerPrefs.SetInt ("br_novcica", cloud_coins);
 		PlayerPrefs.SetInt ("br_dijamanata", cloud_diamonds);
 		PlayerPrefs.SetInt ("br_ozivljavanja", cloud_hearts);
+		PlayerPrefs.SetInt ("gomilica", 1);
+		PlayerPrefs.SetInt ("tutorial_zavrsen", 1);
+		PlayerPrefs.SetInt ("Korak_tut", 21);
 	}
 }

@@ -21,7 +21,7 @@ namespace Game
 		static bool Online() { return NetworkInterface.GetIsNetworkAvailable(); }
 
 		public static void Proveri_Net_za_Rate() { Answer(Online() ? "Ima_Net_za_rate" : "Nema_Net_za_rate"); }
-		public static void Proveri_Net_Za_Daily_Bonus() { Answer("Proveri_Daily_Bonus"); }
+		public static void Proveri_Net_Za_Daily_Bonus() { if (Online()) Answer("Proveri_Daily_Bonus"); }
 		public static void Proveri_Video() { Answer("NemaVideo"); }
 		public static void Video_Reklame() { Say("no video to show"); Answer("Greska_Video"); }
 		public static void Reklame(int place) { Say("no ad shown (place " + place + ")"); }

@@ -43,6 +43,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void APressInTheMiddleOfTheScreenFires()
+		{
+			Igrac.PosleTutoriala();
+			Izaberi(44);
+			Igrac.Do("down 719 360", "wait 0.5");
+			Assert.True(Aktivnih("Metak(Clone)") > 0);
+		}
+
+		[Fact]
 		public void GunSoundsThrowsCasingsAndChangesTheMagazineWhenEmpty()
 		{
 			Igrac.PosleTutoriala();
@@ -112,9 +121,11 @@ namespace Tests
 			Assert.True(Misije_Glavna.aktivan_led);
 			Assert.False(Igra.Find(Mglava).GetComponent<Collider>().enabled);
 			Assert.Equal(400 - 20 * (pogodaka - 1), KontrolerHealth.Health);
-			// The doll thaws after 10 s; the next hit hurts.
+			// The doll thaws after 10 s, the ice goes with it; the next hit hurts.
 			Igrac.Do("wait 10.5");
 			Assert.True(Igra.Find(Mglava).GetComponent<Collider>().enabled);
+			Assert.Null(Igra.Find("Led(Clone)"));
+			Assert.False(Misije_Glavna.aktivan_led);
 			int zdravlje = KontrolerHealth.Health;
 			Igrac.Do("down " + Pozadina, "wait 0.5", "hit Ledeni_Metak(Clone) " + Mglava + " 50");
 			Assert.Equal(zdravlje - 20, KontrolerHealth.Health);

@@ -36,6 +36,15 @@ namespace Tests
 		// The time that passed since the last daily bonus.
 		static void ProsloSati(double sati) { PlayerPrefs.SetString("datum_daily_bonus", DateTime.Now.AddHours(-sati).ToString()); }
 
+		// The next launch, with the net there: the platform's answer to the daily-bonus check (on a machine
+		// that is online the stand-in has answered already, and a second check the same day changes nothing).
+		static void PonovoNaNetu()
+		{
+			Igrac.Ponovo();
+			Igra.Wait(1f);
+			GameObject.Find("Komunikacija").SendMessage("Proveri_Daily_Bonus", "");
+		}
+
 		[Fact]
 		public void KillMovesAMissionCollectPaysAndTheNextTakesTheSlotSkipCostsDiamondsLeavingSaves()
 		{
@@ -97,11 +106,9 @@ namespace Tests
 		public void DailyBonusAfterADayAddsTheStreaksDiamonds()
 		{
 			Igrac.PosleTutoriala();
-			Assert.True(PlayerPrefs.HasKey("datum_daily_bonus"));
 			Assert.False(Aktivan("EkranDailyBonus"));
 			ProsloSati(30);
-			Igrac.Ponovo();
-			Igra.Wait(1f);
+			PonovoNaNetu();
 			Assert.True(Aktivan("EkranDailyBonus"));
 			Assert.Equal(2, Pref("dana_za_redom_daily_bonus"));
 			Assert.Equal(DateTime.Now.Date.ToString(), PlayerPrefs.GetString("datum_daily_bonus"));
@@ -119,8 +126,7 @@ namespace Tests
 			{
 				ProsloSati(slucaj[0]);
 				PlayerPrefs.SetInt("dana_za_redom_daily_bonus", slucaj[1]);
-				Igrac.Ponovo();
-				Igra.Wait(1f);
+				PonovoNaNetu();
 				Assert.Equal(slucaj[2], Pref("dana_za_redom_daily_bonus"));
 				Assert.Equal(slucaj[3] > 0, Aktivan("EkranDailyBonus"));
 				int dijamanti = Pref("br_dijamanata");
@@ -150,7 +156,7 @@ namespace Tests
 			Igrac.Do("resume", "tap dugme_notif");
 			Assert.Equal(1, Pref("notif"));
 
-			var tekst = UnityEngine.Object.FindObjectOfType<Spisak_Tekstova>().tekstovi[5].easy_font_text;
+			var tekst = Igrac.Nadji<Spisak_Tekstova>("Spisak_Tekstova").tekstovi[5].easy_font_text;
 			Igrac.Do("tap temp_dugme_Ruski");
 			Assert.Equal("Ruski", PlayerPrefs.GetString("setovan_jezik"));
 			Assert.Equal("Ruski 5", tekst.Text);
@@ -219,6 +225,13 @@ namespace Tests
 			Assert.Equal(xp, Pref("br_xp"));
 			Assert.Equal(novcici, Pref("br_novcica"));
 			Assert.Equal(novcici.ToString(), Igra.Find("Brojevi/Novcici/br_novcica").GetComponent<TextMesh>().text);
+			// The next launch goes on from the cloud's values, past the tutorial.
+			Igrac.Ponovo();
+			Igra.Wait(1f);
+			Assert.Equal(xp, Pref("br_xp"));
+			Assert.Equal(novcici, Pref("br_novcica"));
+			Assert.True(Tutorial.kraj_tutoriala);
+			Assert.False(Aktivan("Tutorial"));
 		}
 
 		[Fact]

@@ -328,10 +328,10 @@ public class Kontroler_World_interfejs : MonoBehaviour {
 	
 	
 	private IEnumerator Animacija(int indeks_kliknutog_objekta) {
-		niz_pinova[PlayerPrefs.GetInt("pozadina") - 1].transform.animation
-			["Anim_pin_poz_"+PlayerPrefs.GetInt("pozadina").ToString()].time = 0.0f;
+		niz_pinova[PlayerPrefs.GetInt("pozadina", 3) - 1].transform.animation
+			["Anim_pin_poz_"+PlayerPrefs.GetInt("pozadina", 3).ToString()].time = 0.0f;
 		
-		niz_pinova[PlayerPrefs.GetInt("pozadina") - 1].transform.animation.enabled = false;
+		niz_pinova[PlayerPrefs.GetInt("pozadina", 3) - 1].transform.animation.enabled = false;
 		
 		niz_oblacica[indeks_kliknutog_objekta - 5].transform.parent.animation.Play();
     	
