@@ -108,13 +108,33 @@ namespace Host
 			return ScreenPoint(go);
 		}
 
-		public static void Wait(float seconds) { Engine.Run(seconds); }
+		// A number that a command takes, or what was wrong.
+		static float Number(string[] a, int at, string usage)
+		{
+			float n;
+			if (a.Length > at && float.TryParse(a[at], NumberStyles.Float, CultureInfo.InvariantCulture, out n)) return n;
+			throw new ArgumentException(usage);
+		}
 
-		// One command, as the host reads it; returns what it prints.
+		// Game time passes; in the background (paused) no frames run and real time passes instead.
+		public static void Wait(float seconds)
+		{
+			if (Engine.Paused) System.Threading.Thread.Sleep(TimeSpan.FromSeconds(seconds));
+			else Engine.Run(seconds);
+		}
+
+		// One command, as the host reads it; returns what it prints (what was wrong, for a mistaken one).
 		public static string Do(string line)
 		{
 			string[] a = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (a.Length == 0 || a[0].StartsWith("#")) return null;
+			try { return Play(a); }
+			catch (ArgumentException e) { return e.Message; }
+		}
+
+		static string Play(string[] a)
+		{
+			KeyCode key;
 			switch (a[0])
 			{
 				case "down": Input.PointerDown(Point(a, 1)); Engine.Frame(); return null;
@@ -125,12 +145,15 @@ namespace Host
 					Input.PointerDown(p); Engine.Run(0.1f);
 					Input.PointerUp(p); Engine.Frame(); Engine.Frame();
 					return null;
-				case "wait": Wait(float.Parse(a[1], CultureInfo.InvariantCulture)); return Status();
-				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1])); Engine.Frame(); Engine.Frame(); return null;
+				case "wait": Wait(Number(a, 1, "usage: wait SECONDS")); return Status();
+				case "key":
+					if (a.Length < 2 || !Enum.TryParse(a[1], out key) || !Enum.IsDefined(typeof(KeyCode), key)) return "no key " + string.Join(" ", a.Skip(1));
+					Input.PressKey(key); Engine.Frame(); Engine.Frame(); return null;
 				case "hit":
+					if (a.Length < 3) return "usage: hit A B [SPEED]";
 					var x = Find(a[1]); var y = Find(a[2]);
 					if (x == null || y == null) return "no object named " + (x == null ? a[1] : a[2]);
-					bool dodir = Engine.ReportContact(x, y, a.Length > 3 ? float.Parse(a[3], CultureInfo.InvariantCulture) : 50f);
+					bool dodir = Engine.ReportContact(x, y, a.Length > 3 ? Number(a, 3, "usage: hit A B [SPEED]") : 50f);
 					Engine.Run(0.1f);
 					return dodir ? null : "no contact: " + a[1] + " or " + a[2] + " has no enabled collider";
 				case "pause": Engine.Pause(true); Engine.Frame(); return null;

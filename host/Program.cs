@@ -1,7 +1,6 @@
 // dotnet run --project host [-- --data FOLDER]: starts the game and plays the commands typed on
 // standard input (see README.md); with no input it runs the game for a few seconds.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -14,24 +13,21 @@ namespace Host
 			string data = Path.Combine(Directory.GetCurrentDirectory(), "save");
 			for (int i = 0; i + 1 < args.Length; i++) if (args[i] == "--data") data = args[i + 1];
 
-			var lines = new List<string>();
-			if (Console.IsInputRedirected)
-			{
-				string l;
-				while ((l = Console.In.ReadLine()) != null) lines.Add(l);
-			}
 			Igra.Launch(data);
-			if (lines.Count == 0)
+			// One command a line, played as it is typed (or piped), until quit or the end of the input.
+			string line;
+			bool any = false;
+			while (!Engine.QuitRequested && (line = Console.In.ReadLine()) != null)
 			{
-				Console.WriteLine("(no input: the game runs for 5 seconds)");
-				Console.WriteLine(Igra.Do("wait 5"));
-			}
-			foreach (var line in lines)
-			{
-				if (Engine.QuitRequested) break;
+				any = true;
 				Console.WriteLine("> " + line);
 				var said = Igra.Do(line);
 				if (said != null) Console.WriteLine(said);
+			}
+			if (!any)
+			{
+				Console.WriteLine("(no input: the game runs for 5 seconds)");
+				Console.WriteLine(Igra.Do("wait 5"));
 			}
 			PlayerPrefs.Save();
 			return 0;

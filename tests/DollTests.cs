@@ -9,7 +9,7 @@ namespace Tests
 {
 	public class DollTests
 	{
-		static KontrolerLutke Lutka { get { return UnityEngine.Object.FindObjectOfType<KontrolerLutke>(); } }
+		static KontrolerLutke Lutka { get { return Igrac.Nadji<KontrolerLutke>("Lutka"); } }
 
 		// Hits from a weapon: the weapon's own call to KontrolerHealth (r_b 2: damage 20, 2 coins).
 		static void Udari(int puta, int rb = 2)
@@ -21,6 +21,13 @@ namespace Tests
 		static int Ostvareno(int misija) { return PlayerPrefsX.GetIntArray("niz_ostvareno")[misija]; }
 		static int Leti(Transform[] niz) { return niz.Count(t => t.gameObject.activeInHierarchy); }
 
+		static void GlavaNa(float x, float y)
+		{
+			var glava = Igra.ScreenPoint(Igra.Find("Mglava"));
+			Assert.Equal(x, glava.x, 1);
+			Assert.Equal(y, glava.y, 1);
+		}
+
 		[Fact]
 		public void PressingOnTheDollHooksItToTheDraggerAndAHardLandingOnTheHeadHurts()
 		{
@@ -31,9 +38,12 @@ namespace Tests
 			Assert.Same(Igra.Find("Mglava").GetComponent<Rigidbody>(), joint.connectedBody);
 			Assert.Equal(3.33f, Scena1.Dragger.transform.position.x, 1);
 			Assert.Equal(-3.33f, Scena1.Dragger.transform.position.y, 1);
+			// The head follows the finger and stays where it is let go.
+			GlavaNa(700f, 300f);
 			Igrac.Do("up");
 			Igra.Wait(0.02f);
 			Assert.Null(joint.connectedBody);
+			GlavaNa(700f, 300f);
 			Igrac.Do("hit Mglava patos 150");
 			Assert.Equal(310, KontrolerHealth.Health);
 			// The tutorial was told (Kliknuo_Na_Lika): its second step comes 7 s later.
@@ -154,10 +164,11 @@ namespace Tests
 		{
 			Igrac.PosleTutoriala();
 			Udari(5);
-			Igrac.Do("pause");
-			PlayerPrefs.SetString("vreme_pauziranja", DateTime.Now.AddSeconds(-61).ToString());
+			// In the background no frames run; 4.5 real seconds away heal one step (4) on the way back.
+			Igrac.Do("pause", "wait 4.5");
+			Assert.Equal(300, KontrolerHealth.Health);
 			Igrac.Do("resume");
-			Assert.Equal(300 + 15 * 4, KontrolerHealth.Health);
+			Assert.Equal(304, KontrolerHealth.Health);
 
 			var izlaz = new List<string>();
 			var stari = Engine.Output;
@@ -169,7 +180,7 @@ namespace Tests
 				Igrac.Do("resume");
 			}
 			finally { Engine.Output = stari; }
-			Assert.Equal(360, KontrolerHealth.Health);
+			Assert.Equal(304, KontrolerHealth.Health);
 			Assert.Contains("WinGame: no ad shown (place 2)", izlaz);
 			Assert.DoesNotContain(izlaz, l => l.StartsWith("Error"));
 		}

@@ -11,20 +11,25 @@ namespace Tests
 {
 	public static class Igrac
 	{
-		static string folder;
+		// The saved data of this test run, removed when a new game starts and when the run ends.
+		public static readonly string Folder = Path.Combine(Path.GetTempPath(), "btd-tests-" + Environment.ProcessId);
+
+		static Igrac() { AppDomain.CurrentDomain.ProcessExit += (s, e) => Obrisi(); }
+
+		static void Obrisi() { if (Directory.Exists(Folder)) Directory.Delete(Folder, true); }
 
 		// A first launch: no saved data.
 		public static void Novo()
 		{
-			folder = Path.Combine(Path.GetTempPath(), "btd-tests", Guid.NewGuid().ToString("N"));
-			Igra.Launch(folder);
+			Obrisi();
+			Igra.Launch(Folder);
 		}
 
 		// The next launch, with what the last one saved.
 		public static void Ponovo()
 		{
 			PlayerPrefs.Save();
-			Igra.Launch(folder);
+			Igra.Launch(Folder);
 		}
 
 		// A launch after the tutorial was finished (the usual state of a player's game).

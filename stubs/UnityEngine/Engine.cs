@@ -24,6 +24,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Animation> animations = new List<Animation>();
 		internal static readonly List<Camera> cameras = new List<Camera>();
+		static readonly List<SpringJoint> springs = new List<SpringJoint>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, double>> toDestroy = new List<KeyValuePair<Object, double>>();
 		static readonly List<Contact> contacts = new List<Contact>();
@@ -78,6 +79,7 @@ namespace UnityEngine
 			if (mb != null) behaviours.Add(mb);
 			else if (c is Animation) animations.Add((Animation)c);
 			else if (c is Camera) cameras.Add((Camera)c);
+			else if (c is SpringJoint) springs.Add((SpringJoint)c);
 		}
 
 		// Parents the way a scene file states it: the child's local values stay as they are.
@@ -566,12 +568,13 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var go in objects.ToList()) if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
-			objects.Clear(); behaviours.Clear(); animations.Clear(); cameras.Clear(); coroutines.Clear(); toDestroy.Clear(); contacts.Clear(); playingSources.Clear(); platformMessages.Clear();
+			objects.Clear(); behaviours.Clear(); animations.Clear(); cameras.Clear(); springs.Clear(); coroutines.Clear(); toDestroy.Clear(); contacts.Clear(); playingSources.Clear(); platformMessages.Clear();
 			Log.Clear();
 			ErrorCount = 0;
 			pendingLevel = -1;
 			fixedAccumulator = 0;
 			QuitRequested = false;
+			Paused = false;
 			Time.Reset();
 			Input.Reset();
 			Random.InitState(1);
@@ -587,6 +590,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
+			if (Paused) return;
 			Time.BeginFrame(FrameLength);
 			Input.BeginFrame();
 			DeliverPlatformMessages();
@@ -596,6 +600,7 @@ namespace UnityEngine
 			{
 				fixedAccumulator -= Time.fixedDeltaTime;
 				foreach (var mb in Running()) if (Alive(mb)) Call(mb, "FixedUpdate");
+				PullSprings();
 				RunContacts();
 			}
 			if (Time.deltaTime == 0f) RunContacts();
@@ -622,6 +627,19 @@ namespace UnityEngine
 		{
 			int frames = (int)Math.Round(seconds / FrameLength);
 			for (int i = 0; i < frames && !QuitRequested; i++) Frame();
+		}
+
+		// A spring joint pulls its connected body until the body's anchor sits on the joint's (a dragged
+		// body follows the finger); nothing else moves by itself.
+		static void PullSprings()
+		{
+			springs.RemoveAll(j => j.destroyed);
+			foreach (var j in springs)
+			{
+				var body = j.connectedBody;
+				if (body == null || !j.gameObject.hier) continue;
+				body.transform.position += j.transform.TransformPoint(j.anchor) - body.transform.TransformPoint(j.connectedAnchor);
+			}
 		}
 
 		static void RunAnimations()
@@ -723,9 +741,13 @@ namespace UnityEngine
 			foreach (var m in now) SendMessage(Find(m[0]), m[1], m[2], true, SendMessageOptions.RequireReceiver);
 		}
 
+		// The app in the background: no frames run until it comes back.
+		public static bool Paused { get; private set; }
+
 		// OnApplicationPause(bool) to every script of the running scene.
 		public static void Pause(bool paused)
 		{
+			Paused = paused;
 			foreach (var mb in behaviours.Where(m => !m.destroyed && m.gameObject.hier).ToList())
 				Call(mb, "OnApplicationPause", paused);
 		}
