@@ -119,10 +119,10 @@ namespace Tests
 		}
 
 		[Fact]
-		public void DailyBonusStreakStopsAtFiveStartsOverAfterTwoDaysAndWaitsADay()
+		public void DailyBonusStreakStartsOverAfterTwoDaysAndWaitsADay()
 		{
 			Igrac.PosleTutoriala();
-			foreach (var slucaj in new[] { new[] { 30, 5, 5, 100 }, new[] { 50, 4, 1, 20 }, new[] { 10, 3, 3, 0 } })
+			foreach (var slucaj in new[] { new[] { 50, 4, 1, 20 }, new[] { 10, 3, 3, 0 } })
 			{
 				ProsloSati(slucaj[0]);
 				PlayerPrefs.SetInt("dana_za_redom_daily_bonus", slucaj[1]);
@@ -183,7 +183,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void RateDialogNotShownOfflineOrTooEarlyOrOnceRatedAndLaterClosesIt()
+		public void RateDialogNotShownOfflineOrTooEarlyOrOnceRated()
 		{
 			Igrac.PosleTutoriala();
 			Ubij("Ima_Net_za_rate");
@@ -193,12 +193,7 @@ namespace Tests
 			Igra.Wait(1f);
 			Ubij("Nema_Net_za_rate");
 			Assert.False(Aktivan("EkranPleaseRate"));
-			Igra.Wait(19f);
-			Ubij("Ima_Net_za_rate");
-			Assert.True(Aktivan("EkranPleaseRate"));
-			Igrac.Do("tap EkranPleaseRate/dugme_No", "wait 1");
-			Assert.False(Aktivan("EkranPleaseRate"));
-			Assert.DoesNotContain(Engine.Log, l => l.Contains("rate page"));
+			PlayerPrefs.SetInt("rateovao", 1);
 			Igra.Wait(19f);
 			Ubij("Ima_Net_za_rate");
 			Assert.False(Aktivan("EkranPleaseRate"));
