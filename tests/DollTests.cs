@@ -72,7 +72,7 @@ namespace Tests
 			Assert.NotEqual(Color.white, Lutka.elementi[0].color);
 			Igra.Wait(0.6f);
 			var oblak = Lutka.niz_oblaka.Single(o => o.activeSelf);
-			Assert.NotEqual("", oblak.GetComponentInChildren<EasyFontTextMesh>().Text);
+			Assert.NotEqual("", Igrac.Nadji<EasyFontTextMesh>(oblak.name + "/Tekst").Text);
 		}
 
 		[Fact]

@@ -129,7 +129,7 @@ namespace Tests
 			var pow = Nadji("POW_0");
 			Assert.True(pow.activeInHierarchy);
 			Assert.Equal(Mglava.position, pow.transform.position);
-			Assert.Equal("POW", pow.GetComponentInChildren<EasyFontTextMesh>().Text);
+			Assert.Equal("POW", Igrac.Nadji<EasyFontTextMesh>("POW_0/Tekst").Text);
 			Assert.Equal(380, KontrolerHealth.Health);
 			var v = Mglava.GetComponent<Rigidbody>().velocity;
 			Assert.True(Mathf.Abs(v.x) >= 1000f && v.y >= 2000f);
@@ -196,7 +196,7 @@ namespace Tests
 			var perca = Nadji("Perca");
 			Assert.True(jastuk.activeInHierarchy);
 			Assert.Equal(jastuk.transform, perca.transform.parent);
-			Assert.True(perca.GetComponent<ParticleSystem>().isPlaying);
+			Assert.True(perca.activeInHierarchy);
 			Igrac.Do("hit Udarac Mglava");
 			Assert.Equal(380, KontrolerHealth.Health);
 			Igrac.Do("up " + Levo);

@@ -105,7 +105,6 @@ namespace UnityEngine
 	{
 		public Vector3 min, max;
 		public Vector3 center { get { return (min + max) / 2f; } }
-		public Vector3 size { get { return max - min; } }
 	}
 
 	public class BoxCollider : Collider
@@ -170,7 +169,6 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
 	}
 
 	public class Collision
@@ -187,7 +185,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 		public Transform transform
 		{
@@ -216,7 +213,7 @@ namespace UnityEngine
 				if (t >= 0f && t < best)
 				{
 					best = t;
-					hitInfo = new RaycastHit { collider = c, point = ray.origin + ray.direction * t, distance = t };
+					hitInfo = new RaycastHit { collider = c, point = ray.origin + ray.direction * t };
 				}
 			}
 			return hitInfo.collider != null;
@@ -337,17 +334,15 @@ namespace UnityEngine
 	{
 		public Color startColor = Color.white;
 		public float startRotation, startSize = 1f, startSpeed = 5f;
-		internal bool playing;
-		public bool isPlaying { get { return playing; } }
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
+		public void Play() { }
+		public void Stop() { }
 		public void Clear() { }
 	}
 
 	public class ParticleEmitter : Component { }
 	public class ParticleAnimator : Component { public Color[] colorAnimation = new Color[5]; }
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
 
 	public class AnimationEvent
 	{

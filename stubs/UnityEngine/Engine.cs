@@ -362,7 +362,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
 		{
-			var go = new GameObject(src.name + (parent == null ? "(Clone)" : "")) { tag = src.tag, layer = src.layer };
+			var go = new GameObject(src.name + (parent == null ? "(Clone)" : "")) { tag = src.tag };
 			go.active = src.active;
 			Refresh(go);
 			map[src] = go;
@@ -682,14 +682,22 @@ namespace UnityEngine
 		// Physics finds no contact for a disabled collider or an inactive object: then it returns false.
 		public static bool ReportContact(GameObject a, GameObject b, float speed)
 		{
-			var ca = a.GetComponentsInChildren<Collider>(false).FirstOrDefault(c => c.enabled);
-			var cb = b.GetComponentsInChildren<Collider>(false).FirstOrDefault(c => c.enabled);
+			var ca = EnabledCollider(a);
+			var cb = EnabledCollider(b);
 			if (ca == null || cb == null) return false;
 			Vector3 pa = ca.transform.position, pb = cb.transform.position;
 			Vector3 dir = (pb - pa).magnitude > 1e-4f ? (pb - pa).normalized : -Vector3.up;
 			Vector3 point = cb.ClosestPoint(pa);
 			contacts.Add(new Contact { a = ca, b = cb, velocity = dir * speed, point = point });
 			return true;
+		}
+
+		// The first enabled collider of the object or of its children, among those that are active.
+		static Collider EnabledCollider(GameObject go)
+		{
+			Collider found = null;
+			go.transform.Walk(t => { if (found == null && t.gameObject.activeInHierarchy) found = t.gameObject.GetComponents<Collider>().FirstOrDefault(c => c.enabled); });
+			return found;
 		}
 
 		static void RunContacts()
@@ -710,9 +718,8 @@ namespace UnityEngine
 				c.stage++;
 				if (c.stage > 2) contacts.Remove(c);
 				if (!c.a.gameObject.activeInHierarchy || !c.b.gameObject.activeInHierarchy) continue;
-				var normal = c.velocity.normalized;
-				Notify(c.a, msg, new Collision { collider = c.b, relativeVelocity = c.velocity, contacts = new[] { new ContactPoint { point = c.point, normal = normal } } });
-				Notify(c.b, msg, new Collision { collider = c.a, relativeVelocity = -c.velocity, contacts = new[] { new ContactPoint { point = c.point, normal = -normal } } });
+				Notify(c.a, msg, new Collision { collider = c.b, relativeVelocity = c.velocity, contacts = new[] { new ContactPoint { point = c.point } } });
+				Notify(c.b, msg, new Collision { collider = c.a, relativeVelocity = -c.velocity, contacts = new[] { new ContactPoint { point = c.point } } });
 			}
 		}
 

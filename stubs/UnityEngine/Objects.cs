@@ -37,11 +37,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static void DontDestroyOnLoad(Object target) { Engine.DontDestroyOnLoad(target); }
 		public static Object Instantiate(Object original) { return Engine.Instantiate(original); }
-		// The first active component of that type in the running scene.
-		public static T FindObjectOfType<T>() where T : Component
-		{
-			return Engine.LiveObjects().Where(g => g.hier).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -52,7 +47,6 @@ namespace UnityEngine
 		internal bool asset;
 		internal bool keepOnLoad;
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform { get; private set; }
 
 		public GameObject() : this("New Game Object") { }
@@ -81,13 +75,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().Where(c => !c.destroyed).ToArray(); }
-		public T GetComponentInChildren<T>() where T : Component { return GetComponentsInChildren<T>(true).FirstOrDefault(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
-		{
-			var found = new List<T>();
-			transform.Walk(t => { if (includeInactive || t.gameObject.activeInHierarchy) found.AddRange(t.gameObject.GetComponents<T>()); });
-			return found.ToArray();
-		}
 
 		public void SendMessage(string methodName) { Engine.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, null, false, options); }
@@ -111,13 +98,10 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() where T : Component { return gameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public bool CompareTag(string t) { return gameObject.CompareTag(t); }
 
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }

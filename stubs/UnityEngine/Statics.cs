@@ -39,7 +39,7 @@ namespace UnityEngine
 		public TouchPhase phase { get; internal set; }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, J = 106 }
+	public enum KeyCode { Escape = 27, J = 106 }
 
 	// The mouse, and one touch that mirrors it (the host's pointer), plus keys pressed by the host.
 	public sealed class Input
