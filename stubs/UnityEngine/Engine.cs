@@ -15,7 +15,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public class Invocation { public string methodName; public double next; public float rate; }
+		internal class Invocation { public string methodName; public double next; public float rate; }
 
 		class Contact { public Collider a, b; public Vector3 velocity, point; public int stage; }
 
@@ -36,7 +36,7 @@ namespace UnityEngine
 		// The scene builders, by level index (the host's part: what Unity read from the scene files).
 		public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
 		// The length of one frame in game time.
-		public static float FrameLength = 0.02f;
+		static float FrameLength = 0.02f;
 		public static bool QuitRequested { get; internal set; }
 		public static int ErrorCount { get; private set; }
 		public static Action<string> Output = Console.WriteLine;
@@ -490,7 +490,7 @@ namespace UnityEngine
 		}
 
 		// Destroys at once (the end of a frame, or a scene that is unloaded).
-		public static void DestroyNow(Object obj)
+		static void DestroyNow(Object obj)
 		{
 			if (obj == null) return;
 			var go = obj as GameObject;
@@ -577,7 +577,7 @@ namespace UnityEngine
 			Paused = false;
 			Time.Reset();
 			Input.Reset();
-			Random.InitState(1);
+			Random.Reset();
 			PlayerPrefs.Reset();
 			Resources.cache.Clear();
 		}

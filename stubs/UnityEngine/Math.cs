@@ -183,7 +183,7 @@ namespace UnityEngine
 	{
 		// Seeded, so that a run of the host repeats itself.
 		internal static System.Random rng = new System.Random(1);
-		public static void InitState(int seed) { rng = new System.Random(seed); }
+		internal static void Reset() { rng = new System.Random(1); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 	}

@@ -188,7 +188,7 @@ namespace UnityEngine
 	public sealed class Resources
 	{
 		internal static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
-		public static string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+		static string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		public static Object Load(string path)
 		{
