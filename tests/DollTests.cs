@@ -23,7 +23,7 @@ namespace Tests
 
 		static void GlavaNa(float x, float y)
 		{
-			var glava = Igra.ScreenPoint(Igra.Find("Mglava"));
+			Vector3 glava = Igra.ScreenPoint(Igra.Find("Mglava"));
 			Assert.Equal(x, glava.x, 1);
 			Assert.Equal(y, glava.y, 1);
 		}

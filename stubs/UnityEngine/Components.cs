@@ -58,7 +58,7 @@ namespace UnityEngine
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 		public bool isTrigger;
 
-		public Rigidbody attachedRigidbody
+		internal Rigidbody attachedRigidbody
 		{
 			get
 			{
@@ -103,7 +103,7 @@ namespace UnityEngine
 
 	public struct Bounds
 	{
-		public Vector3 min, max;
+		internal Vector3 min, max;
 		public Vector3 center { get { return (min + max) / 2f; } }
 	}
 
@@ -185,7 +185,7 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
+		internal Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 		public Transform transform
 		{
 			get { return collider == null ? null : (rigidbody != null ? rigidbody.transform : collider.transform); }
@@ -296,7 +296,7 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public string text { get; internal set; }
+		internal string text { get; set; }
 		public override string ToString() { return text; }
 	}
 
@@ -342,9 +342,9 @@ namespace UnityEngine
 	public class ParticleEmitter : Component { }
 	public class ParticleAnimator : Component { public Color[] colorAnimation = new Color[5]; }
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }
+	public enum WrapMode { Once = 1, Loop = 2 }
 
-	public class AnimationEvent
+	internal class AnimationEvent
 	{
 		public float time;
 		public string functionName;
@@ -352,12 +352,12 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name { get; internal set; }
+		internal string name { get; set; }
 		public float length { get; internal set; }
 		public float speed = 1f;
 		public float time;
 		public int layer;
-		public bool enabled;
+		internal bool enabled;
 		public WrapMode wrapMode = WrapMode.Once;
 		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
 
@@ -369,7 +369,7 @@ namespace UnityEngine
 	{
 		internal readonly List<AnimationState> states = new List<AnimationState>();
 		public bool playAutomatically = true;
-		public string clip;
+		internal string clip;
 		// The length of a clip that the scene does not list (the host states it): art is absent, and
 		// such a clip only has to take its time.
 		public static float UnlistedClipLength = 0.5f;

@@ -541,7 +541,7 @@ namespace UnityEngine
 		}
 
 		// ---------------------------------------------------------------- scenes
-		public static int LoadedLevel { get; private set; }
+		internal static int LoadedLevel { get; private set; }
 
 		internal static void RequestLoad(int level) { pendingLevel = level; }
 
@@ -659,7 +659,6 @@ namespace UnityEngine
 					bool ended = s.speed >= 0 ? s.time >= s.length : s.time <= 0f;
 					if (!ended) continue;
 					if (s.wrapMode == WrapMode.Loop && s.length > 0f) s.time = Mathf.Repeat(s.time, s.length);
-					else if (s.wrapMode == WrapMode.ClampForever) s.time = s.speed >= 0 ? s.length : 0f;
 					else { s.enabled = false; s.time = 0f; }
 				}
 			}

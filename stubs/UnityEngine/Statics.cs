@@ -16,10 +16,10 @@ namespace UnityEngine
 		internal static double timeD;
 		public static float time { get { return (float)timeD; } }
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
+		internal static float unscaledDeltaTime { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1f;
-		public static int frameCount { get; private set; }
+		internal static int frameCount { get; private set; }
 
 		internal static void BeginFrame(float length)
 		{
@@ -100,7 +100,7 @@ namespace UnityEngine
 	public sealed class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
+		internal const int SystemSetting = -2;
 	}
 
 	public sealed class Application
@@ -128,7 +128,6 @@ namespace UnityEngine
 
 		public static string File
 		{
-			get { return file; }
 			set { file = value; Read(); }
 		}
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's UnityEngine.UI namespace: src/ names it once and uses nothing in it.
 namespace UnityEngine.UI
 {
-	public static class Namespace { }
+	internal static class Namespace { }
 }
