@@ -71,7 +71,7 @@ namespace Tests
 		public void EveryRigOfTheAreaIsUsedWithoutAnError()
 		{
 			Igrac.PosleTutoriala();
-			int greske = Engine.ErrorCount;
+			int greske = Igrac.Greske;
 			var indeksi = Host.Oruzja.Sva.Where(o => porodice.Contains(o.Porodica)).SelectMany(o => new[] { o.Indeks, o.IndeksUpgrade }).ToList();
 			int k = 0;
 			foreach (int i in indeksi)
@@ -80,7 +80,7 @@ namespace Tests
 				int x = 100 + 90 * (k % 12), y = 60 + 60 * (k++ / 12 % 4);
 				Igrac.Do("down " + x + " " + y, "wait 0.5", "up " + x + " " + y, "wait 0.5");
 			}
-			Assert.Equal(greske, Engine.ErrorCount);
+			Assert.Equal(greske, Igrac.Greske);
 		}
 
 		[Fact]

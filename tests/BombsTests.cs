@@ -91,12 +91,12 @@ namespace Tests
 		public void PenguinNearTheDollThrowsCandyBombsThatHurtIt()
 		{
 			Izaberi(116);
-			int greske = Engine.ErrorCount;
+			int greske = Igrac.Greske;
 			Igrac.Do("tap " + Tacka(-10, -15), "wait 0.5");
 			Assert.True(Aktivan("Bombona"));
 			Igrac.Do("hit Bombona Mglava 50");
 			Assert.Equal(380, KontrolerHealth.Health);
-			Assert.Equal(greske, Engine.ErrorCount);
+			Assert.Equal(greske, Igrac.Greske);
 		}
 
 		[Fact]

@@ -79,7 +79,7 @@ namespace Tests
 		public void AtZeroHealthTheDollDiesCountsItAndRevivesAfter18Seconds()
 		{
 			Igrac.PosleTutoriala();
-			int greske = Engine.ErrorCount;
+			int greske = Igrac.Greske;
 			Udari(20);
 			Assert.Equal(0, KontrolerHealth.Health);
 			Assert.True(Lutka.Oci[3].activeSelf);
@@ -99,7 +99,7 @@ namespace Tests
 			Igra.Wait(1f);
 			Assert.Equal(400, KontrolerHealth.Health);
 			Assert.True(Lutka.Oci[0].activeSelf);
-			Assert.Equal(greske, Engine.ErrorCount);
+			Assert.Equal(greske, Igrac.Greske);
 		}
 
 		[Fact]
@@ -170,16 +170,11 @@ namespace Tests
 			Igrac.Do("resume");
 			Assert.Equal(304, KontrolerHealth.Health);
 
-			var izlaz = new List<string>();
-			var stari = Engine.Output;
-			Engine.Output = izlaz.Add;
-			try
-			{
-				Igrac.Do("pause");
-				PlayerPrefs.SetString("vreme_pauziranja", DateTime.Now.AddMinutes(-11).ToString());
-				Igrac.Do("resume");
-			}
-			finally { Engine.Output = stari; }
+			int pre = Igrac.Ispis.Count;
+			Igrac.Do("pause");
+			PlayerPrefs.SetString("vreme_pauziranja", DateTime.Now.AddMinutes(-11).ToString());
+			Igrac.Do("resume");
+			var izlaz = Igrac.Ispis.Skip(pre).ToList();
 			Assert.Equal(304, KontrolerHealth.Health);
 			Assert.Contains("WinGame: no ad shown (place 2)", izlaz);
 			Assert.DoesNotContain(izlaz, l => l.StartsWith("Error"));
@@ -190,13 +185,13 @@ namespace Tests
 		{
 			Igrac.PosleTutoriala();
 			string pre = Igra.Prefs(null);
-			int greske = Engine.ErrorCount;
+			int greske = Igrac.Greske;
 			Igrac.Do("tap 1100 150", "down 1100 150", "move 1000 100", "up 1000 100");
 			Igra.Wait(0.5f);
 			Assert.Equal(pre, Igra.Prefs(null));
 			Assert.Equal(400, KontrolerHealth.Health);
 			Assert.Null(Scena1.Dragger.GetComponent<SpringJoint>().connectedBody);
-			Assert.Equal(greske, Engine.ErrorCount);
+			Assert.Equal(greske, Igrac.Greske);
 		}
 
 		// ------------------------------------------------------------ the rules the jobs rest on

@@ -1,6 +1,9 @@
 // The player's side of the tests: launches the game through the host, in a folder of its own.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -14,7 +17,26 @@ namespace Tests
 		// The saved data of this test run, removed when a new game starts and when the run ends.
 		public static readonly string Folder = Path.Combine(Path.GetTempPath(), "btd-tests-" + Environment.ProcessId);
 
-		static Igrac() { AppDomain.CurrentDomain.ProcessExit += (s, e) => Obrisi(); }
+		// What the game printed on the console since the last launch: its Debug.Log lines, the platform's
+		// "WinGame: " lines and the "Error: " lines (what Unity would log as errors).
+		public static readonly List<string> Ispis = new List<string>();
+		public static int Greske { get { return Ispis.Count(l => l.StartsWith("Error: ")); } }
+
+		static Igrac()
+		{
+			AppDomain.CurrentDomain.ProcessExit += (s, e) => Obrisi();
+			Console.SetOut(new Konzola(Console.Out));
+		}
+
+		// The console: every line goes on to it and is kept in Ispis.
+		class Konzola : TextWriter
+		{
+			readonly TextWriter dalje;
+			public Konzola(TextWriter dalje) { this.dalje = dalje; }
+			public override Encoding Encoding { get { return dalje.Encoding; } }
+			public override void Write(char c) { dalje.Write(c); }
+			public override void WriteLine(string line) { Ispis.Add(line); dalje.WriteLine(line); }
+		}
 
 		static void Obrisi() { if (Directory.Exists(Folder)) Directory.Delete(Folder, true); }
 
@@ -22,6 +44,7 @@ namespace Tests
 		public static void Novo()
 		{
 			Obrisi();
+			Ispis.Clear();
 			Igra.Launch(Folder);
 		}
 
@@ -29,6 +52,7 @@ namespace Tests
 		public static void Ponovo()
 		{
 			PlayerPrefs.Save();
+			Ispis.Clear();
 			Igra.Launch(Folder);
 		}
 

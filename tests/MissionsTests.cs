@@ -178,7 +178,7 @@ namespace Tests
 			Assert.True(Aktivan("EkranPleaseRate"));
 			Assert.Equal(1, Pref("rateovao"));
 			Igrac.Do("tap EkranPleaseRate/dugme_Agree", "wait 1");
-			Assert.Contains(Engine.Log, l => l.Contains("rate page"));
+			Assert.Contains(Igrac.Ispis, l => l.Contains("rate page"));
 			Assert.False(Aktivan("EkranPleaseRate"));
 		}
 
@@ -198,7 +198,7 @@ namespace Tests
 			Assert.True(Aktivan("EkranPleaseRate"));
 			Igrac.Do("tap EkranPleaseRate/dugme_No", "wait 1");
 			Assert.False(Aktivan("EkranPleaseRate"));
-			Assert.DoesNotContain(Engine.Log, l => l.Contains("rate page"));
+			Assert.DoesNotContain(Igrac.Ispis, l => l.Contains("rate page"));
 			Igra.Wait(19f);
 			Ubij("Ima_Net_za_rate");
 			Assert.False(Aktivan("EkranPleaseRate"));

@@ -16,7 +16,7 @@ namespace Tests
 		{
 			Igrac.Novo();
 			Igra.Wait(1f);
-			int greske = Engine.ErrorCount;
+			int greske = Igrac.Greske;
 			Korak(1);
 			Assert.False(Aktivan("dugme_on"));
 			// 1: take the doll; the menu's turn comes 7 s later.
@@ -120,7 +120,7 @@ namespace Tests
 			Assert.True(Aktivan("EkranAssembling"));
 			Assert.Equal(1, Ostvareno(2));
 			Assert.True(Aktivan("dugme_on") && Aktivan("dugme_Lives") && Aktivan("dugme_Missions"));
-			Assert.Equal(greske, Engine.ErrorCount);
+			Assert.Equal(greske, Igrac.Greske);
 		}
 
 		[Fact]

@@ -38,18 +38,9 @@ namespace UnityEngine
 		// The length of one frame in game time.
 		static float FrameLength = 0.02f;
 		public static bool QuitRequested { get; internal set; }
-		public static int ErrorCount { get; private set; }
-		public static Action<string> Output = Console.WriteLine;
-		// Every line logged (Debug.Log and the engine's errors), for whoever reads the run.
-		public static readonly List<string> Log = new List<string>();
 
-		internal static void Write(string line)
-		{
-			Log.Add(line);
-			if (Log.Count > 5000) Log.RemoveRange(0, 1000);
-			Output?.Invoke(line);
-		}
-		internal static void LogError(string message) { ErrorCount++; Write("Error: " + message); }
+		internal static void Write(string line) { Console.WriteLine(line); }
+		internal static void LogError(string message) { Write("Error: " + message); }
 
 		// ---------------------------------------------------------------- objects
 		internal static void Register(GameObject go) { objects.Add(go); }
@@ -569,8 +560,6 @@ namespace UnityEngine
 		{
 			foreach (var go in objects.ToList()) if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			objects.Clear(); behaviours.Clear(); animations.Clear(); cameras.Clear(); springs.Clear(); coroutines.Clear(); toDestroy.Clear(); contacts.Clear(); playingSources.Clear(); platformMessages.Clear();
-			Log.Clear();
-			ErrorCount = 0;
 			pendingLevel = -1;
 			fixedAccumulator = 0;
 			QuitRequested = false;
