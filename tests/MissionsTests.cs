@@ -178,7 +178,7 @@ namespace Tests
 			Assert.True(Aktivan("EkranPleaseRate"));
 			Assert.Equal(1, Pref("rateovao"));
 			Igrac.Do("tap EkranPleaseRate/dugme_Agree", "wait 1");
-			Assert.Contains(Engine.Log, l => l.Contains("rate page"));
+			Assert.Contains(Igrac.Ispis, l => l.Contains("rate page"));
 			Assert.False(Aktivan("EkranPleaseRate"));
 		}
 

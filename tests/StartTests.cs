@@ -28,12 +28,13 @@ namespace Tests
 		[Fact]
 		public void TheProgramPlaysEachLineAsItComesSaysWhatWasWrongAndStopsAtQuit()
 		{
+			string podaci = Igrac.Folder;
 			var ulaz = Console.In;
 			var izlaz = Console.Out;
 			var ispis = new StringWriter();
 			Console.SetIn(new StringReader("tap Nichts\nkey Enter\nwait\nwait 1\nquit\nwait 1\n"));
 			Console.SetOut(ispis);
-			try { Program.Main(new[] { "--data", Igrac.Folder }); }
+			try { Program.Main(new[] { "--data", podaci }); }
 			finally { Console.SetIn(ulaz); Console.SetOut(izlaz); }
 			var redovi = ispis.ToString().Split(Environment.NewLine);
 			foreach (var r in new[] { "> tap Nichts", "no object named Nichts", "no key Enter", "usage: wait SECONDS", "> quit" })

@@ -58,7 +58,7 @@ namespace UnityEngine
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 		public bool isTrigger;
 
-		public Rigidbody attachedRigidbody
+		internal Rigidbody attachedRigidbody
 		{
 			get
 			{
@@ -103,9 +103,8 @@ namespace UnityEngine
 
 	public struct Bounds
 	{
-		public Vector3 min, max;
+		internal Vector3 min, max;
 		public Vector3 center { get { return (min + max) / 2f; } }
-		public Vector3 size { get { return max - min; } }
 	}
 
 	public class BoxCollider : Collider
@@ -170,7 +169,6 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
 	}
 
 	public class Collision
@@ -187,8 +185,7 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
+		internal Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 		public Transform transform
 		{
 			get { return collider == null ? null : (rigidbody != null ? rigidbody.transform : collider.transform); }
@@ -216,7 +213,7 @@ namespace UnityEngine
 				if (t >= 0f && t < best)
 				{
 					best = t;
-					hitInfo = new RaycastHit { collider = c, point = ray.origin + ray.direction * t, distance = t };
+					hitInfo = new RaycastHit { collider = c, point = ray.origin + ray.direction * t };
 				}
 			}
 			return hitInfo.collider != null;
@@ -299,7 +296,7 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public string text { get; internal set; }
+		internal string text { get; set; }
 		public override string ToString() { return text; }
 	}
 
@@ -337,19 +334,17 @@ namespace UnityEngine
 	{
 		public Color startColor = Color.white;
 		public float startRotation, startSize = 1f, startSpeed = 5f;
-		internal bool playing;
-		public bool isPlaying { get { return playing; } }
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
+		public void Play() { }
+		public void Stop() { }
 		public void Clear() { }
 	}
 
 	public class ParticleEmitter : Component { }
 	public class ParticleAnimator : Component { public Color[] colorAnimation = new Color[5]; }
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Once = 1, Loop = 2 }
 
-	public class AnimationEvent
+	internal class AnimationEvent
 	{
 		public float time;
 		public string functionName;
@@ -357,12 +352,12 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name { get; internal set; }
+		internal string name { get; set; }
 		public float length { get; internal set; }
 		public float speed = 1f;
 		public float time;
 		public int layer;
-		public bool enabled;
+		internal bool enabled;
 		public WrapMode wrapMode = WrapMode.Once;
 		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
 
@@ -374,7 +369,7 @@ namespace UnityEngine
 	{
 		internal readonly List<AnimationState> states = new List<AnimationState>();
 		public bool playAutomatically = true;
-		public string clip;
+		internal string clip;
 		// The length of a clip that the scene does not list (the host states it): art is absent, and
 		// such a clip only has to take its time.
 		public static float UnlistedClipLength = 0.5f;

@@ -15,7 +15,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public class Invocation { public string methodName; public double next; public float rate; }
+		internal class Invocation { public string methodName; public double next; public float rate; }
 
 		class Contact { public Collider a, b; public Vector3 velocity, point; public int stage; }
 
@@ -36,20 +36,11 @@ namespace UnityEngine
 		// The scene builders, by level index (the host's part: what Unity read from the scene files).
 		public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
 		// The length of one frame in game time.
-		public static float FrameLength = 0.02f;
+		static float FrameLength = 0.02f;
 		public static bool QuitRequested { get; internal set; }
-		public static int ErrorCount { get; private set; }
-		public static Action<string> Output = Console.WriteLine;
-		// Every line logged (Debug.Log and the engine's errors), for whoever reads the run.
-		public static readonly List<string> Log = new List<string>();
 
-		internal static void Write(string line)
-		{
-			Log.Add(line);
-			if (Log.Count > 5000) Log.RemoveRange(0, 1000);
-			Output?.Invoke(line);
-		}
-		internal static void LogError(string message) { ErrorCount++; Write("Error: " + message); }
+		internal static void Write(string line) { Console.WriteLine(line); }
+		internal static void LogError(string message) { Write("Error: " + message); }
 
 		// ---------------------------------------------------------------- objects
 		internal static void Register(GameObject go) { objects.Add(go); }
@@ -362,7 +353,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
 		{
-			var go = new GameObject(src.name + (parent == null ? "(Clone)" : "")) { tag = src.tag, layer = src.layer };
+			var go = new GameObject(src.name + (parent == null ? "(Clone)" : "")) { tag = src.tag };
 			go.active = src.active;
 			Refresh(go);
 			map[src] = go;
@@ -490,7 +481,7 @@ namespace UnityEngine
 		}
 
 		// Destroys at once (the end of a frame, or a scene that is unloaded).
-		public static void DestroyNow(Object obj)
+		static void DestroyNow(Object obj)
 		{
 			if (obj == null) return;
 			var go = obj as GameObject;
@@ -541,7 +532,7 @@ namespace UnityEngine
 		}
 
 		// ---------------------------------------------------------------- scenes
-		public static int LoadedLevel { get; private set; }
+		internal static int LoadedLevel { get; private set; }
 
 		internal static void RequestLoad(int level) { pendingLevel = level; }
 
@@ -569,15 +560,13 @@ namespace UnityEngine
 		{
 			foreach (var go in objects.ToList()) if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			objects.Clear(); behaviours.Clear(); animations.Clear(); cameras.Clear(); springs.Clear(); coroutines.Clear(); toDestroy.Clear(); contacts.Clear(); playingSources.Clear(); platformMessages.Clear();
-			Log.Clear();
-			ErrorCount = 0;
 			pendingLevel = -1;
 			fixedAccumulator = 0;
 			QuitRequested = false;
 			Paused = false;
 			Time.Reset();
 			Input.Reset();
-			Random.InitState(1);
+			Random.Reset();
 			PlayerPrefs.Reset();
 			Resources.cache.Clear();
 		}
@@ -659,7 +648,6 @@ namespace UnityEngine
 					bool ended = s.speed >= 0 ? s.time >= s.length : s.time <= 0f;
 					if (!ended) continue;
 					if (s.wrapMode == WrapMode.Loop && s.length > 0f) s.time = Mathf.Repeat(s.time, s.length);
-					else if (s.wrapMode == WrapMode.ClampForever) s.time = s.speed >= 0 ? s.length : 0f;
 					else { s.enabled = false; s.time = 0f; }
 				}
 			}
@@ -682,14 +670,22 @@ namespace UnityEngine
 		// Physics finds no contact for a disabled collider or an inactive object: then it returns false.
 		public static bool ReportContact(GameObject a, GameObject b, float speed)
 		{
-			var ca = a.GetComponentsInChildren<Collider>(false).FirstOrDefault(c => c.enabled);
-			var cb = b.GetComponentsInChildren<Collider>(false).FirstOrDefault(c => c.enabled);
+			var ca = EnabledCollider(a);
+			var cb = EnabledCollider(b);
 			if (ca == null || cb == null) return false;
 			Vector3 pa = ca.transform.position, pb = cb.transform.position;
 			Vector3 dir = (pb - pa).magnitude > 1e-4f ? (pb - pa).normalized : -Vector3.up;
 			Vector3 point = cb.ClosestPoint(pa);
 			contacts.Add(new Contact { a = ca, b = cb, velocity = dir * speed, point = point });
 			return true;
+		}
+
+		// The first enabled collider of the object or of its children, among those that are active.
+		static Collider EnabledCollider(GameObject go)
+		{
+			Collider found = null;
+			go.transform.Walk(t => { if (found == null && t.gameObject.activeInHierarchy) found = t.gameObject.GetComponents<Collider>().FirstOrDefault(c => c.enabled); });
+			return found;
 		}
 
 		static void RunContacts()
@@ -710,9 +706,8 @@ namespace UnityEngine
 				c.stage++;
 				if (c.stage > 2) contacts.Remove(c);
 				if (!c.a.gameObject.activeInHierarchy || !c.b.gameObject.activeInHierarchy) continue;
-				var normal = c.velocity.normalized;
-				Notify(c.a, msg, new Collision { collider = c.b, relativeVelocity = c.velocity, contacts = new[] { new ContactPoint { point = c.point, normal = normal } } });
-				Notify(c.b, msg, new Collision { collider = c.a, relativeVelocity = -c.velocity, contacts = new[] { new ContactPoint { point = c.point, normal = -normal } } });
+				Notify(c.a, msg, new Collision { collider = c.b, relativeVelocity = c.velocity, contacts = new[] { new ContactPoint { point = c.point } } });
+				Notify(c.b, msg, new Collision { collider = c.a, relativeVelocity = -c.velocity, contacts = new[] { new ContactPoint { point = c.point } } });
 			}
 		}
 
