@@ -180,15 +180,5 @@ namespace Host
 			new Oruzje(5, 16, "Fart", 118, 181, "KontrolerFart"),                     // r 119/182 KontrolerFart default 119; Puca -> PustiPrdez
 			new Oruzje(5, 17, "Blood Gun", 119, 196, "KontrolerPuske"),               // r 120/197 Misije Izbroj_Smrt "blood gun" 120/197; Eksplozija
 		};
-
-		// The family of the rig at a child index (normal or upgraded), or null if no catalogue weapon uses it.
-		public static string Porodica(int indeks)
-		{
-			for (int i = 0; i < Sva.Length; i++)
-			{
-				if (Sva[i].Indeks == indeks || Sva[i].IndeksUpgrade == indeks) return Sva[i].Porodica;
-			}
-			return null;
-		}
 	}
 }

@@ -35,7 +35,6 @@ namespace Host
 			var k = tab.Add<Kontroler_Shop_interfejs>();
 			var kom = Komunikacija.GetComponent<Komunikacija>();
 			kom.Shop_Interfejs = tab;
-			kom.Interfejs_ = HUD;
 			// While the platform shows an ad, a collider over the whole screen takes the taps.
 			kom.Kolajder_Za_Chartboost = Scena.Button("Kolajder_Za_Chartboost", UI.transform, 0f, 0f, -15f, 72f, 41f, false);
 
@@ -96,9 +95,7 @@ namespace Host
 			k.partikli_dijamanti = cestice("Partikli_dijamanti");
 			k.partikli_srca = cestice("Partikli_srca");
 
-			// The main screen's free-coins button: hidden at start on this layout, shown when a video is there.
-			if (ik.dugme_free_na_glavnom_ekranu == null)
-				ik.dugme_free_na_glavnom_ekranu = Scena.Button("dugme_free_na_glavnom_ekranu", HUD.transform, 30f, 12f, 0f, 3f, 2f);
+			// The main screen's free-coins button (built with the menu): hidden at start on this layout, shown when a video is there.
 			var raspored = HUD.Add<RasporedDugmicaAndroid>();
 			raspored.dugme_free_coins = ik.dugme_free_na_glavnom_ekranu;
 			raspored.dugmici = new Transform[0];

@@ -11,8 +11,8 @@ namespace Host
 	public static partial class Scena1
 	{
 		// The objects that the areas' builders reach for.
-		public static GameObject Kamera, UI, Dijalozi, Komunikacija, Podesavanja, Zvuk, Health, GlavnaOruzja, Holder,
-			Likovi, Soba, Patos, Plafon, Misije, Leveli, Tekstovi, Meni, Interfejs, HUD, Tutorial, Dragger;
+		public static GameObject Kamera, UI, Dijalozi, Komunikacija, Zvuk, Health, GlavnaOruzja, Holder,
+			Likovi, Soba, Patos, Plafon, Misije, Leveli, Tekstovi, Meni, HUD, Tutorial, Dragger;
 		public static KontrolerHealth KontrolerHealth;
 		static readonly Dictionary<string, List<GameObject>> holderi = new Dictionary<string, List<GameObject>>();
 		static readonly List<GameObject> koreni = new List<GameObject>();
@@ -47,7 +47,6 @@ namespace Host
 			holderi.Clear();
 			koreni.Clear();
 			ekrani.Clear();
-			IzlazniEkran = null;
 
 			// The camera rig: the camera shakes through its parent's clips; UI and dialogs hang under it.
 			var kameraRig = Koren("KameraHolder");
@@ -89,8 +88,7 @@ namespace Host
 			drag.dragger = Dragger;
 			drag.forTouchScreen = true;
 
-			Podesavanja = Koren("Podesavanja");
-			var podesavanja = Podesavanja.Add<Podesavanja>();
+			var podesavanja = Koren("Podesavanja").Add<Podesavanja>();
 			podesavanja.Interfejs = Meni;
 
 			Oblasti();
@@ -98,9 +96,7 @@ namespace Host
 			// The areas' lists, then the texts that Spisak_Tekstova fills, then the dialogs the back key closes.
 			foreach (var h in holderi) Scena.Set(KontrolerHealth, h.Key, h.Value.ToArray());
 			tekstovi.tekstovi = TekstoviZaPrevod();
-			if (IzlazniEkran == null) IzlazniEkran = Scena.Obj("EkranAreYouSureYouWantToExit", Dijalozi.transform, false);
 			podesavanja.niz_ekrana = ekrani.Concat(new[] { IzlazniEkran }).ToArray();
-			Scena.Obj("Kraj", Dijalozi.transform, false);
 			Scena.Finish(koreni.Concat(Engine.AllObjects().Where(g => g.transform.parent == null && Engine.IsPrefab(g))));
 		}
 
