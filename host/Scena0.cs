@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace Host
 {
-	public static partial class Scena0
+	public static class Scena0
 	{
 		public static void Build()
 		{
@@ -16,12 +16,8 @@ namespace Host
 			var komunikacija = Scena.Obj("Komunikacija").Add<Komunikacija_Intro>();
 			Scena.Obj("Notifikacije").Add<Notifikacije>();
 			Scena.Obj("GameControl").Add<GameControl>();
-			CloudSave(komunikacija);
 
 			Scena.Finish(new[] { kamera, komunikacija.gameObject });
 		}
-
-		// The intro's cloud-save dialog (issue 11 builds it).
-		static partial void CloudSave(Komunikacija_Intro komunikacija);
 	}
 }

@@ -67,7 +67,7 @@ namespace Host
 			Ekran(rate);
 
 			// Cloud save: this device's progress on the left, the saved one on the right.
-			var cloud = CloudSaveDijalog(Dijalozi.transform, "Cloud_Save_Dijalog_Glavna_Scena", "Cloud_Save_Holder");
+			var cloud = CloudSaveDijalog();
 			var cs = cloud.GetComponent<EkranCloudSave>();
 			cs.Interfejs = HUD;
 			cs.Kontroler_Health = Health;
@@ -138,11 +138,11 @@ namespace Host
 			Ekran(d);
 		}
 
-		// The cloud-save dialog (scene 1 and the intro): tekstovi 6..10 this device's level, XP, coins,
-		// diamonds, hearts; 12..16 the same from the save; tapping a side selects it, Agree takes it.
-		public static GameObject CloudSaveDijalog(Transform parent, params string[] imena)
+		// The cloud-save dialog: tekstovi 6..10 this device's level, XP, coins, diamonds, hearts; 12..16
+		// the same from the save; tapping a side selects it, Agree takes it.
+		static GameObject CloudSaveDijalog()
 		{
-			var d = Dijalog("EkranCloudSave", parent, 1f, imena);
+			var d = Dijalog("EkranCloudSave", Dijalozi.transform, 1f, "Cloud_Save_Dijalog_Glavna_Scena", "Cloud_Save_Holder");
 			var c = d.Add<EkranCloudSave>();
 			var t = d.transform;
 			c.Dugme_Levo = Dugme("Dugme_Levo", t, -12f, -1f, 20f, 20f);
