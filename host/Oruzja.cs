@@ -1,57 +1,11 @@
-// The weapons of the catalogue: what the scene's inspector held for each card (category, slot,
-// the child index of its rig and of its upgraded rig, the controller family that the rig uses).
-// Reconstructed from the indices that the game's code names (see comments at each row).
-//
-// Notation in the comments: "r" = r_b_oruzja (= child index + 1), "n/u" = normal/upgraded r_b.
-// Sources: Zvuk = KontrolerZvuka (Puca, Menja_Sarzer, Eksplozija, Bacanje, Ubod, Skok),
-// Misije = Misije_Glavna (rb_oruzja_za_tip_B, Izbroj_Smrt), Health = KontrolerHealth.Damage,
-// Uput<X> = Uputstvo_Za_Koriscenje_Oruzja_<X> (its case labels are CHILD indices of normal rigs).
-//
-// Layout the code implies (it decides the categories):
-//   upgraded rigs form blocks: guns r 139..161, bombs r 163..180, funny r 181..198,
-//   blades r 200..217 + 236, everyday r 218..232; normal rigs all have r <= 130.
-//   Blades: the 19 case labels of UputBlades. Everyday: the 15 labels of UputEveryday (minus child 0,
-//   see conflict 2). Bombs: r 15 + 70..86 (every one paired in Zvuk.Eksplozija, 12 in UputBombs).
-//   Guns: r 45..68 (Zvuk.Menja_Sarzer/Puca) + 130. Funny: the rest of r 97..120.
-//   Fixed: bow = category 4 slot 5 (upgradeovana_4[5], child 87/223, tutorial);
-//   saw = category 1 slot 6 (Tutorial_Biranje_Oruzja_Sekirce: child 127, r 128/206 in Misije).
-//
-// Family = the class that makes the rig that weapon. Mostly the input controller on the rig;
-// where the rig's input script only places/drops/spawns a distinctive object the family names
-// that object's class and the row comment says what the rig holds:
-//   KontrolerMac / KontrolerVatreniMac: dropped where tapped by a KontrolerMotke on the rig;
-//   KontrolerOrigami, KontrolerDumbbells, KontrolerOskariGremiji, KontrolerArmadilo, KontrolerMolotovljev:
-//     grab-and-fling ammo spawned by a KontrolerSamoPostaviTestBombe on the rig
-//     (family "KontrolerSamoPostaviTestBombe" itself = its plain grenade ammo, KontrolerBombeSaDraggerom);
-//   Jastuk_Perca: KontrolerTapHoldMecanim pillow (that class checks r 219) + Jastuk_Perca feathers;
-//   KontrolerPoljubciZaKurmini / KontrolerDjavoljeViljuske: sticking effect of darts (KontrolerStrele)
-//     shot by the rig; KontrolerSkeleton, Ice_Block, KontrolerSolarijum: armature/marker rigs that act on enable.
-//
-// Conflicts resolved:
-//  1. r 122: Misije pairs 122/202 (Torch_Sword; Health burns on 202), Zvuk.Ubod lists 122 beside 203
-//     -> 122/202, and 124/203 (Ubod: 122,203,124,123,204,...), 123/204.
-//  2. child 0 (r 1) is a case label in both UputBlades and UputEveryday -> Blades (Zvuk.Bacanje/Ubod
-//     pair 1/200 with blade sounds); the 15th everyday weapon is r 87/218, which no code names.
-//  3. r 27/209: KontrolerSamoPostavi says "27 = shuriken" but also handles pater_od_obicnog_buzdovana,
-//     KontrolerBuzdovanDamage defaults to 27 and UputBlades calls child 26 "club" -> the mace, placed by
-//     KontrolerSamoPostavi.
-//  4. r 95/230: Zvuk.Eksplozija says "Nuclear", UputEveryday child 94 says boomerang -> everyday
-//     boomerang (its KontrolerBumerangAmmo12 sends Eksplozija); the nuke is r 15/170 (UputBombs child 14 "nuke2").
-//  5. r 200 alone in Zvuk.Eksplozija and Misije (mission 10) -> the upgrade of r 1 (Bacanje/Ubod pair 1/200).
-//  6. Zvuk.Menja_Sarzer 130/161 "CrossBow" -> KontrolerFreezeGun (default 130, Health freezes 130/161).
-//  7. r 43: KontrolerPuske's default vs Swordfish 43/217 (Misije, tempPomeranjeOruzja) -> swordfish.
-//  8. r 94/223 (UputEveryday "pticica") and r 100/187 (KontrolerPticjeGovance) share Zvuk.Ubod pool 9
-//     -> two bird airstrikes, one everyday, one funny.
-//  9. r 109/192: Zvuk "clover" vs Misije Vampire_mouth -> vampire mouth = KontrolerVilica (only sender of Skok).
-// 10. UputBombs also lists children 9, 30, 31, 35, 126 (blades) and UputBlades child 127 "cardboard
-//     sword" (= the saw): leftovers, ignored. Name comments in KontrolerZvuka/Uputstvo (another game's) are ignored.
-// 11. Gun upgrade block 139..161 has one r (159) not named; Menja_Sarzer names 48, 65, 66 with no pair
-//     -> 48/159 (water pistol: no Puca/Menja_Sarzer sound, it uses KontrolerZvuka.Water); 65, 66 unplaced.
-// 12. Default r_b values 1, 2, 3, 5, 10 in controllers/ammo (Trampolina, ComicBook, Mac, ...) are inspector
-//     placeholders, not weapon numbers.
-// Unplaced r the code names: 65, 66 (Menja_Sarzer). Unused children (no catalogue card): 1-4, 6-8, 11, 13,
-// 15-25, 27, 29, 32, 34, 36, 38-41, 43, 64, 65, 68, 117, 120, 125, 128, 130-137, 161, 198, 232-234, 236.
-#nullable disable
+// The weapons of the catalogue: what the scene's inspector held for each card. A row is (category
+// 1..5, slot in its list, name, child index of the normal rig, child index of the upgraded rig,
+// family); a rig is that child of OruzjaGlavniHolder, and its weapon number r_b_oruzja = index + 1.
+// The family names the class that the rig is built for: mostly the rig's input controller, else the
+// class of what the rig places, throws or spawns (e.g. Jastuk_Perca, KontrolerOrigami, Ice_Block).
+// Row comments: "r n/u" = the normal/upgraded r_b_oruzja, then where the game's code names them:
+// Zvuk = KontrolerZvuka (Puca, Menja_Sarzer, Eksplozija, Bacanje, Ubod, Skok), Misije = Misije_Glavna,
+// Health = KontrolerHealth, Uput<X> = Uputstvo_Za_Koriscenje_Oruzja_<X> (its case labels are child indices).
 namespace Host
 {
 	public class Oruzje
@@ -89,12 +43,12 @@ namespace Host
 			new Oruzje(1, 8, "Magic Sword", 124, 209, "KontrolerMac"),                // r 125/210 Ubod "Magija sword"; UputBlades 124
 			new Oruzje(1, 9, "Torch Sword", 121, 201, "KontrolerVatreniMac"),         // r 122/202 Misije Torch_Sword; Health 202 burns; UputBlades 121
 			new Oruzje(1, 10, "Deadly Scythe", 37, 210, "KontrolerTapHoldAim"),       // r 38/211 Misije Deadly_Scythe + saw mission; tempPomeranjeOruzja scythe, KontrolerScythe; UputBlades 37
-			new Oruzje(1, 11, "Crude Sword", 123, 202, "KontrolerMac"),               // r 124/203 Ubod "Crude sword" (conflict 1); UputBlades 123
+			new Oruzje(1, 11, "Crude Sword", 123, 202, "KontrolerMac"),               // r 124/203 Ubod "Crude sword"; UputBlades 123
 			new Oruzje(1, 12, "Heaven Blade", 126, 211, "KontrolerTapHoldMecanim"),   // r 127/212 Ubod "nebesa"; UputBlades 126
 			new Oruzje(1, 13, "Samurai Stars", 10, 206, "KontrolerSamoPostavi"),      // r 11/207 Bacanje/Ubod; UputBlades 10 shuriken hint; ammo KontrolerShurikeni
 			new Oruzje(1, 14, "Fire Ring Jaws", 33, 235, "KontrolerVilica"),          // r 34/236 Ubod + Skok (only KontrolerVilica sends Skok); UputBlades 33
 			new Oruzje(1, 15, "Drill", 9, 215, "KontrolerTapHold"),                   // r 10/216 Ubod "driller"; UputBlades 9; KontrolerRTestera on the weapon
-			new Oruzje(1, 16, "Mace", 26, 208, "KontrolerSamoPostavi"),               // r 27/209 KontrolerSamoPostavi 27/209 + KontrolerBuzdovanDamage default 27; UputBlades 26 club (conflict 3)
+			new Oruzje(1, 16, "Mace", 26, 208, "KontrolerSamoPostavi"),               // r 27/209 KontrolerSamoPostavi 27/209 + KontrolerBuzdovanDamage default 27; UputBlades 26 club
 			new Oruzje(1, 17, "Swordfish", 42, 216, "KontrolerTapHold"),              // r 43/217 Misije Swordfish; tempPomeranjeOruzja swordFishCombo, KontrolerSwordfish; UputBlades 42
 			new Oruzje(1, 18, "Spiky Rod", 35, 214, "KontrolerSpikyRod"),             // r 36/215 KontrolerSpikyRod default 36; Ubod/Bacanje; UputBlades 35 thorns
 
@@ -102,7 +56,7 @@ namespace Host
 			new Oruzje(2, 0, "Desert Eagle", 44, 138, "KontrolerPuske"),              // r 45/139 Misije Desert_Eagle; Puca/Menja_Sarzer
 			new Oruzje(2, 1, "Semi-auto Rifle", 45, 146, "KontrolerPuske"),           // r 46/147 Puca/Menja_Sarzer
 			new Oruzje(2, 2, "Bolt-action Rifle", 46, 147, "KontrolerPuske"),         // r 47/148 Puca/Menja_Sarzer
-			new Oruzje(2, 3, "Water Pistol", 47, 158, "KontrolerPistoljNavodu"),      // r 48/159 Menja_Sarzer 48 only (conflict 11); sound via KontrolerZvuka.Water
+			new Oruzje(2, 3, "Water Pistol", 47, 158, "KontrolerPistoljNavodu"),      // r 48/159 Menja_Sarzer 48 only; sound via KontrolerZvuka.Water
 			new Oruzje(2, 4, "Colt", 48, 140, "KontrolerPuske"),                      // r 49/141 Puca 49 then 141; Menja_Sarzer "Colt"
 			new Oruzje(2, 5, "Atom Splitter", 49, 139, "KontrolerPuske"),             // r 50/140 Puca/Menja_Sarzer
 			new Oruzje(2, 6, "Shotgun", 50, 144, "KontrolerPuske"),                   // r 51/145 Misije Shotgun; Puca/Menja_Sarzer
@@ -121,7 +75,7 @@ namespace Host
 			new Oruzje(2, 19, "Flamethrower", 63, 156, "KontrolerPlamenobacac"),      // r 64/157 Misije Flame_thrower; Health 64/157 burns
 			new Oruzje(2, 20, "Guitar Case Gun", 66, 157, "KontrolerPuske"),          // r 67/158 Misije Guitar_case_Gun; Puca/Menja_Sarzer
 			new Oruzje(2, 21, "Half-Life Gun", 67, 143, "KontrolerPuske"),            // r 68/144 Puca
-			new Oruzje(2, 22, "Freeze Gun", 129, 160, "KontrolerFreezeGun"),          // r 130/161 KontrolerFreezeGun default 130; Health 130/161 freeze; Menja_Sarzer (conflict 6)
+			new Oruzje(2, 22, "Freeze Gun", 129, 160, "KontrolerFreezeGun"),          // r 130/161 KontrolerFreezeGun default 130; Health 130/161 freeze; Menja_Sarzer
 
 			// ---- 3: Bombs ("Dinamit", 18). r 15 + 70..86, upgrades r 163..180 (all pairs in Zvuk.Eksplozija).
 			new Oruzje(3, 0, "Grenade", 71, 162, "KontrolerSamoPostaviTestBombe"),    // r 72/163 Eksplozija/Bacanje; Health grenades; UputBombs 71 grenade; ammo KontrolerBombeSaDraggerom
@@ -141,7 +95,7 @@ namespace Host
 			new Oruzje(3, 14, "Missile", 79, 168, "KontrolerSamoPostaviRaketa"),      // r 80/169 Eksplozija; Health grenades; UputBombs 79
 			new Oruzje(3, 15, "Unicorn Rocket", 77, 176, "KontrolerSamoPostaviRaketa"), // r 78/177 Misije Unicorn_Rocket; Eksplozija
 			new Oruzje(3, 16, "Zapper Bomb", 84, 177, "KontrolerBombe"),              // r 85/178 Eksplozija
-			new Oruzje(3, 17, "Nuke", 14, 169, "KontrolerSamoPostaviNuclear"),        // r 15/170 Eksplozija; Health grenades; UputBombs 14 "nuke2" (conflict 4)
+			new Oruzje(3, 17, "Nuke", 14, 169, "KontrolerSamoPostaviNuclear"),        // r 15/170 Eksplozija; Health grenades; UputBombs 14 "nuke2"
 
 			// ---- 4: Everyday ("Pesnicka", 15). Children = UputEveryday labels except 0, plus 86.
 			new Oruzje(4, 0, "Pillow", 111, 218, "Jastuk_Perca"),                     // r 112/219 Misije Pillow_Killer; KontrolerTapHoldMecanim checks 219; UputEveryday 111
@@ -152,13 +106,13 @@ namespace Host
 			new Oruzje(4, 5, "Bow and Arrow", 87, 223, "KontrolerLukIStrela"),        // r 88/224 tutorial child 87/223, upgradeovana_4[5]; KontrolerStrele 88/224; Bacanje
 			new Oruzje(4, 6, "Cupid Bow", 88, 224, "KontrolerLukIStrela"),            // r 89/225 Misije Cupid; Bacanje; UputEveryday 88
 			new Oruzje(4, 7, "Gumball Machine", 95, 226, "KontrolerAparatZaZvake"),   // r 96/227 KontrolerAparatZaZvake default 96; Bacanje/Ubod; UputEveryday 95; placed by KontrolerSamoPostaviNaOdredjenuPoziciju
-			new Oruzje(4, 8, "Bird Strike", 93, 222, "KontrolerPticiceAirStrike"),    // r 94/223 Ubod pool 9 like 100/187; UputEveryday 93 pticica (conflict 8)
-			new Oruzje(4, 9, "Boomerang", 94, 229, "KontrolerBumerang"),              // r 95/230 Eksplozija (KontrolerBumerangAmmo12); UputEveryday 94 bumerang (conflict 4)
+			new Oruzje(4, 8, "Bird Strike", 93, 222, "KontrolerPticiceAirStrike"),    // r 94/223 Ubod pool 9 like 100/187; UputEveryday 93 pticica
+			new Oruzje(4, 9, "Boomerang", 94, 229, "KontrolerBumerang"),              // r 95/230 Eksplozija (KontrolerBumerangAmmo12); UputEveryday 94 bumerang
 			new Oruzje(4, 10, "Cupcake Cannon", 91, 231, "KontrolerPuske"),           // r 92/232 Puca + Eksplozija; UputEveryday 91 cupcake cannon; bullets KontrolerMetka_CornGun
 			new Oruzje(4, 11, "Devil Forks", 92, 225, "KontrolerDjavoljeViljuske"),   // r 93/226 Bacanje/Eksplozija; UputEveryday 92
 			new Oruzje(4, 12, "Spider Glove", 115, 228, "KontrolerSpiderGlove"),      // r 116/229 KontrolerSpiderGlove default 116; Puca; UputEveryday 115
 			new Oruzje(4, 13, "Solarium", 114, 230, "KontrolerSolarijum"),            // r 115/231 Health 115/231 burns ("vatreni medved"); UputEveryday 114 solarijum
-			new Oruzje(4, 14, "Magnet", 86, 217, "KontrolerMagnet"),                  // r 87/218: not named by the code (conflict 2), both free and next to this block
+			new Oruzje(4, 14, "Magnet", 86, 217, "KontrolerMagnet"),                  // r 87/218: not named by the code, both free and next to this block
 
 			// ---- 5: Funny ("Buzda", 18). The rest of r 97..120, upgrades r 181..198.
 			new Oruzje(5, 0, "Lightning Cloud", 96, 180, "KontrolerTapHoldAimLightning"), // r 97/181: not named by the code (free pair)
@@ -172,7 +126,7 @@ namespace Host
 			new Oruzje(5, 8, "Guillotine", 104, 195, "KontrolerGiljotina"),           // r 105/196 Misije Guillotine; Giljotina_Sec default 105
 			new Oruzje(5, 9, "Sun", 105, 187, "KontrolerSunce"),                      // r 106/188 Misije Sun; KontrolerSunce default 106; Puca
 			new Oruzje(5, 10, "Bear Trap", 106, 190, "KontrolerKlopka"),              // r 107/191: not named by the code (free pair)
-			new Oruzje(5, 11, "Vampire Mouth", 108, 191, "KontrolerVilica"),          // r 109/192 Misije Vampire_mouth; Ubod + Skok (conflict 9)
+			new Oruzje(5, 11, "Vampire Mouth", 108, 191, "KontrolerVilica"),          // r 109/192 Misije Vampire_mouth; Ubod + Skok
 			new Oruzje(5, 12, "Dancing Skeleton", 110, 192, "KontrolerSkeleton"),     // r 111/193: not named by the code (free pair)
 			new Oruzje(5, 13, "Black Dynamite", 112, 194, "KontrolerSamoPostaviTestBombe"), // r 113/195 Eksplozija/Bacanje; ammo KontrolerBombeSaDraggerom
 			new Oruzje(5, 14, "Ice Block", 113, 197, "Ice_Block"),                    // r 114/198: not named by the code (free pair)

@@ -1,4 +1,4 @@
-// Scene 1, the tutorial's steps (job 22). Each step object that the core made under the Tutorial gets
+// Scene 1, the tutorial's steps. Each step object that the core made under the Tutorial gets
 // what its script places and shows: its board (Tabla, sliding in and out by its TablaTut clip), its
 // arrow (Strelica) and its click guards (kolajderi_koji_brane_klikove), all placed from the HUD's
 // diamonds counter (dijamanti_interfejs). The guards are the dark frames of the art around the spot a
