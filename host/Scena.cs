@@ -58,24 +58,34 @@ namespace Host
 
 		public static T Add<T>(this GameObject go) where T : Component { return go.AddComponent<T>(); }
 
-		public static TextMesh Text(string name, Transform parent, string text = "")
+		// A label (TextMesh or EasyFontTextMesh) at x, y, z of its parent.
+		public static TextMesh Text(string name, Transform parent, string text = "", float x = 0f, float y = 0f, float z = 0f)
 		{
-			var t = Obj(name, parent).AddComponent<TextMesh>();
+			var t = Obj(name, parent, x, y, z).AddComponent<TextMesh>();
 			t.text = text;
 			return t;
 		}
 
-		public static EasyFontTextMesh EasyText(string name, Transform parent, string text = "")
+		public static EasyFontTextMesh EasyText(string name, Transform parent, string text = "", float x = 0f, float y = 0f, float z = 0f)
 		{
-			var t = Obj(name, parent).AddComponent<EasyFontTextMesh>();
+			var t = Obj(name, parent, x, y, z).AddComponent<EasyFontTextMesh>();
 			t.Text = text;
 			return t;
 		}
 
-		public static AudioSource Sound(GameObject go, float length)
+		// Pictures of which the game shows one child (prefix + its index), `count` of them, all hidden.
+		public static Transform Pictures(string name, Transform parent, float x, float y, float z, string prefix, int count)
+		{
+			var go = Obj(name, parent, x, y, z);
+			for (int i = 0; i < count; i++) Obj(prefix + i, go.transform, false);
+			return go.transform;
+		}
+
+		public static AudioSource Sound(GameObject go, float length, bool loop = false)
 		{
 			var a = go.AddComponent<AudioSource>();
 			a.clip = new AudioClip { name = go.name, length = length };
+			a.loop = loop;
 			return a;
 		}
 

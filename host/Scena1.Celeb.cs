@@ -10,14 +10,6 @@ namespace Host
 {
 	public static partial class Scena1
 	{
-		// A label of the menu's tabs and their dialogs.
-		static EasyFontTextMesh TabNatpis(string ime, Transform parent, float x, float y, string tekst)
-		{
-			var t = Scena.EasyText(ime, parent, tekst);
-			t.transform.localPosition = new Vector3(x, y, -0.1f);
-			return t;
-		}
-
 		// A sorted sprite: the layer and order that SortingLayers/maska give its renderer.
 		static GameObject TabSprajt(string ime, Transform parent, float x, float y, string lejer, int red, bool maska = false)
 		{
@@ -36,14 +28,6 @@ namespace Host
 			Scena.Button("Pozadina_dijaloga", d.transform, 0f, 0f, 1f, 50f, 30f);
 			Ekran(d);
 			return d;
-		}
-
-		// Pictures of the dictators (or items), one child each; the dialog shows one of them.
-		static Transform LikSlicice(string ime, Transform parent, float x, float y, string prefiks, int broj)
-		{
-			var s = Scena.Obj(ime, parent, x, y, 0f);
-			for (int i = 0; i < broj; i++) Scena.Obj(prefiks + i, s.transform, false);
-			return s.transform;
 		}
 
 		static partial void Celeb()
@@ -73,12 +57,12 @@ namespace Host
 				Scena.Obj("Slika", zakljucan.transform);
 				Scena.Obj("Katanac", zakljucan.transform);
 				var tajmer = Scena.Obj("Tajmer", p.transform, 0f, -2f, -0.2f, false);
-				TabNatpis("Vreme", tajmer.transform, 0f, 0f, "");
+				Scena.EasyText("Vreme", tajmer.transform, "", 0f, 0f, -0.1f);
 				var t = tajmer.Add<Skripta_za_interfejs_tajmere_likovi>();
 				t.interfejs_skripta = k;
 				t.indeks = i;
 				k.Tajmeri[i] = tajmer;
-				TabNatpis("Ime", p.transform, 0f, -3f, diktatori[i].ToString());
+				Scena.EasyText("Ime", p.transform, diktatori[i].ToString(), 0f, -3f, -0.1f);
 				portreti[i] = p.transform;
 			}
 			portreti[11] = Scena.Button("Pozadina_Liste", lista.transform, 0f, -1f, 1f, 66f, 30f).transform;
@@ -92,40 +76,40 @@ namespace Host
 			var e = sklapanje.Add<EkranAssembleLikova>();
 			var st = sklapanje.transform;
 			e.Interfejs_kontroler_likova = tab;
-			e.ime_diktatora = TabNatpis("Ime_diktatora", st, 0f, 10f, "");
-			e.slicica_oruzja = LikSlicice("Slicica_lika", st, -14f, 2f, "Lik_", 11);
-			e.slicica_item_1 = LikSlicice("Item_1", st, -2f, 3f, "Item_", 14);
-			e.slicica_item_2 = LikSlicice("Item_2", st, 6f, 3f, "Item_", 14);
-			e.slicica_item_3 = LikSlicice("Item_3", st, 14f, 3f, "Item_", 14);
-			e.text_koliko_od_koliko_item_1 = TabNatpis("Koliko_1", st, -2f, -1f, "");
-			e.text_koliko_od_koliko_item_2 = TabNatpis("Koliko_2", st, 6f, -1f, "");
-			e.text_koliko_od_koliko_item_3 = TabNatpis("Koliko_3", st, 14f, -1f, "");
+			e.ime_diktatora = Scena.EasyText("Ime_diktatora", st, "", 0f, 10f, -0.1f);
+			e.slicica_oruzja = Scena.Pictures("Slicica_lika", st, -14f, 2f, 0f, "Lik_", 11);
+			e.slicica_item_1 = Scena.Pictures("Item_1", st, -2f, 3f, 0f, "Item_", 14);
+			e.slicica_item_2 = Scena.Pictures("Item_2", st, 6f, 3f, 0f, "Item_", 14);
+			e.slicica_item_3 = Scena.Pictures("Item_3", st, 14f, 3f, 0f, "Item_", 14);
+			e.text_koliko_od_koliko_item_1 = Scena.EasyText("Koliko_1", st, "", -2f, -1f, -0.1f);
+			e.text_koliko_od_koliko_item_2 = Scena.EasyText("Koliko_2", st, "", 6f, -1f, -0.1f);
+			e.text_koliko_od_koliko_item_3 = Scena.EasyText("Koliko_3", st, "", 14f, -1f, -0.1f);
 			e.chekmarkovi = new[] { -2f, 6f, 14f }.Select((x, i) => Scena.Obj("Cekmark_" + (i + 1), st, x, 1f, -0.1f, false)).ToArray();
 			var ekonomija = Scena.Obj("Ekonomija", st, 6f, -4f, 0f);
 			e.Ekonomija = ekonomija.transform;
-			e.text_cena_oruzja_u_novcicima = TabNatpis("Cena_novcici", ekonomija.transform, 0f, 0f, "");
+			e.text_cena_oruzja_u_novcicima = Scena.EasyText("Cena_novcici", ekonomija.transform, "", 0f, 0f, -0.1f);
 			var assemble = Scena.Button("dugme_assemble", st, 6f, -8f, -0.5f, 10f, 3f);
 			var skip = Scena.Button("dugme_skip", st, 6f, -8f, -0.5f, 10f, 3f, false);
 			e.dugme_assemble = assemble.transform;
 			e.dugme_skip = skip.transform;
 			e.dugme_back = Scena.Button("dugme_back", st, 20f, 10f, -0.5f, 3f, 3f).transform;
-			e.text_cena_skipa = TabNatpis("Cena_skipa", skip.transform, 0f, 0f, "");
+			e.text_cena_skipa = Scena.EasyText("Cena_skipa", skip.transform, "", 0f, 0f, -0.1f);
 			e.objekti_za_dugme_assemble = new[] { assemble };
 			e.objekti_za_dugme_skip = new[] { skip };
-			e.tekstovi_svi = new[] { TabNatpis("Natpis_assemble", assemble.transform, 0f, 0f, "Assemble") };
+			e.tekstovi_svi = new[] { Scena.EasyText("Natpis_assemble", assemble.transform, "Assemble", 0f, 0f, -0.1f) };
 
 			// EkranAssemblingLikova: the time left, Skip for diamonds.
 			var tok = LikDijalog("EkranAssemblingLikova");
 			var a = tok.Add<EkranAssemblingLikova>();
 			var at = tok.transform;
 			a.Skripta_Interfejs_Likovi = k;
-			a.ime_diktatora = TabNatpis("Ime_diktatora", at, 0f, 10f, "");
-			a.slicica_likova = LikSlicice("Slicica_lika", at, -8f, 2f, "Lik_", 11);
-			a.tekst = TabNatpis("Preostalo_vreme", at, 8f, 2f, "");
+			a.ime_diktatora = Scena.EasyText("Ime_diktatora", at, "", 0f, 10f, -0.1f);
+			a.slicica_likova = Scena.Pictures("Slicica_lika", at, -8f, 2f, 0f, "Lik_", 11);
+			a.tekst = Scena.EasyText("Preostalo_vreme", at, "", 8f, 2f, -0.1f);
 			a.dugme_skip = Scena.Button("dugme_skip", at, 0f, -8f, -0.5f, 10f, 3f).transform;
-			a.cena_txt = TabNatpis("Cena", a.dugme_skip, 0f, 0f, "");
+			a.cena_txt = Scena.EasyText("Cena", a.dugme_skip, "", 0f, 0f, -0.1f);
 			a.dugme_back = Scena.Button("dugme_back", at, 20f, 10f, -0.5f, 3f, 3f).transform;
-			a.tekstovi_svi = new[] { TabNatpis("Natpis_skip", a.dugme_skip, 0f, 1f, "Skip") };
+			a.tekstovi_svi = new[] { Scena.EasyText("Natpis_skip", a.dugme_skip, "Skip", 0f, 1f, -0.1f) };
 			k.Assemble_dijalog = sklapanje;
 			k.Assembling_dijalog = tok;
 			e.EkranAssembling = tok;

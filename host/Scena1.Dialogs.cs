@@ -29,12 +29,7 @@ namespace Host
 		// The dialog's texts (EasyFontTextMesh), one under another.
 		static EasyFontTextMesh[] Natpisi(Transform parent, float y, float korak, params string[] tekstovi)
 		{
-			return tekstovi.Select((t, i) =>
-			{
-				var e = Scena.EasyText("Tekst_" + i, parent, t);
-				e.transform.localPosition = new Vector3(0f, y - korak * i, 0f);
-				return e;
-			}).ToArray();
+			return tekstovi.Select((t, i) => Scena.EasyText("Tekst_" + i, parent, t, 0f, y - korak * i)).ToArray();
 		}
 
 		static partial void Dialogs()

@@ -63,13 +63,6 @@ namespace Host
 				return b;
 			}
 
-			static AudioSource Zvuk(string ime, GameObject rig, float duzina, bool petlja)
-			{
-				var a = Scena.Sound(Scena.Obj(ime, rig.transform), duzina);
-				a.loop = petlja;
-				return a;
-			}
-
 			static Transform[] Municija(GameObject rig, string ime, int koliko, System.Func<GameObject, Transform, GameObject> napravi)
 			{
 				var holder = Scena.Obj(ime, rig.transform).transform;
@@ -137,7 +130,7 @@ namespace Host
 				k.oruzje = Scena.Obj("Magnet", rig.transform, van.x, van.y, 0f, false);
 				k.r_b_oruzja = r;
 				k.zvuk_magneta = true;
-				k.ZvukMagneta = Zvuk("ZvukMagneta", rig, 2f, true);
+				k.ZvukMagneta = Scena.Sound(Scena.Obj("ZvukMagneta", rig.transform), 2f, true);
 				UHolder("holderiMagnet", rig);
 			}
 
@@ -150,7 +143,7 @@ namespace Host
 				k.partikli_za_udarac = true;
 				k.Bazen_Partikli = Bazen("Munje", rig);
 				k.zvuk_magneta = true;
-				k.ZvukMunje = Zvuk("ZvukMunje", rig, 2f, true);
+				k.ZvukMunje = Scena.Sound(Scena.Obj("ZvukMunje", rig.transform), 2f, true);
 				UHolder("holderiTapHoldAimLightning", rig);
 			}
 
@@ -197,7 +190,7 @@ namespace Host
 				d.Bazen_eksplozije = Bazen("Eksplozije", rig);
 				d.r_b_oruzja = r;
 				d.zvuk_fitilja = true;
-				d.Zvuk_fitilja = Zvuk("ZvukFitilja", rig, 5f, false);
+				d.Zvuk_fitilja = Scena.Sound(Scena.Obj("ZvukFitilja", rig.transform), 5f);
 				d.zvuk_eksplozije = true;
 			}
 
@@ -218,7 +211,7 @@ namespace Host
 				k.Poklopac = Scena.Obj("Poklopac", kabina.transform, false);
 				k.r_b_oruzja = r;
 				k.zvuk_przenja = true;
-				k.ZvukPrzenjaLoop = Zvuk("ZvukPrzenja", rig, 3f, true);
+				k.ZvukPrzenjaLoop = Scena.Sound(Scena.Obj("ZvukPrzenja", rig.transform), 3f, true);
 				var vatrice = Scena.Obj("Vatrice", kabina.transform, 0f, 6f, 0f).transform;
 				k.fires_of_truth_parent = vatrice;
 				k.fires_of_truth = Enumerable.Range(0, 4).Select(i =>

@@ -13,13 +13,6 @@ namespace Host
 		static readonly int[] ceneItema = { 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10,
 			33, 34, 35, 36, 22, 33, 34, 66, 33, 35, 67, 68, 36, 69 };
 
-		static TextMesh InventarTekst(string ime, Transform parent, float x, float y, string tekst)
-		{
-			var t = Scena.Text(ime, parent, tekst);
-			t.transform.localPosition = new Vector3(x, y, -0.1f);
-			return t;
-		}
-
 		static partial void Inventory()
 		{
 			var ik = HUD.GetComponent<InterfejsKontroler>();
@@ -43,7 +36,7 @@ namespace Host
 				var s = Scena.Button("Item_" + i, lista.transform, -30f + 6.5f * (i % 6), 10f - 4.6f * (i / 6), 0f, 5.5f, 4f);
 				Scena.Obj("Slika", s.transform);
 				k.obelezivaci_itema[i] = Scena.Obj("Obelezivac", s.transform, false);
-				k.kolicine_itema_text[i] = InventarTekst("Kolicina", s.transform, 1.8f, -1.4f, "0");
+				k.kolicine_itema_text[i] = Scena.Text("Kolicina", s.transform, "0", 1.8f, -1.4f, -0.1f);
 				slotovi[i] = s.transform;
 			}
 			slotovi[n] = Scena.Button("Pozadina_Liste", lista.transform, -13.75f, -1.5f, 1f, 40f, 30f).transform;
@@ -55,11 +48,11 @@ namespace Host
 			var detalji = Scena.Obj("Detalji", tab.transform, 20f, 0f, 0f);
 			var slika = Scena.Obj("Velika_Slika", detalji.transform, 0f, 6f, 0f);
 			k.velike_slike_itema = Enumerable.Range(0, n).Select(i => Scena.Obj("Item_" + i, slika.transform, false)).ToArray();
-			k.kolicina_itema_na_slici_text = InventarTekst("Kolicina", detalji.transform, 0f, 1f, "");
+			k.kolicina_itema_na_slici_text = Scena.Text("Kolicina", detalji.transform, "", 0f, 1f, -0.1f);
 			k.dugme_Buy = Scena.Button("dugme_Buy", detalji.transform, -5.5f, -8f, -0.5f, 8f, 3f).transform;
 			k.dugme_Sell = Scena.Button("dugme_Sell", detalji.transform, 5.5f, -8f, -0.5f, 8f, 3f).transform;
-			k.cena_kupovina_text = InventarTekst("Cena", k.dugme_Buy, 0f, 0f, "");
-			k.cena_prodaja_text = InventarTekst("Cena", k.dugme_Sell, 0f, 0f, "");
+			k.cena_kupovina_text = Scena.Text("Cena", k.dugme_Buy, "", 0f, 0f, -0.1f);
+			k.cena_prodaja_text = Scena.Text("Cena", k.dugme_Sell, "", 0f, 0f, -0.1f);
 
 			// The weapons' damage settings, kept with the weapons' controller.
 			GlavnaOruzja.Add<KontrolerDamageOruzja>();

@@ -18,9 +18,9 @@ namespace Host
 			var okvir = Scena.Button(ime, parent, x, y, 0f, 3.3f, 5f);
 			var slika = Scena.Button("Slika", okvir.transform, 0f, 0.9f, -0.1f, 2f, 1.8f);
 			var opis = Scena.Button("Natpis", okvir.transform, 0f, -0.6f, -0.1f, 2.6f, 0.7f);
-			TabNatpis("Tekst", opis.transform, 0f, 0f, natpis);
+			Scena.EasyText("Tekst", opis.transform, natpis, 0f, 0f, -0.1f);
 			var d = Scena.Button("dugme", okvir.transform, 0f, -1.8f, -0.2f, 2.8f, 1f);
-			TabNatpis("Cena", d.transform, 0f, 0f, cena);
+			Scena.EasyText("Cena", d.transform, cena, 0f, 0f, -0.1f);
 			klik[delovi[0]] = okvir.transform;
 			klik[delovi[1]] = slika.transform;
 			klik[delovi[2]] = opis.transform;

@@ -140,10 +140,10 @@ namespace Host
 				var izgled = Scena.Obj("Izgled", pin.transform);
 				Scena.Obj("Obican", izgled.transform);
 				Scena.Obj("Izabran", izgled.transform, false);
-				TabNatpis("Ime", mesto.transform, 0f, -4f, imenaPozadina[i]);
+				Scena.EasyText("Ime", mesto.transform, imenaPozadina[i], 0f, -4f, -0.1f);
 				k.niz_pinova[i] = pin;
 				k.niz_oblacica[i] = Scena.Button("Oblak_" + i, mesto.transform, 0f, 0f, -0.2f, 7f, 7f);
-				TabNatpis("Cena", k.niz_oblacica[i].transform, 0f, 0f, "5000");
+				Scena.EasyText("Cena", k.niz_oblacica[i].transform, "5000", 0f, 0f, -0.1f);
 			}
 			k.clickable_obj = k.niz_pinova.Concat(k.niz_oblacica).Select(g => g.transform)
 				.Concat(new[] { Scena.Button("Pozadina_Mape", mapa.transform, 0f, -1f, 1f, 66f, 26f).transform }).ToArray();

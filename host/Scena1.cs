@@ -118,7 +118,7 @@ namespace Host
 			var z = Zvuk.Add<KontrolerZvuka>();
 			var t = Zvuk.transform;
 			z.pozadinske_obj = Enumerable.Range(0, 5).Select(i => Scena.Obj("Pozadinska_" + (i + 1), t, i == 0)).ToArray();
-			z.pozadinske = z.pozadinske_obj.Select(o => { var a = Scena.Sound(o, 60f); a.loop = true; return a; }).ToArray();
+			z.pozadinske = z.pozadinske_obj.Select(o => Scena.Sound(o, 60f, true)).ToArray();
 			z.zvuci_ouch = Enumerable.Range(0, 6).Select(i => Scena.Sound(Scena.Obj("Ouch_" + i, t), 0.6f)).ToArray();
 			z.zvuci_puske = Enumerable.Range(0, 43).Select(i => Scena.Sound(Scena.Obj("Puska_" + i, t), 0.3f)).ToArray();
 			z.zvuci_novcic_parent = ZvukPool("Novcici", t, 4, 5, 0.3f).transform;
