@@ -89,17 +89,32 @@ namespace Host
 			return a;
 		}
 
-		// An effect pool: PoolBoy copies its inactive prefab, which PoolKapUMoru sends back after trajanje
-		// seconds; the prefab's child (the particles) is switched on again at each use.
+		// A pooled effect: an inactive prefab that PoolKapUMoru sends back to its pool after trajanje
+		// seconds; sadrzaj adds what it shows.
+		public static GameObject Efekat(string ime, float trajanje, Action<GameObject> sadrzaj = null)
+		{
+			var efekat = Obj(ime, null, false);
+			efekat.AddComponent<PoolKapUMoru>().vreme_trajanja = trajanje;
+			if (sadrzaj != null) sadrzaj(efekat);
+			return Engine.MakePrefab(efekat);
+		}
+
+		// An effect pool: PoolBoy copies its prefab at each use.
+		public static PoolBoy Bazen(string ime, Transform parent, GameObject prefab)
+		{
+			var pool = Obj(ime, parent).AddComponent<PoolBoy>();
+			pool.prefab_objekta = prefab;
+			return pool;
+		}
+
+		// An effect pool with a prefab of its own, whose child (the particles) is switched on again at each use.
 		public static PoolBoy Bazen(string ime, Transform parent, float trajanje, Action<GameObject> cestice = null)
 		{
-			var efekat = Obj(ime + "_Efekat", null, false);
-			efekat.AddComponent<PoolKapUMoru>().vreme_trajanja = trajanje;
-			var c = Obj("Cestice", efekat.transform);
-			if (cestice != null) cestice(c);
-			var pool = Obj(ime, parent).AddComponent<PoolBoy>();
-			pool.prefab_objekta = Engine.MakePrefab(efekat);
-			return pool;
+			return Bazen(ime, parent, Efekat(ime + "_Efekat", trajanje, e =>
+			{
+				var c = Obj("Cestice", e.transform);
+				if (cestice != null) cestice(c);
+			}));
 		}
 
 		// -------------------------------------------------------------- the inspector's remaining fields

@@ -65,10 +65,8 @@ namespace Host
 		{
 			// Where ammo lives while in play: one holder per row.
 			var bombe = Koren("Bombe");
-			var eksplozija = Scena.Obj("Eksplozija", null, false);
-			eksplozija.Add<PoolKapUMoru>().vreme_trajanja = 1f;
-			bazenBombi = Scena.Obj("Bazen_Eksplozija", bombe.transform, -200f, -200f, 0f).Add<PoolBoy>();
-			bazenBombi.prefab_objekta = Engine.MakePrefab(eksplozija);
+			bazenBombi = Scena.Bazen("Bazen_Eksplozija", bombe.transform, Scena.Efekat("Eksplozija", 1f));
+			bazenBombi.transform.localPosition = new Vector3(-200f, -200f, 0f);
 			foreach (var o in Host.Oruzja.Sva.Where(x => bombeIEksplozivi.ContainsKey(x.Porodica)))
 			{
 				var pater = Scena.Obj("U_sceni_" + (o.Indeks + 1), bombe.transform).transform;

@@ -22,12 +22,11 @@ namespace Host
 			public static void Sve()
 			{
 				soba = Soba.transform;
-				iskre = Scena.Obj("Iskre", null, false);
-				var kap = iskre.Add<PoolKapUMoru>();
-				kap.vreme_trajanja = 1f;
-				kap.pool_iz_koga_potice = iskre.transform;
-				Scena.Obj("Cestice", iskre.transform).Add<ParticleSystem>();
-				Engine.MakePrefab(iskre);
+				iskre = Scena.Efekat("Iskre", 1f, e =>
+				{
+					e.GetComponent<PoolKapUMoru>().pool_iz_koga_potice = e.transform;
+					Scena.Obj("Cestice", e.transform).Add<ParticleSystem>();
+				});
 				// The fart clouds' root: FartNestajanje reports each cloud that goes to it.
 				var oblaci = Koren("Oblaci_Prdeza");
 				oblaci.Add<FartVratiRoditelju>().pravi_roditelj = oblaci.transform;
@@ -55,14 +54,6 @@ namespace Host
 				}
 			}
 
-			// An effect pool (PoolBoy) under the rig.
-			static PoolBoy Bazen(string ime, GameObject rig)
-			{
-				var b = Scena.Obj(ime, rig.transform).Add<PoolBoy>();
-				b.prefab_objekta = iskre;
-				return b;
-			}
-
 			static Transform[] Municija(GameObject rig, string ime, int koliko, System.Func<GameObject, Transform, GameObject> napravi)
 			{
 				var holder = Scena.Obj(ime, rig.transform).transform;
@@ -82,7 +73,7 @@ namespace Host
 				k.pater_familias = soba;
 				k.r_b_oruzja = r;
 				k.zvuk_pucnja = true;
-				var mrlje = Bazen("Mrlje_Zvaka", rig);
+				var mrlje = Scena.Bazen("Mrlje_Zvaka", rig.transform, iskre);
 				k.nizMunicije = Municija(rig, "Zvaka", 10, (z, holder) =>
 				{
 					z.Add<Rigidbody>();
@@ -141,7 +132,7 @@ namespace Host
 				k.oruzje = Scena.Obj("Oblak_Munja", rig.transform, van.x, van.y, 0f, false);
 				k.r_b_oruzja = r;
 				k.partikli_za_udarac = true;
-				k.Bazen_Partikli = Bazen("Munje", rig);
+				k.Bazen_Partikli = Scena.Bazen("Munje", rig.transform, iskre);
 				k.zvuk_magneta = true;
 				k.ZvukMunje = Scena.Sound(Scena.Obj("ZvukMunje", rig.transform), 2f, true);
 				UHolder("holderiTapHoldAimLightning", rig);
@@ -187,7 +178,7 @@ namespace Host
 				d.radijus_eksplozije = 12f;
 				d.eksplozivna_sila_za_lutku = 3000f;
 				d.eksplozivna_sila_za_ostalo = 1000f;
-				d.Bazen_eksplozije = Bazen("Eksplozije", rig);
+				d.Bazen_eksplozije = Scena.Bazen("Eksplozije", rig.transform, iskre);
 				d.r_b_oruzja = r;
 				d.zvuk_fitilja = true;
 				d.Zvuk_fitilja = Scena.Sound(Scena.Obj("ZvukFitilja", rig.transform), 5f);
@@ -243,7 +234,7 @@ namespace Host
 					new KontrolerTapHoldMecanim.Sekvenca { ime_kruga = "Perje", indeks_animacije = 2, broj_ponavljanja = 1 },
 				};
 				k.partikli_udarca = true;
-				k.BazenEksplozije = Bazen("Udarci", rig);
+				k.BazenEksplozije = Scena.Bazen("Udarci", rig.transform, iskre);
 				k.r_b_oruzja = r;
 				k.zvuk_udarca = true;
 				var animirani = Scena.Obj("Animirani", jastuk.transform);
