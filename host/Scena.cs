@@ -58,6 +58,17 @@ namespace Host
 
 		public static T Add<T>(this GameObject go) where T : Component { return go.AddComponent<T>(); }
 
+		// A solid part: a box collider (w x h x d) and a rigidbody (kinematic: it only follows its parent or
+		// the finger; without gravity: it flies straight).
+		public static GameObject Telo(GameObject go, float w, float h, float d, bool kinematic = false, bool gravitacija = true)
+		{
+			go.AddComponent<BoxCollider>().size = new Vector3(w, h, d);
+			var rb = go.AddComponent<Rigidbody>();
+			rb.isKinematic = kinematic;
+			rb.useGravity = gravitacija;
+			return go;
+		}
+
 		// A label (TextMesh or EasyFontTextMesh) at x, y, z of its parent.
 		public static TextMesh Text(string name, Transform parent, string text = "", float x = 0f, float y = 0f, float z = 0f)
 		{

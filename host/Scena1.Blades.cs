@@ -50,15 +50,6 @@ namespace Host
 		}
 
 		// ------------------------------------------------------------------ kit
-		// A solid part: a box collider (w x h) and a rigidbody (kinematic while it only follows the finger or a parent).
-		static GameObject Telo(string ime, Transform parent, float x, float y, float w, float h, bool aktivan = true, bool kinematic = true)
-		{
-			var go = Scena.Obj(ime, parent, x, y, 0f, aktivan);
-			go.Add<BoxCollider>().size = new Vector3(w, h, 2f);
-			go.Add<Rigidbody>().isKinematic = kinematic;
-			return go;
-		}
-
 		static AnimationState Klip(GameObject go, string ime, float duzina, bool petlja = false)
 		{
 			var anim = go.GetComponent<Animation>() ?? go.Add<Animation>();
@@ -78,7 +69,7 @@ namespace Host
 		static void Motka(GameObject rig, int rb, string porodica, bool upgrade)
 		{
 			bool vatreni = porodica == "KontrolerVatreniMac", bodljikava = porodica == "KontrolerSpikyRod";
-			var motka = Telo("Motka", rig.transform, vatreni ? -25f : 200f, vatreni ? -12f : 200f, 1.2f, 12f, true, !vatreni);
+			var motka = Scena.Telo(Scena.Obj("Motka", rig.transform, vatreni ? -25f : 200f, vatreni ? -12f : 200f, 0f), 1.2f, 12f, 2f, !vatreni);
 			motka.tag = "oruzje";
 			if (vatreni)
 			{
@@ -102,7 +93,7 @@ namespace Host
 			int n = bodljikava ? 28 : upgrade ? 8 : 0;
 			for (int k = 0; k < n; k++)
 			{
-				var e = Telo("Ekser_" + k, ekseri.transform, k % 2 == 0 ? -0.6f : 0.6f, -5.5f + 11f * k / n, 0.3f, 1f);
+				var e = Scena.Telo(Scena.Obj("Ekser_" + k, ekseri.transform, k % 2 == 0 ? -0.6f : 0.6f, -5.5f + 11f * k / n, 0f), 0.3f, 1f, 2f, true);
 				e.GetComponent<Collider>().enabled = false;
 				e.transform.localRotation = Quaternion.Euler(0f, 0f, k % 2 == 0 ? 90f : -90f);
 			}
@@ -136,12 +127,12 @@ namespace Host
 			pater.Add<DrziOruzjeUnutra>();
 			var buzdovan = Scena.Obj("Buzdovan", rig.transform, 200f, 200f, 0f, false);
 			var delovi = Scena.Obj("Delovi", buzdovan.transform);
-			var drska = Telo("Drska", delovi.transform, 0f, 0f, 1f, 4f);
-			Telo("Lanac", delovi.transform, 0f, -3f, 0.5f, 2f);
+			var drska = Scena.Telo(Scena.Obj("Drska", delovi.transform, 0f, 0f, 0f), 1f, 4f, 2f, true);
+			Scena.Telo(Scena.Obj("Lanac", delovi.transform, 0f, -3f, 0f), 0.5f, 2f, 2f, true);
 			int glava = upgrade ? 3 : 1;
 			var kugle = Enumerable.Range(1, glava).Select(k =>
 			{
-				var kugla = Telo(upgrade ? "Kugla_" + k : "Kugla", delovi.transform, 2f * (k - 1) - (glava - 1), -5.5f, 2f, 2f);
+				var kugla = Scena.Telo(Scena.Obj(upgrade ? "Kugla_" + k : "Kugla", delovi.transform, 2f * (k - 1) - (glava - 1), -5.5f, 0f), 2f, 2f, 2f, true);
 				var d = kugla.Add<KontrolerBuzdovanDamage>();
 				d.r_b_oruzja = rb;
 				d.zvuk_udarca = true;
@@ -184,7 +175,7 @@ namespace Host
 			sp.r_b_oruzja = rb;
 			sp.nizMunicije = Enumerable.Range(0, 5).Select(k =>
 			{
-				var z = Telo("Zvezda_" + k, rig.transform, 200f, 200f, 1.5f, 1.5f, false);
+				var z = Scena.Telo(Scena.Obj("Zvezda_" + k, rig.transform, 200f, 200f, 0f, false), 1.5f, 1.5f, 2f, true);
 				var s = z.Add<KontrolerShurikeni>();
 				s.tatko = rig.transform;
 				s.r_b_oruzja = rb;
@@ -215,7 +206,7 @@ namespace Host
 			{
 				bool rasturena = k.upgradeovana && j == 5;
 				var l = rasturena ? Scena.Obj("Lepeza_" + j, municija.transform, 200f, 200f, 0f, false)
-					: Telo((koplja ? "Koplje_" : "Lepeza_") + j, municija.transform, 200f, 200f, koplja ? 6f : 2.5f, koplja ? 0.6f : 2.5f, false, false);
+					: Scena.Telo(Scena.Obj((koplja ? "Koplje_" : "Lepeza_") + j, municija.transform, 200f, 200f, 0f, false), koplja ? 6f : 2.5f, koplja ? 0.6f : 2.5f, 2f);
 				var kl = l.Add<KontrolerLepeza>();
 				kl.parent = municija.transform;
 				kl.r_b_oruzja = rb;
@@ -227,7 +218,7 @@ namespace Host
 					kl.kolajderiNaDecu = true;
 					Klip(l, "LepezaUpgradeNovo", 0.6f);
 					for (int s = 0; s < 5; s++)
-						Telo("Secivo_" + s, l.transform, 0f, 0f, 1f, 2.5f, true, false).Add<ProveriKolizijuSaLikomIJaviParentu>().tatko = l.transform;
+						Scena.Telo(Scena.Obj("Secivo_" + s, l.transform, 0f, 0f, 0f), 1f, 2.5f, 2f).Add<ProveriKolizijuSaLikomIJaviParentu>().tatko = l.transform;
 				}
 				if (k.bool_upgradeovano_koplje)
 					foreach (var m in new[] { "Vrh", "Drska", "Pero", "Levo", "Desno" })
@@ -247,7 +238,7 @@ namespace Host
 			k.paterFamilias = Enumerable.Range(0, 3).Select(j => Scena.Obj("Osovina_" + j, rig.transform).transform).ToArray();
 			k.nizLepeza = Enumerable.Range(0, 3).Select(j =>
 			{
-				var b = Telo("Bumerang_" + j, municija.transform, 200f, 200f, 2f, 2f, false, false);
+				var b = Scena.Telo(Scena.Obj("Bumerang_" + j, municija.transform, 200f, 200f, 0f, false), 2f, 2f, 2f);
 				if (eksplozivni)
 				{
 					var a = b.Add<KontrolerBumerangAmmo12>();
@@ -274,8 +265,8 @@ namespace Host
 		// to the doll); the weapon's own script deals the damage on contact and runs its animations.
 		static void TapHold(GameObject rig, int rb, string ime, bool aim, bool upgrade)
 		{
-			var oruzje = Telo(ime == "Knife" ? "Noz" : ime == "Drill" ? "Burgija" : ime == "Swordfish" ? "Sabljarka" : ime == "Giant Broom" ? "Metla"
-				: ime == "Saw" ? "Testera" : ime == "Deadly Scythe" ? "Kosa" : "Rukavica", rig.transform, 200f, 200f, 3f, 8f, false);
+			var oruzje = Scena.Telo(Scena.Obj(ime == "Knife" ? "Noz" : ime == "Drill" ? "Burgija" : ime == "Swordfish" ? "Sabljarka" : ime == "Giant Broom" ? "Metla"
+				: ime == "Saw" ? "Testera" : ime == "Deadly Scythe" ? "Kosa" : "Rukavica", rig.transform, 200f, 200f, 0f, false), 3f, 8f, 2f, true);
 			if (aim)
 			{
 				rig.Add<KontrolerTapHoldAim>().oruzje = oruzje;
@@ -364,7 +355,7 @@ namespace Host
 			var oruzje = Scena.Obj(ruka ? "Ruka" : "Nebeski_Mac", rig.transform, 200f, 200f, 0f, false);
 			var animirani = Scena.Obj("Animirani", oruzje.transform);
 			animirani.Add<Animator>();
-			var deo = Telo(ruka ? "Dlan" : "Secivo", animirani.transform, 0f, ruka ? 0f : 3f, ruka ? 3f : 1.2f, ruka ? 3f : 9f);
+			var deo = Scena.Telo(Scena.Obj(ruka ? "Dlan" : "Secivo", animirani.transform, 0f, ruka ? 0f : 3f, 0f), ruka ? 3f : 1.2f, ruka ? 3f : 9f, 2f, true);
 			if (ruka)
 			{
 				var d = deo.Add<DetektujUdaracNaLikaIJaviObjektu>();
@@ -407,7 +398,7 @@ namespace Host
 			p.paterFamilias = Scena.Obj("Aktivne", rig.transform).transform;
 			p.nizMunicije = Enumerable.Range(0, 3).Select(j =>
 			{
-				var klopka = Telo("Klopka_" + j, municija.transform, 200f, 200f, 4f, 1.5f, false, false);
+				var klopka = Scena.Telo(Scena.Obj("Klopka_" + j, municija.transform, 200f, 200f, 0f, false), 4f, 1.5f, 2f);
 				klopka.tag = "oruzje";
 				var k = klopka.Add<KontrolerKlopka>();
 				k.tatko = municija.transform;
@@ -445,7 +436,7 @@ namespace Host
 			p.paterFamilias = rig.transform;
 			p.nizMunicije = Enumerable.Range(0, 3).Select(j =>
 			{
-				var vilica = Telo("Vilica_" + j, rig.transform, 200f, 200f, 3f, 3f, false, false);
+				var vilica = Scena.Telo(Scena.Obj("Vilica_" + j, rig.transform, 200f, 200f, 0f, false), 3f, 3f, 2f);
 				var v = vilica.Add<KontrolerVilica>();
 				v.tatko = rig.transform;
 				v.r_b_oruzja = rb;
@@ -476,7 +467,7 @@ namespace Host
 				Klip(okvir, "Giljotina_kloc", 0.3f);
 				var secivo = Scena.Obj("Secivo_0", okvir.transform, 0f, 12f, 0f);
 				Scena.Obj("Secivo_1", okvir.transform, 0f, 13f, 0f);
-				var sec = Telo("Sec", secivo.transform, 0f, 0f, 6f, 1f);
+				var sec = Scena.Telo(Scena.Obj("Sec", secivo.transform, 0f, 0f, 0f), 6f, 1f, 2f, true);
 				sec.tag = "oruzje";
 				var s = sec.Add<Giljotina_Sec>();
 				s.r_b_oruzja = rb;
@@ -506,7 +497,7 @@ namespace Host
 				z.detektor_za_lutku = Scena.Obj("Detektor", ruka.transform, 0f, 20f, 0f).transform;
 				z.zvuk_zombija = true;
 				z.ZvukZombija = Scena.Sound(Scena.Obj("ZvukZombija", ruka.transform), 1f);
-				var hvatac = Telo("Hvatac", ruka.transform, 0f, 20f, 3f, 3f);
+				var hvatac = Scena.Telo(Scena.Obj("Hvatac", ruka.transform, 0f, 20f, 0f), 3f, 3f, 2f, true);
 				hvatac.Add<SpringJoint>();
 				hvatac.Add<KontrolerHvatacZombiRuka>();
 				return ruka.transform;
@@ -520,7 +511,7 @@ namespace Host
 			p.nizMunicije = Enumerable.Range(0, 3).Select(j =>
 			{
 				var trampolina = Scena.Obj("Trampolina_" + j, rig.transform, 200f, 200f, 0f, false);
-				var platno = Telo("Platno", trampolina.transform, 0f, 11f, 8f, 1f);
+				var platno = Scena.Telo(Scena.Obj("Platno", trampolina.transform, 0f, 11f, 0f), 8f, 1f, 2f, true);
 				var t = platno.Add<KontrolerTrampolina>();
 				t.r_b_oruzja = rb;
 				t.upgrade_ovana = upgrade;

@@ -92,14 +92,6 @@ namespace Host
 			return s;
 		}
 
-		// A body that physics reports contacts of.
-		static GameObject Telo(GameObject go, float velicina)
-		{
-			go.Add<BoxCollider>().size = new Vector3(velicina, velicina, velicina);
-			go.Add<Rigidbody>();
-			return go;
-		}
-
 		// Ammo: inactive objects under "Municija" of their owner, or right under it (their tatko), each
 		// made by napravi.
 		static Transform[] Municija(GameObject vlasnik, string ime, int broj, Action<GameObject, Transform> napravi, bool uVlasniku = false)
@@ -120,7 +112,7 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerBombe>();
 			k.paterFamilias = pater;
-			k.nizBombi = Municija(rig, "Bombica", 5, (m, t) => Skripta<KontrolerBombeSaDraggerom>(Telo(m, 2f), r, t).ukljucenTajmer = true);
+			k.nizBombi = Municija(rig, "Bombica", 5, (m, t) => Skripta<KontrolerBombeSaDraggerom>(Scena.Telo(m, 2f, 2f, 2f), r, t).ukljucenTajmer = true);
 		}
 
 		// KontrolerKamenje: a swipe over the background throws a stone from where it ends, along it.
@@ -135,7 +127,7 @@ namespace Host
 		// bursts on any hit.
 		static void Kamen(GameObject m, int r, bool u, Transform tatko)
 		{
-			Skripta<KontrolerKamenKatapult>(Telo(m, 1.5f), r, tatko).bool_uzareno_kamenje = u;
+			Skripta<KontrolerKamenKatapult>(Scena.Telo(m, 1.5f, 1.5f, 1.5f), r, tatko).bool_uzareno_kamenje = u;
 		}
 
 		// ------------------------------------------------------------------ grab and fling
@@ -146,7 +138,7 @@ namespace Host
 			var k = rig.Add<KontrolerSamoPostaviTestBombe>();
 			k.paterFamilias = pater;
 			k.bool_odmah_bacanje = odmah;
-			k.nizMunicije = Municija(rig, ime, 5, (m, t) => napravi(Telo(m, 2f), t));
+			k.nizMunicije = Municija(rig, ime, 5, (m, t) => napravi(Scena.Telo(m, 2f, 2f, 2f), t));
 		}
 
 		// The grenade (pin out after 1 s or on the throw, fuse 3 s, goes off on a hit over 100) and the
@@ -179,7 +171,7 @@ namespace Host
 			// The penguins wait under the rig (tatko), where they find the doll (KontrolerPostaviILocirajLika.Ragdoll).
 			k.nizMunicije = Municija(rig, "Pingvin", 3, (pingvin, t) =>
 			{
-				Telo(pingvin, 3f);
+				Scena.Telo(pingvin, 3f, 3f, 3f);
 				var izgled = Scena.Obj("Izgled", pingvin.transform);
 				var anim = izgled.Add<Animation>();
 				anim.AddClip("PingvinKlajKlaj", 1f).wrapMode = WrapMode.Loop;
@@ -188,7 +180,7 @@ namespace Host
 				var p = Skripta<KontrolerPingvin>(pingvin, r, t);
 				p.tatko_za_metkovi_tj_bombone = pater;
 				p.pozicija_na_koju_treba_da_se_postavi_metak = Scena.Obj("Kljun", pingvin.transform, 2f, 1f, 0f).transform;
-				p.nizMunicije = Municija(pingvin, "Bombona", 3, (m, bt) => Skripta<KontrolerBombonePingvin>(Telo(m, 1f), r, bt));
+				p.nizMunicije = Municija(pingvin, "Bombona", 3, (m, bt) => Skripta<KontrolerBombonePingvin>(Scena.Telo(m, 1f, 1f, 1f), r, bt));
 			}, true);
 			UHolder("holderiPostaviILocirajLika", rig);
 		}
@@ -203,7 +195,7 @@ namespace Host
 			k.nizMunicije = Municija(rig, "Projektil", 3, (m, t) =>
 			{
 				Skripta<Raketa_postavljanje_i_usmeravanje>(m, r, t);
-				Skripta<KontrolerRaketa>(Telo(Scena.Obj("Let", m.transform), 2f), r, t).brzina_kretanja = 10f;
+				Skripta<KontrolerRaketa>(Scena.Telo(Scena.Obj("Let", m.transform), 2f, 2f, 2f), r, t).brzina_kretanja = 10f;
 			});
 			UHolder("holderSamoPostaviRaketa", rig);
 		}
@@ -217,7 +209,7 @@ namespace Host
 			k.inicijalno_rotiraj = false;
 			k.nizMunicije = Municija(rig, "Atomska", 3, (m, t) =>
 			{
-				Telo(m, 3f).GetComponent<Rigidbody>().isKinematic = true;
+				Scena.Telo(m, 3f, 3f, 3f, true);
 				Skripta<Atomska_postavljanje_i_usmeravanje>(m, r, t);
 				var g = Skripta<KontrolerBojevaGlava>(m, r, t);
 				// Shell 5 is child 0 (shown with the warhead), shells 4..1 open one by one.
@@ -289,7 +281,7 @@ namespace Host
 			k.Levo_dugme = Scena.Button("Dron_levo", Kamera.transform, -31f, -16f, 20f, 4f, 4f, false);
 			k.Desno_dugme = Scena.Button("Dron_desno", Kamera.transform, -25f, -16f, 20f, 4f, 4f, false);
 			k.oruzje = Scena.Obj("Dron", rig.transform, false);
-			var vozilo = Telo(Scena.Obj("Vozilo", k.oruzje.transform, 0f, -16.5f, 0f), 3f);
+			var vozilo = Scena.Telo(Scena.Obj("Vozilo", k.oruzje.transform, 0f, -16.5f, 0f), 3f, 3f, 3f);
 			vozilo.Add<Animation>().AddClip("Dron_tockovi", 1f).wrapMode = WrapMode.Loop;
 			var d = Skripta<KontrolerDron>(vozilo, r, rig.transform);
 			d.dugme_levo = k.Levo_dugme.transform;
@@ -311,7 +303,7 @@ namespace Host
 				var p = Skripta<KontrolerPticica>(m, r, t);
 				p.brzina = 12f;
 				p.dva_govanceta = u;
-				p.nizMunicije = Municija(m, "Govance", 2, (g, gt) => Skripta<KontrolerPticjeGovance>(Telo(g, 1f), r, gt));
+				p.nizMunicije = Municija(m, "Govance", 2, (g, gt) => Skripta<KontrolerPticjeGovance>(Scena.Telo(g, 1f, 1f, 1f), r, gt));
 			});
 		}
 
@@ -354,7 +346,7 @@ namespace Host
 			c.holderZaAktivnuPusku = put.transform;
 			c.bool_eksplozija = true;
 			c.maxMunicija = c.preostalaMunicija = 3;
-			var djule = Telo(Scena.Obj("Djule", null), 1.5f);
+			var djule = Scena.Telo(Scena.Obj("Djule", null), 1.5f, 1.5f, 1.5f);
 			var m = Skripta<KontrolerMetka>(djule, r, null);
 			m.bool_djule = m.bool_eksplozija_udara = true;
 			c.pref_metak = Engine.MakePrefab(djule);

@@ -20,8 +20,7 @@ namespace Host
 			return Enumerable.Range(0, broj).Select(i =>
 			{
 				var go = Scena.Obj(ime + "_" + i, tatko.transform, false);
-				go.Add<BoxCollider>().size = new Vector3(velicina, velicina, 1f);
-				go.Add<Rigidbody>();
+				Scena.Telo(go, velicina, velicina, 1f);
 				Scena.Obj("Slika", go.transform);
 				skripta(go, tatko.transform);
 				return go.transform;

@@ -239,9 +239,7 @@ namespace Host
 				k.zvuk_udarca = true;
 				var animirani = Scena.Obj("Animirani", jastuk.transform);
 				animirani.Add<Animator>();
-				var udarac = Scena.Obj("Udarac", animirani.transform);
-				udarac.Add<BoxCollider>().size = new Vector3(4f, 3f, 2f);
-				udarac.Add<Rigidbody>().isKinematic = true;
+				var udarac = Scena.Telo(Scena.Obj("Udarac", animirani.transform), 4f, 3f, 2f, true);
 				udarac.Add<DetektujUdaracNaLikaIJavi2>().Objekat_Kome_se_Prijavljuje_Udarac = rig;
 				var perca = Scena.Obj("Perca", rig.transform, van.x, van.y, 0f);
 				perca.Add<ParticleSystem>();
@@ -270,8 +268,7 @@ namespace Host
 				k.holderZaAktivnuPusku = soba;
 				k.nizMunicije = Municija(rig, viljuske ? "Viljuska" : "Poljubac_Strela", 6, (s, holder) =>
 				{
-					s.Add<Rigidbody>();
-					s.Add<BoxCollider>().size = new Vector3(0.6f, 2f, 0.6f);
+					Scena.Telo(s, 0.6f, 2f, 0.6f);
 					var ks = s.Add<KontrolerStrele>();
 					ks.tatko = holder;
 					ks.r_b_oruzja = r;

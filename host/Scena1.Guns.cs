@@ -107,15 +107,6 @@ namespace Host
 				return Engine.MakePrefab(e);
 			}
 
-			// A body with a collider: a bullet prefab, or an arrow of a pool.
-			static GameObject Telo(string ime, Transform parent, bool aktivan, float velicina = 0.6f)
-			{
-				var e = Scena.Obj(ime, parent, aktivan);
-				e.Add<Rigidbody>().useGravity = false;
-				e.Add<BoxCollider>().size = new Vector3(velicina, velicina, velicina);
-				return e;
-			}
-
 			// The weapon that the rig shows at the press (away from the screen until then); child 0 is its
 			// model with the clip that a shot plays.
 			static GameObject Model(GameObject rig, string ime, string klip, float duzina, out GameObject model)
@@ -159,7 +150,7 @@ namespace Host
 			// The plain bullet (KontrolerMetka): hit particles on the doll and elsewhere.
 			static GameObject Metak(int rb, bool aktivan, string ime = "Metak")
 			{
-				var m = Telo(ime, null, aktivan, 0.4f);
+				var m = Scena.Telo(Scena.Obj(ime, null, aktivan), 0.4f, 0.4f, 0.4f, gravitacija: false);
 				var k = m.Add<KontrolerMetka>();
 				k.r_b_oruzja = rb;
 				k.bool_partikli_za_metak = true;
@@ -172,7 +163,7 @@ namespace Host
 
 			static GameObject MetakXM8(int rb)
 			{
-				var m = Telo("Metak_XM8", null, false, 0.4f);
+				var m = Scena.Telo(Scena.Obj("Metak_XM8", null, false), 0.4f, 0.4f, 0.4f, gravitacija: false);
 				var k = m.Add<KontrolerMetka_XM8>();
 				k.r_b_oruzja = rb;
 				k.bool_rotiraj_u_pravcu_kretanja = true;
@@ -186,14 +177,14 @@ namespace Host
 			// The cupcake: bursts into popcorn that jumps off what it hit.
 			static GameObject Kolac(int rb)
 			{
-				var m = Telo("Kolac", null, false);
+				var m = Scena.Telo(Scena.Obj("Kolac", null, false), 0.6f, 0.6f, 0.6f, gravitacija: false);
 				var k = m.Add<KontrolerMetka_CornGun>();
 				k.r_b_oruzja = rb;
 				k.bool_kokice = true;
 				k.zvuk_bool = true;
 				k.prefabovi_za_kokice = Enumerable.Range(0, 2).Select(i =>
 				{
-					var kokica = Telo("Kokica_" + i, null, false, 0.3f);
+					var kokica = Scena.Telo(Scena.Obj("Kokica_" + i, null, false), 0.3f, 0.3f, 0.3f, gravitacija: false);
 					kokica.Add<DestroyObjectTimed>().vreme_unistenja = 3f;
 					return Engine.MakePrefab(kokica);
 				}).ToArray();
@@ -206,7 +197,7 @@ namespace Host
 			// The paintball: a splash of a random colour and paint stuck where it hit.
 			static GameObject Boja(int rb)
 			{
-				var m = Telo("Boja", null, false, 0.4f);
+				var m = Scena.Telo(Scena.Obj("Boja", null, false), 0.4f, 0.4f, 0.4f, gravitacija: false);
 				var k = m.Add<KontrolerMetka_Paintball>();
 				k.r_b_oruzja = rb;
 				k.bool_eksplozija_udara = true;
@@ -249,7 +240,7 @@ namespace Host
 			// The cat: flies with its trail, then clings to what it hit.
 			static GameObject Mace(int rb, Transform iskorisceno)
 			{
-				var m = Telo("Mace", null, false);
+				var m = Scena.Telo(Scena.Obj("Mace", null, false), 0.6f, 0.6f, 0.6f, gravitacija: false);
 				var k = m.Add<KontrolerMaciciIzCatGunA>();
 				k.r_b_oruzja = rb;
 				k.tatko = iskorisceno;
@@ -265,7 +256,7 @@ namespace Host
 			// The blood shot: flies off to a top corner, then at the doll; back to its pool after.
 			static GameObject KrvaviMetak(int rb, Transform iskorisceno)
 			{
-				var m = Telo("Krvavi_Metak", null, false, 0.5f);
+				var m = Scena.Telo(Scena.Obj("Krvavi_Metak", null, false), 0.5f, 0.5f, 0.5f, gravitacija: false);
 				var pool = m.Add<PoolKapUMoru>();
 				pool.pool_iz_koga_potice = iskorisceno;
 				pool.osnovna_pozicija = new Vector3(-200f, -200f, 0f);
@@ -281,7 +272,7 @@ namespace Host
 			{
 				var m = Scena.Obj("Raketica", null, false);
 				m.Add<Rigidbody>().useGravity = false;
-				var raketa = Telo("Raketa", m.transform, true);
+				var raketa = Scena.Telo(Scena.Obj("Raketa", m.transform, true), 0.6f, 0.6f, 0.6f, gravitacija: false);
 				Scena.Obj("Sprajt", raketa.transform).Add<SpriteRenderer>();
 				var k = raketa.Add<KontrolerHoming>();
 				k.r_b_oruzja = rb;
@@ -358,7 +349,7 @@ namespace Host
 			{
 				var rig = Rig(i);
 				var k = rig.Add<KontrolerFreezeGun>();
-				var m = Telo("Ledeni_Metak", null, false, 0.4f);
+				var m = Scena.Telo(Scena.Obj("Ledeni_Metak", null, false), 0.4f, 0.4f, 0.4f, gravitacija: false);
 				var km = m.Add<KontrolerFreezeMetka>();
 				km.r_b_oruzja = i + 1;
 				km.bool_eksplozija_udara = true;
@@ -449,7 +440,7 @@ namespace Host
 
 			static GameObject Strela(Transform tatko, int rb, bool samostrel)
 			{
-				var s = Telo("Strela", tatko, false);
+				var s = Scena.Telo(Scena.Obj("Strela", tatko, false), 0.6f, 0.6f, 0.6f, gravitacija: false);
 				var k = s.Add<KontrolerStrele>();
 				k.tatko = tatko;
 				k.r_b_oruzja = rb;
@@ -481,7 +472,7 @@ namespace Host
 				var paucine = Skladiste(rig, "Paucine");
 				k.nizMunicije = Enumerable.Range(0, 6).Select(j =>
 				{
-					var p = Telo("Paucina", paucine, false);
+					var p = Scena.Telo(Scena.Obj("Paucina", paucine, false), 0.6f, 0.6f, 0.6f, gravitacija: false);
 					var kp = p.Add<KontrolerPaucinaSpider>();
 					kp.tatko = paucine;
 					kp.r_b_oruzja = i + 1;
@@ -527,12 +518,12 @@ namespace Host
 				k.zvuk = true;
 				k.zvuk_pucanja = true;
 				k.Zvuk_Pucnja = Scena.Sound(top, 1f);
-				var odbijeno = Telo("Djule_Odbijeno", null, true);
+				var odbijeno = Scena.Telo(Scena.Obj("Djule_Odbijeno", null, true), 0.6f, 0.6f, 0.6f, gravitacija: false);
 				var ko = odbijeno.Add<KontrolerTopovskogDjuletaOdbijenog>();
 				ko.r_b_oruzja = i + 1;
 				ko.bool_eksplozija_udara = true;
 				ko.zvuk_eksplozije_udarca = true;
-				var djule = Telo("Djule", null, true);
+				var djule = Scena.Telo(Scena.Obj("Djule", null, true), 0.6f, 0.6f, 0.6f, gravitacija: false);
 				var kd = djule.Add<KontrolerTopovskogDjuleta>();
 				kd.r_b_oruzja = i + 1;
 				kd.novo_djule_pref = Engine.MakePrefab(odbijeno);
@@ -560,7 +551,7 @@ namespace Host
 				var zraci = Skladiste(rig, ime + "_Zraci");
 				municija = Enumerable.Range(0, 10).Select(j =>
 				{
-					var z = Telo(ime + "_Zrak", zraci, false, 0.4f);
+					var z = Scena.Telo(Scena.Obj(ime + "_Zrak", zraci, false), 0.4f, 0.4f, 0.4f, gravitacija: false);
 					var kz = z.Add<KontrolerStreleBezZabijanja>();
 					kz.Damage = rb;
 					kz.tatko = zraci;

@@ -181,9 +181,7 @@ namespace Host
 		{
 			var go = Scena.Obj(ime, parent, x, y, 0f);
 			go.tag = "lutka";
-			go.Add<BoxCollider>().size = new Vector3(w, h, 2f);
-			var rb = go.Add<Rigidbody>();
-			rb.mass = 1f;
+			Scena.Telo(go, w, h, 2f);
 			go.Add<ConstantForce>().enabled = indeks == 4 || indeks == 5;
 			var izgled = go.Add<SkriptaResetujIzgled>();
 			var standardno = Scena.Obj("Standardno", go.transform);
