@@ -100,6 +100,21 @@ namespace Host
 			return a;
 		}
 
+		// Ammo: broj inactive objects named ime (ime_0, ime_1, ... when numbered) at pozicija under their home
+		// (tatko): a holder of that name under the owner, or with no name the owner itself; napravi makes
+		// each (the object, its tatko).
+		public static Transform[] Municija(Transform vlasnik, string holder, string ime, int broj, Action<GameObject, Transform> napravi,
+			bool numerisana = false, Vector3 pozicija = default(Vector3))
+		{
+			var tatko = holder == null ? vlasnik : Obj(holder, vlasnik).transform;
+			return Enumerable.Range(0, broj).Select(i =>
+			{
+				var m = Obj(numerisana ? ime + "_" + i : ime, tatko, pozicija.x, pozicija.y, pozicija.z, false);
+				napravi(m, tatko);
+				return m.transform;
+			}).ToArray();
+		}
+
 		// A pooled effect: an inactive prefab that PoolKapUMoru sends back to its pool after trajanje
 		// seconds; sadrzaj adds what it shows.
 		public static GameObject Efekat(string ime, float trajanje, Action<GameObject> sadrzaj = null)

@@ -92,19 +92,6 @@ namespace Host
 			return s;
 		}
 
-		// Ammo: inactive objects under "Municija" of their owner, or right under it (their tatko), each
-		// made by napravi.
-		static Transform[] Municija(GameObject vlasnik, string ime, int broj, Action<GameObject, Transform> napravi, bool uVlasniku = false)
-		{
-			var tatko = uVlasniku ? vlasnik.transform : Scena.Obj("Municija", vlasnik.transform).transform;
-			return Enumerable.Range(0, broj).Select(i =>
-			{
-				var m = Scena.Obj(ime, tatko, false);
-				napravi(m, tatko);
-				return m.transform;
-			}).ToArray();
-		}
-
 		// ------------------------------------------------------------------ swipe to throw
 		// KontrolerBombe: a touch on the background puts a bomb there (Podesavanja.postavibombucimkliknes);
 		// the bomb (KontrolerBombeSaDraggerom) goes off on a hard hit or after 3 s.
@@ -112,7 +99,7 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerBombe>();
 			k.paterFamilias = pater;
-			k.nizBombi = Municija(rig, "Bombica", 5, (m, t) => Skripta<KontrolerBombeSaDraggerom>(Scena.Telo(m, 2f, 2f, 2f), r, t).ukljucenTajmer = true);
+			k.nizBombi = Scena.Municija(rig.transform, "Municija", "Bombica", 5, (m, t) => Skripta<KontrolerBombeSaDraggerom>(Scena.Telo(m, 2f, 2f, 2f), r, t).ukljucenTajmer = true);
 		}
 
 		// KontrolerKamenje: a swipe over the background throws a stone from where it ends, along it.
@@ -120,7 +107,7 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerKamenje>();
 			k.paterFamilias = pater;
-			k.nizKamenja = Municija(rig, "Grudva", 5, (m, t) => Kamen(m, r, u, t));
+			k.nizKamenja = Scena.Municija(rig.transform, "Municija", "Grudva", 5, (m, t) => Kamen(m, r, u, t));
 		}
 
 		// A stone (KontrolerKamenKatapult): hurts the doll when it hits fast; a glowing one (upgraded)
@@ -138,7 +125,7 @@ namespace Host
 			var k = rig.Add<KontrolerSamoPostaviTestBombe>();
 			k.paterFamilias = pater;
 			k.bool_odmah_bacanje = odmah;
-			k.nizMunicije = Municija(rig, ime, 5, (m, t) => napravi(Scena.Telo(m, 2f, 2f, 2f), t));
+			k.nizMunicije = Scena.Municija(rig.transform, "Municija", ime, 5, (m, t) => napravi(Scena.Telo(m, 2f, 2f, 2f), t));
 		}
 
 		// The grenade (pin out after 1 s or on the throw, fuse 3 s, goes off on a hit over 100) and the
@@ -169,7 +156,7 @@ namespace Host
 			var k = rig.Add<KontrolerPostaviILocirajLika>();
 			k.paterFamilias = pater;
 			// The penguins wait under the rig (tatko), where they find the doll (KontrolerPostaviILocirajLika.Ragdoll).
-			k.nizMunicije = Municija(rig, "Pingvin", 3, (pingvin, t) =>
+			k.nizMunicije = Scena.Municija(rig.transform, null, "Pingvin", 3, (pingvin, t) =>
 			{
 				Scena.Telo(pingvin, 3f, 3f, 3f);
 				var izgled = Scena.Obj("Izgled", pingvin.transform);
@@ -180,8 +167,8 @@ namespace Host
 				var p = Skripta<KontrolerPingvin>(pingvin, r, t);
 				p.tatko_za_metkovi_tj_bombone = pater;
 				p.pozicija_na_koju_treba_da_se_postavi_metak = Scena.Obj("Kljun", pingvin.transform, 2f, 1f, 0f).transform;
-				p.nizMunicije = Municija(pingvin, "Bombona", 3, (m, bt) => Skripta<KontrolerBombonePingvin>(Scena.Telo(m, 1f, 1f, 1f), r, bt));
-			}, true);
+				p.nizMunicije = Scena.Municija(pingvin.transform, "Municija", "Bombona", 3, (m, bt) => Skripta<KontrolerBombonePingvin>(Scena.Telo(m, 1f, 1f, 1f), r, bt));
+			});
 			UHolder("holderiPostaviILocirajLika", rig);
 		}
 
@@ -192,7 +179,7 @@ namespace Host
 			var k = Skripta<KontrolerSamoPostaviRaketa>(rig, r, null);
 			k.paterFamilias = pater;
 			k.inicijalno_rotiraj = false;
-			k.nizMunicije = Municija(rig, "Projektil", 3, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig.transform, "Municija", "Projektil", 3, (m, t) =>
 			{
 				Skripta<Raketa_postavljanje_i_usmeravanje>(m, r, t);
 				Skripta<KontrolerRaketa>(Scena.Telo(Scena.Obj("Let", m.transform), 2f, 2f, 2f), r, t).brzina_kretanja = 10f;
@@ -207,7 +194,7 @@ namespace Host
 			var k = Skripta<KontrolerSamoPostaviNuclear>(rig, r, null);
 			k.paterFamilias = pater;
 			k.inicijalno_rotiraj = false;
-			k.nizMunicije = Municija(rig, "Atomska", 3, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig.transform, "Municija", "Atomska", 3, (m, t) =>
 			{
 				Scena.Telo(m, 3f, 3f, 3f, true);
 				Skripta<Atomska_postavljanje_i_usmeravanje>(m, r, t);
@@ -230,7 +217,7 @@ namespace Host
 		// it back (PoolKapUMoru).
 		static void Mermeri(GameObject rig, int r)
 		{
-			rig.Add<KontrolerPostaviPozicijuPo_x>().nizMunicije = Municija(rig, "Mermer", 5, (m, t) =>
+			rig.Add<KontrolerPostaviPozicijuPo_x>().nizMunicije = Scena.Municija(rig.transform, "Municija", "Mermer", 5, (m, t) =>
 			{
 				m.Add<SphereCollider>();
 				m.Add<Rigidbody>();
@@ -259,14 +246,14 @@ namespace Host
 			var k = rig.Add<KontrolerLandMineHolder>();
 			k.paterFamilias = pater;
 			// The mines wait under the rig (tatko), which lays them again when all have gone off.
-			k.nizMunicije = Municija(rig, "LandMine", 5, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig.transform, null, "LandMine", 5, (m, t) =>
 			{
 				m.transform.localPosition = new Vector3(0f, -18.5f, 0f);
 				var a = Skripta<KontrolerLandMineAmmo>(m, r, t);
 				a.Zastavica = Scena.Button("Zastavica", m.transform, 0f, 2f, 0f, 2f, 3f);
 				a.Mina = Scena.Button("Mina", m.transform, 0f, 0f, 0f, 3f, 1f, false);
 				Skripta<KontrolerMinaOkidanje>(a.Mina, r, null);
-			}, true);
+			});
 		}
 
 		// ------------------------------------------------------------------ drone
@@ -298,12 +285,12 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerPticiceAirStrike>();
 			k.paterFamilias = pater;
-			k.nizMunicije = Municija(rig, "Ptica", 3, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig.transform, "Municija", "Ptica", 3, (m, t) =>
 			{
 				var p = Skripta<KontrolerPticica>(m, r, t);
 				p.brzina = 12f;
 				p.dva_govanceta = u;
-				p.nizMunicije = Municija(m, "Govance", 2, (g, gt) => Skripta<KontrolerPticjeGovance>(Scena.Telo(g, 1f, 1f, 1f), r, gt));
+				p.nizMunicije = Scena.Municija(m.transform, "Municija", "Govance", 2, (g, gt) => Skripta<KontrolerPticjeGovance>(Scena.Telo(g, 1f, 1f, 1f), r, gt));
 			});
 		}
 
@@ -318,7 +305,7 @@ namespace Host
 			var k = Skripta<KontrolerKatapult_Gadjanje>(rig, r, null);
 			k.pater_familias = pater;
 			k.lazni_kamen = Scena.Obj("LazniKamen", rig.transform, 3f, 5f, 0f).transform;
-			k.niz = Municija(rig, "Kamen", 5, (m, t) => Kamen(m, r, u, t));
+			k.niz = Scena.Municija(rig.transform, "Municija", "Kamen", 5, (m, t) => Kamen(m, r, u, t));
 		}
 
 		// ------------------------------------------------------------------ tank

@@ -54,12 +54,6 @@ namespace Host
 				}
 			}
 
-			static Transform[] Municija(GameObject rig, string ime, int koliko, System.Func<GameObject, Transform, GameObject> napravi)
-			{
-				var holder = Scena.Obj(ime, rig.transform).transform;
-				return Enumerable.Range(0, koliko).Select(i => napravi(Scena.Obj(ime + "_" + i, holder, 200f, 200f, 0f, false), holder).transform).ToArray();
-			}
-
 			// Gumball machine: tapping the background puts the machine at a side (it changes sides every
 			// 5 s); a quick tap on the machine shoots a gum ball, which sticks where it lands.
 			static void AparatZaZvake(GameObject rig, int r)
@@ -74,7 +68,7 @@ namespace Host
 				k.r_b_oruzja = r;
 				k.zvuk_pucnja = true;
 				var mrlje = Scena.Bazen("Mrlje_Zvaka", rig.transform, iskre);
-				k.nizMunicije = Municija(rig, "Zvaka", 10, (z, holder) =>
+				k.nizMunicije = Scena.Municija(rig.transform, "Zvaka", "Zvaka", 10, (z, holder) =>
 				{
 					z.Add<Rigidbody>();
 					z.Add<SphereCollider>().radius = 0.6f;
@@ -85,8 +79,7 @@ namespace Host
 					s.partikli_za_udarac_u_lika = true;
 					s.Bazen_Partikli_za_udarac_u_lika = mrlje;
 					s.zvuk_uboda = true;
-					return z;
-				});
+				}, true, van);
 			}
 
 			// Fart: each press of the fart button sends a cloud that drifts to the doll and hurts it;
@@ -103,15 +96,14 @@ namespace Host
 				znak.Add<Animation>().AddClip("Znak_BioHazard", 2f).AddEvent(1.9f, "Iskljuci_Se");
 				k.Znak_BioHazard = znak;
 				// Six clouds, as many as the fart sounds (each cloud plays one while it lives).
-				k.nizMunicije = Municija(rig, "Oblak", 6, (o, holder) =>
+				k.nizMunicije = Scena.Municija(rig.transform, "Oblak", "Oblak", 6, (o, holder) =>
 				{
 					var a = o.Add<KontrolerFartAmmo>();
 					a.tatko = holder;
 					a.r_b_oruzja = r;
 					o.Add<FartNestajanje>().pater_familias = oblaci;
 					Scena.Obj("Cestice", Scena.Obj("Dim", o.transform).transform).Add<ParticleSystem>();
-					return o;
-				});
+				}, true, van);
 			}
 
 			// Magnet: held on the background it pulls the doll and hurts it every 0.5 s; released, it throws him.
@@ -145,12 +137,11 @@ namespace Host
 				k.pater_familias = soba;
 				k.r_b_oruzja = r;
 				k.zvuk_udarca = true;
-				k.nizMunicije = Municija(rig, "POW", 3, (p, holder) =>
+				k.nizMunicije = Scena.Municija(rig.transform, "POW", "POW", 3, (p, holder) =>
 				{
 					p.Add<KontrolerComicBookAmmo>().tatko = holder;
 					Scena.EasyText("Tekst", p.transform, "POW");
-					return p;
-				});
+				}, true, van);
 				UHolder("holderComicBook", rig);
 			}
 
@@ -266,7 +257,7 @@ namespace Host
 				k.ime_animacije = "Pucanje";
 				k.temp_metak = Scena.Obj("Cev", puska.transform, 0f, 1.5f, 0f).transform;
 				k.holderZaAktivnuPusku = soba;
-				k.nizMunicije = Municija(rig, viljuske ? "Viljuska" : "Poljubac_Strela", 6, (s, holder) =>
+				k.nizMunicije = Scena.Municija(rig.transform, viljuske ? "Viljuska" : "Poljubac_Strela", viljuske ? "Viljuska" : "Poljubac_Strela", 6, (s, holder) =>
 				{
 					Scena.Telo(s, 0.6f, 2f, 0.6f);
 					var ks = s.Add<KontrolerStrele>();
@@ -285,8 +276,7 @@ namespace Host
 						ks.osnovno_oruzje = Scena.Obj("Leteca_Viljuska", s.transform);
 					}
 					else trag.Add<KontrolerPoljubciZaKurmini>().tatko = s.transform;
-					return s;
-				});
+				}, true, van);
 				UHolder("holderiLukIStrela", rig);
 			}
 
