@@ -103,10 +103,10 @@ namespace Host
 		// Ammo: broj inactive objects named ime (ime_0, ime_1, ... when numbered) at pozicija under their home
 		// (tatko): a holder of that name under the owner, or with no name the owner itself; napravi makes
 		// each (the object, its tatko).
-		public static Transform[] Municija(Transform vlasnik, string holder, string ime, int broj, Action<GameObject, Transform> napravi,
-			bool numerisana = false, Vector3 pozicija = default(Vector3))
+		public static Transform[] Municija(GameObject vlasnik, string ime, int broj, Action<GameObject, Transform> napravi,
+			string holder = "Municija", bool numerisana = false, Vector3 pozicija = default(Vector3))
 		{
-			var tatko = holder == null ? vlasnik : Obj(holder, vlasnik).transform;
+			var tatko = holder == null ? vlasnik.transform : Obj(holder, vlasnik.transform).transform;
 			return Enumerable.Range(0, broj).Select(i =>
 			{
 				var m = Obj(numerisana ? ime + "_" + i : ime, tatko, pozicija.x, pozicija.y, pozicija.z, false);

@@ -99,7 +99,7 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerBombe>();
 			k.paterFamilias = pater;
-			k.nizBombi = Scena.Municija(rig.transform, "Municija", "Bombica", 5, (m, t) => Skripta<KontrolerBombeSaDraggerom>(Scena.Telo(m, 2f, 2f, 2f), r, t).ukljucenTajmer = true);
+			k.nizBombi = Scena.Municija(rig, "Bombica", 5, (m, t) => Skripta<KontrolerBombeSaDraggerom>(Scena.Telo(m, 2f, 2f, 2f), r, t).ukljucenTajmer = true);
 		}
 
 		// KontrolerKamenje: a swipe over the background throws a stone from where it ends, along it.
@@ -107,7 +107,7 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerKamenje>();
 			k.paterFamilias = pater;
-			k.nizKamenja = Scena.Municija(rig.transform, "Municija", "Grudva", 5, (m, t) => Kamen(m, r, u, t));
+			k.nizKamenja = Scena.Municija(rig, "Grudva", 5, (m, t) => Kamen(m, r, u, t));
 		}
 
 		// A stone (KontrolerKamenKatapult): hurts the doll when it hits fast; a glowing one (upgraded)
@@ -125,7 +125,7 @@ namespace Host
 			var k = rig.Add<KontrolerSamoPostaviTestBombe>();
 			k.paterFamilias = pater;
 			k.bool_odmah_bacanje = odmah;
-			k.nizMunicije = Scena.Municija(rig.transform, "Municija", ime, 5, (m, t) => napravi(Scena.Telo(m, 2f, 2f, 2f), t));
+			k.nizMunicije = Scena.Municija(rig, ime, 5, (m, t) => napravi(Scena.Telo(m, 2f, 2f, 2f), t));
 		}
 
 		// The grenade (pin out after 1 s or on the throw, fuse 3 s, goes off on a hit over 100) and the
@@ -156,7 +156,7 @@ namespace Host
 			var k = rig.Add<KontrolerPostaviILocirajLika>();
 			k.paterFamilias = pater;
 			// The penguins wait under the rig (tatko), where they find the doll (KontrolerPostaviILocirajLika.Ragdoll).
-			k.nizMunicije = Scena.Municija(rig.transform, null, "Pingvin", 3, (pingvin, t) =>
+			k.nizMunicije = Scena.Municija(rig, "Pingvin", 3, (pingvin, t) =>
 			{
 				Scena.Telo(pingvin, 3f, 3f, 3f);
 				var izgled = Scena.Obj("Izgled", pingvin.transform);
@@ -167,8 +167,8 @@ namespace Host
 				var p = Skripta<KontrolerPingvin>(pingvin, r, t);
 				p.tatko_za_metkovi_tj_bombone = pater;
 				p.pozicija_na_koju_treba_da_se_postavi_metak = Scena.Obj("Kljun", pingvin.transform, 2f, 1f, 0f).transform;
-				p.nizMunicije = Scena.Municija(pingvin.transform, "Municija", "Bombona", 3, (m, bt) => Skripta<KontrolerBombonePingvin>(Scena.Telo(m, 1f, 1f, 1f), r, bt));
-			});
+				p.nizMunicije = Scena.Municija(pingvin, "Bombona", 3, (m, bt) => Skripta<KontrolerBombonePingvin>(Scena.Telo(m, 1f, 1f, 1f), r, bt));
+			}, null);
 			UHolder("holderiPostaviILocirajLika", rig);
 		}
 
@@ -179,7 +179,7 @@ namespace Host
 			var k = Skripta<KontrolerSamoPostaviRaketa>(rig, r, null);
 			k.paterFamilias = pater;
 			k.inicijalno_rotiraj = false;
-			k.nizMunicije = Scena.Municija(rig.transform, "Municija", "Projektil", 3, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig, "Projektil", 3, (m, t) =>
 			{
 				Skripta<Raketa_postavljanje_i_usmeravanje>(m, r, t);
 				Skripta<KontrolerRaketa>(Scena.Telo(Scena.Obj("Let", m.transform), 2f, 2f, 2f), r, t).brzina_kretanja = 10f;
@@ -194,7 +194,7 @@ namespace Host
 			var k = Skripta<KontrolerSamoPostaviNuclear>(rig, r, null);
 			k.paterFamilias = pater;
 			k.inicijalno_rotiraj = false;
-			k.nizMunicije = Scena.Municija(rig.transform, "Municija", "Atomska", 3, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig, "Atomska", 3, (m, t) =>
 			{
 				Scena.Telo(m, 3f, 3f, 3f, true);
 				Skripta<Atomska_postavljanje_i_usmeravanje>(m, r, t);
@@ -217,7 +217,7 @@ namespace Host
 		// it back (PoolKapUMoru).
 		static void Mermeri(GameObject rig, int r)
 		{
-			rig.Add<KontrolerPostaviPozicijuPo_x>().nizMunicije = Scena.Municija(rig.transform, "Municija", "Mermer", 5, (m, t) =>
+			rig.Add<KontrolerPostaviPozicijuPo_x>().nizMunicije = Scena.Municija(rig, "Mermer", 5, (m, t) =>
 			{
 				m.Add<SphereCollider>();
 				m.Add<Rigidbody>();
@@ -246,14 +246,14 @@ namespace Host
 			var k = rig.Add<KontrolerLandMineHolder>();
 			k.paterFamilias = pater;
 			// The mines wait under the rig (tatko), which lays them again when all have gone off.
-			k.nizMunicije = Scena.Municija(rig.transform, null, "LandMine", 5, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig, "LandMine", 5, (m, t) =>
 			{
 				m.transform.localPosition = new Vector3(0f, -18.5f, 0f);
 				var a = Skripta<KontrolerLandMineAmmo>(m, r, t);
 				a.Zastavica = Scena.Button("Zastavica", m.transform, 0f, 2f, 0f, 2f, 3f);
 				a.Mina = Scena.Button("Mina", m.transform, 0f, 0f, 0f, 3f, 1f, false);
 				Skripta<KontrolerMinaOkidanje>(a.Mina, r, null);
-			});
+			}, null);
 		}
 
 		// ------------------------------------------------------------------ drone
@@ -285,12 +285,12 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerPticiceAirStrike>();
 			k.paterFamilias = pater;
-			k.nizMunicije = Scena.Municija(rig.transform, "Municija", "Ptica", 3, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig, "Ptica", 3, (m, t) =>
 			{
 				var p = Skripta<KontrolerPticica>(m, r, t);
 				p.brzina = 12f;
 				p.dva_govanceta = u;
-				p.nizMunicije = Scena.Municija(m.transform, "Municija", "Govance", 2, (g, gt) => Skripta<KontrolerPticjeGovance>(Scena.Telo(g, 1f, 1f, 1f), r, gt));
+				p.nizMunicije = Scena.Municija(m, "Govance", 2, (g, gt) => Skripta<KontrolerPticjeGovance>(Scena.Telo(g, 1f, 1f, 1f), r, gt));
 			});
 		}
 
@@ -305,7 +305,7 @@ namespace Host
 			var k = Skripta<KontrolerKatapult_Gadjanje>(rig, r, null);
 			k.pater_familias = pater;
 			k.lazni_kamen = Scena.Obj("LazniKamen", rig.transform, 3f, 5f, 0f).transform;
-			k.niz = Scena.Municija(rig.transform, "Municija", "Kamen", 5, (m, t) => Kamen(m, r, u, t));
+			k.niz = Scena.Municija(rig, "Kamen", 5, (m, t) => Kamen(m, r, u, t));
 		}
 
 		// ------------------------------------------------------------------ tank

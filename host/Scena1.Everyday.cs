@@ -68,7 +68,7 @@ namespace Host
 				k.r_b_oruzja = r;
 				k.zvuk_pucnja = true;
 				var mrlje = Scena.Bazen("Mrlje_Zvaka", rig.transform, iskre);
-				k.nizMunicije = Scena.Municija(rig.transform, "Zvaka", "Zvaka", 10, (z, holder) =>
+				k.nizMunicije = Scena.Municija(rig, "Zvaka", 10, (z, holder) =>
 				{
 					z.Add<Rigidbody>();
 					z.Add<SphereCollider>().radius = 0.6f;
@@ -79,7 +79,7 @@ namespace Host
 					s.partikli_za_udarac_u_lika = true;
 					s.Bazen_Partikli_za_udarac_u_lika = mrlje;
 					s.zvuk_uboda = true;
-				}, true, van);
+				}, "Zvaka", true, van);
 			}
 
 			// Fart: each press of the fart button sends a cloud that drifts to the doll and hurts it;
@@ -96,14 +96,14 @@ namespace Host
 				znak.Add<Animation>().AddClip("Znak_BioHazard", 2f).AddEvent(1.9f, "Iskljuci_Se");
 				k.Znak_BioHazard = znak;
 				// Six clouds, as many as the fart sounds (each cloud plays one while it lives).
-				k.nizMunicije = Scena.Municija(rig.transform, "Oblak", "Oblak", 6, (o, holder) =>
+				k.nizMunicije = Scena.Municija(rig, "Oblak", 6, (o, holder) =>
 				{
 					var a = o.Add<KontrolerFartAmmo>();
 					a.tatko = holder;
 					a.r_b_oruzja = r;
 					o.Add<FartNestajanje>().pater_familias = oblaci;
 					Scena.Obj("Cestice", Scena.Obj("Dim", o.transform).transform).Add<ParticleSystem>();
-				}, true, van);
+				}, "Oblak", true, van);
 			}
 
 			// Magnet: held on the background it pulls the doll and hurts it every 0.5 s; released, it throws him.
@@ -137,11 +137,11 @@ namespace Host
 				k.pater_familias = soba;
 				k.r_b_oruzja = r;
 				k.zvuk_udarca = true;
-				k.nizMunicije = Scena.Municija(rig.transform, "POW", "POW", 3, (p, holder) =>
+				k.nizMunicije = Scena.Municija(rig, "POW", 3, (p, holder) =>
 				{
 					p.Add<KontrolerComicBookAmmo>().tatko = holder;
 					Scena.EasyText("Tekst", p.transform, "POW");
-				}, true, van);
+				}, "POW", true, van);
 				UHolder("holderComicBook", rig);
 			}
 
@@ -257,7 +257,8 @@ namespace Host
 				k.ime_animacije = "Pucanje";
 				k.temp_metak = Scena.Obj("Cev", puska.transform, 0f, 1.5f, 0f).transform;
 				k.holderZaAktivnuPusku = soba;
-				k.nizMunicije = Scena.Municija(rig.transform, viljuske ? "Viljuska" : "Poljubac_Strela", viljuske ? "Viljuska" : "Poljubac_Strela", 6, (s, holder) =>
+				string strele = viljuske ? "Viljuska" : "Poljubac_Strela";
+				k.nizMunicije = Scena.Municija(rig, strele, 6, (s, holder) =>
 				{
 					Scena.Telo(s, 0.6f, 2f, 0.6f);
 					var ks = s.Add<KontrolerStrele>();
@@ -276,7 +277,7 @@ namespace Host
 						ks.osnovno_oruzje = Scena.Obj("Leteca_Viljuska", s.transform);
 					}
 					else trag.Add<KontrolerPoljubciZaKurmini>().tatko = s.transform;
-				}, true, van);
+				}, strele, true, van);
 				UHolder("holderiLukIStrela", rig);
 			}
 
