@@ -100,6 +100,18 @@ namespace Host
 			return a;
 		}
 
+		// A dialog: closed at start, at depth z, its content laid out in its own units (skala world units each).
+		// A backdrop of w x h world units takes the taps that miss its buttons: a plate of that name (zastor)
+		// at zastorZ behind its face, or with no name the dialog's own collider.
+		public static GameObject Dijalog(string ime, Transform parent, float z, float w, float h, string zastor = null, float zastorZ = 0f, float skala = 1f)
+		{
+			var d = Obj(ime, parent, 0f, 0f, z, false);
+			d.transform.localScale = new Vector3(skala, skala, skala);
+			if (zastor == null) d.AddComponent<BoxCollider>().size = new Vector3(w, h, 1f);
+			else Button(zastor, d.transform, 0f, 0f, zastorZ, w / skala, h / skala);
+			return d;
+		}
+
 		// Ammo: broj inactive objects named ime (ime_0, ime_1, ... when numbered) at pozicija under their home
 		// (tatko): a holder of that name under the owner, or with no name the owner itself; napravi makes
 		// each (the object, its tatko).

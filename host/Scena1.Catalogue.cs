@@ -155,20 +155,13 @@ namespace Host
 		}
 
 		// ------------------------------------------------------------------ crafting dialogs
-		// A dialog over everything (the back key closes it); its plate takes the taps that miss its buttons.
-		static GameObject Dijalog(string ime, float z)
-		{
-			var d = Scena.Obj(ime, Dijalozi.transform, 0f, 0f, z, false);
-			d.Add<BoxCollider>().size = new Vector3(71f, 40f, 1f);
-			Ekran(d);
-			return d;
-		}
+		// Both over everything (the back key closes them); their plate takes the taps that miss their buttons.
 
 		// EkranAssemble: the weapon, its three items (have / need, a check mark each) and its price;
 		// Assemble when every item is there, otherwise Get it now (the missing items for diamonds).
 		static GameObject AssembleBuild()
 		{
-			var d = Dijalog("EkranAssemble", -6f);
+			var d = Ekran(Scena.Dijalog("EkranAssemble", Dijalozi.transform, -6f, 71f, 40f));
 			var t = d.transform;
 			var e = d.Add<EkranAssemble>();
 			e.dugme_back = Scena.Button("dugme_back", t, 22f, 12f, -1f, 4f, 4f).transform;
@@ -204,7 +197,7 @@ namespace Host
 		// EkranAssembling: the weapon being crafted, the time left, Finish now for diamonds.
 		static GameObject AssemblingBuild()
 		{
-			var d = Dijalog("EkranAssembling", -8f);
+			var d = Ekran(Scena.Dijalog("EkranAssembling", Dijalozi.transform, -8f, 71f, 40f));
 			var t = d.transform;
 			var e = d.Add<EkranAssembling>();
 			e.dugme_back = Scena.Button("dugme_back", t, 22f, 12f, -1f, 4f, 4f).transform;

@@ -20,16 +20,6 @@ namespace Host
 			return go;
 		}
 
-		// A crafting dialog under Dijalozi: inactive, in front of the menu, with a backdrop that takes
-		// the taps meant for what lies behind it; the back key closes it.
-		static GameObject LikDijalog(string ime)
-		{
-			var d = Scena.Obj(ime, Dijalozi.transform, 0f, 0f, -10f, false);
-			Scena.Button("Pozadina_dijaloga", d.transform, 0f, 0f, 1f, 50f, 30f);
-			Ekran(d);
-			return d;
-		}
-
 		static partial void Celeb()
 		{
 			var ik = HUD.GetComponent<InterfejsKontroler>();
@@ -70,9 +60,10 @@ namespace Host
 			TabSprajt("Maska_Gore", tab.transform, 0f, 13f, "Interfejs", 20, true);
 			TabSprajt("Maska_Dole", tab.transform, 0f, -16f, "Interfejs", 20, true);
 
-			// EkranAssembleLikova: the three items the dictator needs, his price in coins; Assemble when
-			// every item is there, else Skip (the missing items for diamonds) in the same place.
-			var sklapanje = LikDijalog("EkranAssembleLikova");
+			// EkranAssembleLikova, in front of the menu (its backdrop takes the taps meant for what lies behind
+			// it; the back key closes it): the three items the dictator needs, his price in coins; Assemble
+			// when every item is there, else Skip (the missing items for diamonds) in the same place.
+			var sklapanje = Ekran(Scena.Dijalog("EkranAssembleLikova", Dijalozi.transform, -10f, 50f, 30f, "Pozadina_dijaloga", 1f));
 			var e = sklapanje.Add<EkranAssembleLikova>();
 			var st = sklapanje.transform;
 			e.Interfejs_kontroler_likova = tab;
@@ -99,7 +90,7 @@ namespace Host
 			e.tekstovi_svi = new[] { Scena.EasyText("Natpis_assemble", assemble.transform, "Assemble", 0f, 0f, -0.1f) };
 
 			// EkranAssemblingLikova: the time left, Skip for diamonds.
-			var tok = LikDijalog("EkranAssemblingLikova");
+			var tok = Ekran(Scena.Dijalog("EkranAssemblingLikova", Dijalozi.transform, -10f, 50f, 30f, "Pozadina_dijaloga", 1f));
 			var a = tok.Add<EkranAssemblingLikova>();
 			var at = tok.transform;
 			a.Skripta_Interfejs_Likovi = k;

@@ -9,14 +9,12 @@ namespace Host
 {
 	public static partial class Scena1
 	{
-		// A dialog: closed, in front of the HUD; its content is laid out in its own units (skala world
-		// units each). A dark backdrop behind its buttons catches the taps that miss them.
-		static GameObject Dijalog(string ime, Transform parent, float skala, params string[] imena)
+		// A dialog of these (and the missions'): in front of the HUD, a dark backdrop behind its buttons,
+		// known to inspector fields by imena.
+		static GameObject Dijalog(string ime, float skala, params string[] imena)
 		{
-			var d = Scena.Shared(Scena.Obj(ime, parent, 0f, 0f, -10f, false), imena);
-			d.transform.localScale = new Vector3(skala, skala, skala);
+			var d = Scena.Shared(Scena.Dijalog(ime, Dijalozi.transform, -10f, 72f, 41f, "Zatamnjenje", 0.25f, skala), imena);
 			d.Add<Animation>();
-			Scena.Button("Zatamnjenje", d.transform, 0f, 0f, 0.25f, 72f / skala, 41f / skala);
 			return d;
 		}
 
@@ -38,7 +36,7 @@ namespace Host
 			var ik = HUD.GetComponent<InterfejsKontroler>();
 
 			// Daily bonus: the streak (tekstovi[1]) and its diamonds (tekstovi[6]); Agree adds them.
-			var daily = Dijalog("EkranDailyBonus", Dijalozi.transform, 1f, "Daily_Bonus_GO", "Daily_Bonus_Holder");
+			var daily = Ekran(Dijalog("EkranDailyBonus", 1f, "Daily_Bonus_GO", "Daily_Bonus_Holder"));
 			var db = daily.Add<EkranDailyBonus>();
 			db.tekstovi = Natpisi(daily.transform, 12f, 3f, "Daily Bonus", "0", "days in a row", "Come back tomorrow", "for more", "You get", "0");
 			db.dugme_Agree = Dugme("dugme_Agree", daily.transform, 0f, -12f, 10f, 4f);
@@ -46,12 +44,11 @@ namespace Host
 			db.zvuk_bool = true;
 			db.Kontroler_zvuka = Zvuk;
 			komunikacija.Daily_Bonus_GO = daily;
-			Ekran(daily);
 
 			Settings(ik, komunikacija);
 
 			// Rate: shown once after a death; Agree opens the store's rate page, Later (No) closes it.
-			var rate = Dijalog("EkranPleaseRate", Dijalozi.transform, 1f, "Rate_Dijalog", "Rate_Holder");
+			var rate = Ekran(Dijalog("EkranPleaseRate", 1f, "Rate_Dijalog", "Rate_Holder"));
 			var pr = rate.Add<EkranPleaseRate>();
 			pr.tekstovi = Natpisi(rate.transform, 10f, 4f, "Do you like the game?", "Please rate it");
 			pr.dugme_Agree = Dugme("dugme_Agree", rate.transform, -8f, -8f, 10f, 4f);
@@ -59,20 +56,18 @@ namespace Host
 			pr.zvuk_bool = true;
 			pr.Kontroler_zvuka = Zvuk;
 			KontrolerHealth.Rate_Dijalog = rate;
-			Ekran(rate);
 
 			// Cloud save: this device's progress on the left, the saved one on the right.
-			var cloud = CloudSaveDijalog();
+			var cloud = Ekran(CloudSaveDijalog());
 			var cs = cloud.GetComponent<EkranCloudSave>();
 			cs.Interfejs = HUD;
 			cs.Kontroler_Health = Health;
 			cs.zvuk_bool = true;
 			cs.Kontroler_zvuka = Zvuk;
 			komunikacija.Cloud_Save_Dijalog_Glavna_Scena = cloud;
-			Ekran(cloud);
 
 			// Exit: the back key's last screen; Yes schedules the notifications and quits, No closes it.
-			var izlaz = Dijalog("EkranAreYouSureYouWantToExit", Dijalozi.transform, 1f, "Exit_Holder");
+			var izlaz = Dijalog("EkranAreYouSureYouWantToExit", 1f, "Exit_Holder");
 			var ex = izlaz.Add<EkranAreYouSureYouWantToExit>();
 			ex.tekstovi = Natpisi(izlaz.transform, 8f, 4f, "Are you sure you want to exit?");
 			ex.dugme_Yes = Dugme("dugme_Yes", izlaz.transform, -8f, -6f, 10f, 4f);
@@ -97,7 +92,7 @@ namespace Host
 		// (Promeni_Jezik) with their masks, and the carousel of nine flags with its arrows ("zastava").
 		static void Settings(InterfejsKontroler ik, Komunikacija komunikacija)
 		{
-			var d = Dijalog("EkranSettings", Dijalozi.transform, 4f, "Ekran_Settings", "Settings_Dijalog", "Settings_Holder");
+			var d = Ekran(Dijalog("EkranSettings", 4f, "Ekran_Settings", "Settings_Dijalog", "Settings_Holder"));
 			var s = d.Add<EkranSettings>();
 			var t = d.transform;
 			s.tekstovi_svi = Natpisi(t, 3.6f, 0.5f, "Settings");
@@ -130,14 +125,13 @@ namespace Host
 
 			ik.Ekran_Settings = d;
 			komunikacija.Settings_Dijalog = d;
-			Ekran(d);
 		}
 
 		// The cloud-save dialog: tekstovi 6..10 this device's level, XP, coins, diamonds, hearts; 12..16
 		// the same from the save; tapping a side selects it, Agree takes it.
 		static GameObject CloudSaveDijalog()
 		{
-			var d = Dijalog("EkranCloudSave", Dijalozi.transform, 1f, "Cloud_Save_Dijalog_Glavna_Scena", "Cloud_Save_Holder");
+			var d = Dijalog("EkranCloudSave", 1f, "Cloud_Save_Dijalog_Glavna_Scena", "Cloud_Save_Holder");
 			var c = d.Add<EkranCloudSave>();
 			var t = d.transform;
 			c.Dugme_Levo = Dugme("Dugme_Levo", t, -12f, -1f, 20f, 20f);

@@ -109,7 +109,7 @@ namespace Host
 		// shows its effect, and leaves with DijalogReachedLvlOdlazi.
 		static GameObject ReachedLevel()
 		{
-			var d = Scena.Obj("EkranYouReachedLevel", Dijalozi.transform, 0f, 0f, -5f, false);
+			var d = Ekran(Scena.Obj("EkranYouReachedLevel", Dijalozi.transform, 0f, 0f, -5f, false));
 			var anim = d.Add<Animation>();
 			anim.AddClip("DijalogReachedLvlDolazi", 0.5f).AddEvent(0.3f, "Aktiviraj_Efekat");
 			anim.AddClip("DijalogReachedLvlOdlazi", 0.5f);
@@ -119,7 +119,6 @@ namespace Host
 			e.dugme_Agree = Scena.Button("dugme_Agree", tabla.transform, 0f, -8f, -1f, 6f, 2.5f).transform;
 			e.Efekat_za_dijalog_reached_lvl = Scena.Bazen("Efekat_Reached_Lvl", d.transform, 1f);
 			e.zvuk_bool = true;
-			Ekran(d);
 			return d;
 		}
 	}

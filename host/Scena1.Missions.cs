@@ -23,7 +23,7 @@ namespace Host
 			misije.broj_u_medjuvremenu_ostvarenih_misija = bedzTekst;
 
 			// The dialog, 8 world units to its unit (EkranMissions puts the slots at y 1.74, 0.35, -1.05).
-			var d = Dijalog("EkranMissions", Dijalozi.transform, 8f, "Ekran_Missions", "Ekran_Misije", "Missions_dijalog", "Misije_Holder");
+			var d = Ekran(Dijalog("EkranMissions", 8f, "Ekran_Missions", "Ekran_Misije", "Missions_dijalog", "Misije_Holder"));
 			var t = d.transform;
 			var e = d.Add<EkranMissions>();
 			e.Glavna_Skripta_Za_Misije = misije;
@@ -56,7 +56,6 @@ namespace Host
 
 			misije.Ekran_Misije = d;
 			ik.Ekran_Missions = d;
-			Ekran(d);
 
 			MisijeNaGomilama();
 		}
