@@ -29,8 +29,8 @@ namespace Host
 				var efekti = Koren("Efekti_Oruzja", 0f, 0f, 0f).transform;
 				udarac = Scena.Bazen("Bazen_Udarac", efekti, Scena.Efekat("Udarac", 0.5f, Cestice));
 				eksplozija = Scena.Bazen("Bazen_Eksplozija", efekti, Scena.Efekat("Eksplozija", 1f, Cestice));
-				prskanje = Scena.Bazen("Bazen_Prskanje", efekti, Prskanje());
-				mrlja = Scena.Bazen("Bazen_Mrlja", efekti, Mrlja());
+				prskanje = Scena.Bazen("Bazen_Prskanje", efekti, Scena.Efekat("Prskanje_Boje", 1f, Prskanje));
+				mrlja = Scena.Bazen("Bazen_Mrlja", efekti, Scena.Efekat("Mrlja_Boje", 3f, Mrlja));
 				caura = Otpadak("Caura", 2.5f);
 				sarzer = Otpadak("Sarzer", 2.5f);
 				blesak = Otpadak("Blesak", 0.3f);
@@ -64,38 +64,33 @@ namespace Host
 			}
 
 			// The paintball splash: drops (emitter) that pick the colour and a particle splash in that colour.
-			static GameObject Prskanje()
+			static void Prskanje(GameObject e)
 			{
-				return Scena.Efekat("Prskanje_Boje", 1f, e =>
-				{
-					var kapi = Scena.Obj("Kapi", e.transform);
-					kapi.Add<ParticleEmitter>();
-					kapi.Add<ParticleRenderer>();
-					kapi.Add<ParticleAnimator>();
-					var sl = kapi.Add<ParticleEmiterSortingLayers_Paintball>();
-					sl.ime_lejera = "Lik";
-					sl.rb_u_lejeru = 5;
-					sl.random_pocetna_boja = true;
-					var sistem = Scena.Obj("Mrlja", e.transform);
-					sistem.Add<ParticleSystem>();
-					sistem.Add<ParticleRenderer>();
-					var ps = sistem.Add<ParticlesSortingLayers_Paintball>();
-					ps.ime_lejera = "Lik";
-					ps.rb_u_lejeru = 4;
-					ps.random_pocetna_boja = true;
-				});
+				var kapi = Scena.Obj("Kapi", e.transform);
+				kapi.Add<ParticleEmitter>();
+				kapi.Add<ParticleRenderer>();
+				kapi.Add<ParticleAnimator>();
+				var sl = kapi.Add<ParticleEmiterSortingLayers_Paintball>();
+				sl.ime_lejera = "Lik";
+				sl.rb_u_lejeru = 5;
+				sl.random_pocetna_boja = true;
+				var sistem = Scena.Obj("Mrlja", e.transform);
+				sistem.Add<ParticleSystem>();
+				sistem.Add<ParticleRenderer>();
+				var ps = sistem.Add<ParticlesSortingLayers_Paintball>();
+				ps.ime_lejera = "Lik";
+				ps.rb_u_lejeru = 4;
+				ps.random_pocetna_boja = true;
 			}
 
 			// The paint stuck on the doll: a sprite that fades (clip Splat_Fade).
-			static GameObject Mrlja()
+			static void Mrlja(GameObject e)
 			{
-				return Scena.Efekat("Mrlja_Boje", 3f, e =>
-				{
-					e.Add<Paintball_Splat>().ime_lejera = "Lik";
-					var sprajt = Scena.Obj("Sprajt", e.transform);
-					sprajt.Add<SpriteRenderer>();
-					sprajt.Add<Animation>().AddClip("Splat_Fade", 3f);
-				});
+				var s = e.Add<Paintball_Splat>();
+				s.ime_lejera = "Lik";
+				var sprajt = Scena.Obj("Sprajt", e.transform);
+				sprajt.Add<SpriteRenderer>();
+				sprajt.Add<Animation>().AddClip("Splat_Fade", 3f);
 			}
 
 			// A thrown-out piece (casing, magazine, flash) that is gone after a while.
