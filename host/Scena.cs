@@ -4,7 +4,6 @@
 // the field, under the object that holds it), and a field that points at one of the scene's central
 // objects is set to it by name, as the scene author wired it.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -84,11 +83,11 @@ namespace Host
 			return t;
 		}
 
-		// Pictures of which the game shows one child (prefix + its index), `count` of them, all hidden.
-		public static Transform Pictures(string name, Transform parent, float x, float y, float z, string prefix, int count)
+		// Pictures of which the game shows one child (prefiks + its index), broj of them, all hidden.
+		public static Transform Slicice(string ime, Transform parent, float x, float y, float z, string prefiks, int broj)
 		{
-			var go = Obj(name, parent, x, y, z);
-			for (int i = 0; i < count; i++) Obj(prefix + i, go.transform, false);
+			var go = Obj(ime, parent, x, y, z);
+			for (int i = 0; i < broj; i++) Obj(prefiks + i, go.transform, false);
 			return go.transform;
 		}
 

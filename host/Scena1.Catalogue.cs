@@ -169,12 +169,12 @@ namespace Host
 			e.dugme_skip = Scena.Button("dugme_skip", t, 8f, -12f, -1f, 12f, 4f).transform;
 			e.naslov = Scena.EasyText("naslov", t, "Assemble");
 			e.ime_oruzja = Scena.EasyText("ime_oruzja", t);
-			e.slicica_oruzja = Scena.Pictures("slicica_oruzja", t, -14f, 2f, -0.5f, "Slicica_", 50);
+			e.slicica_oruzja = Scena.Slicice("slicica_oruzja", t, -14f, 2f, -0.5f, "Slicica_", 50);
 			e.requirements = Scena.EasyText("requirements", t, "Requirements");
 			var itemi = new[] { Scena.Obj("Item_1", t, 0f, 4f, -0.5f), Scena.Obj("Item_2", t, 0f, 0f, -0.5f), Scena.Obj("Item_3", t, 0f, -4f, -0.5f) };
-			e.slicica_item_1 = Scena.Pictures("slicica_item_1", itemi[0].transform, 0f, 0f, -0.5f, "Slicica_", 20);
-			e.slicica_item_2 = Scena.Pictures("slicica_item_2", itemi[1].transform, 0f, 0f, -0.5f, "Slicica_", 20);
-			e.slicica_item_3 = Scena.Pictures("slicica_item_3", itemi[2].transform, 0f, 0f, -0.5f, "Slicica_", 20);
+			e.slicica_item_1 = Scena.Slicice("slicica_item_1", itemi[0].transform, 0f, 0f, -0.5f, "Slicica_", 20);
+			e.slicica_item_2 = Scena.Slicice("slicica_item_2", itemi[1].transform, 0f, 0f, -0.5f, "Slicica_", 20);
+			e.slicica_item_3 = Scena.Slicice("slicica_item_3", itemi[2].transform, 0f, 0f, -0.5f, "Slicica_", 20);
 			e.text_koliko_od_koliko_item_1 = Scena.EasyText("koliko_od_koliko", itemi[0].transform);
 			e.text_koliko_od_koliko_item_2 = Scena.EasyText("koliko_od_koliko", itemi[1].transform);
 			e.text_koliko_od_koliko_item_3 = Scena.EasyText("koliko_od_koliko", itemi[2].transform);
@@ -204,7 +204,7 @@ namespace Host
 			e.dugme_skip = Scena.Button("dugme_skip", t, 0f, -12f, -1f, 12f, 4f).transform;
 			e.naslov = Scena.EasyText("naslov", t, "Assembling");
 			e.ime_oruzja = Scena.EasyText("ime_oruzja", t);
-			e.slicica_oruzja = Scena.Pictures("slicica_oruzja", t, -14f, 2f, -0.5f, "Slicica_", 50);
+			e.slicica_oruzja = Scena.Slicice("slicica_oruzja", t, -14f, 2f, -0.5f, "Slicica_", 50);
 			e.assemblig_complete_in = Scena.EasyText("complete_in", t, "Complete in");
 			e.tekst = Scena.EasyText("preostalo_vreme", t);
 			e.finish_now = Scena.EasyText("finish_now", e.dugme_skip, "Finish now");

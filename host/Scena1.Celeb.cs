@@ -68,10 +68,10 @@ namespace Host
 			var st = sklapanje.transform;
 			e.Interfejs_kontroler_likova = tab;
 			e.ime_diktatora = Scena.EasyText("Ime_diktatora", st, "", 0f, 10f, -0.1f);
-			e.slicica_oruzja = Scena.Pictures("Slicica_lika", st, -14f, 2f, 0f, "Lik_", 11);
-			e.slicica_item_1 = Scena.Pictures("Item_1", st, -2f, 3f, 0f, "Item_", 14);
-			e.slicica_item_2 = Scena.Pictures("Item_2", st, 6f, 3f, 0f, "Item_", 14);
-			e.slicica_item_3 = Scena.Pictures("Item_3", st, 14f, 3f, 0f, "Item_", 14);
+			e.slicica_oruzja = Scena.Slicice("Slicica_lika", st, -14f, 2f, 0f, "Lik_", 11);
+			e.slicica_item_1 = Scena.Slicice("Item_1", st, -2f, 3f, 0f, "Item_", 14);
+			e.slicica_item_2 = Scena.Slicice("Item_2", st, 6f, 3f, 0f, "Item_", 14);
+			e.slicica_item_3 = Scena.Slicice("Item_3", st, 14f, 3f, 0f, "Item_", 14);
 			e.text_koliko_od_koliko_item_1 = Scena.EasyText("Koliko_1", st, "", -2f, -1f, -0.1f);
 			e.text_koliko_od_koliko_item_2 = Scena.EasyText("Koliko_2", st, "", 6f, -1f, -0.1f);
 			e.text_koliko_od_koliko_item_3 = Scena.EasyText("Koliko_3", st, "", 14f, -1f, -0.1f);
@@ -95,7 +95,7 @@ namespace Host
 			var at = tok.transform;
 			a.Skripta_Interfejs_Likovi = k;
 			a.ime_diktatora = Scena.EasyText("Ime_diktatora", at, "", 0f, 10f, -0.1f);
-			a.slicica_likova = Scena.Pictures("Slicica_lika", at, -8f, 2f, 0f, "Lik_", 11);
+			a.slicica_likova = Scena.Slicice("Slicica_lika", at, -8f, 2f, 0f, "Lik_", 11);
 			a.tekst = Scena.EasyText("Preostalo_vreme", at, "", 8f, 2f, -0.1f);
 			a.dugme_skip = Scena.Button("dugme_skip", at, 0f, -8f, -0.5f, 10f, 3f).transform;
 			a.cena_txt = Scena.EasyText("Cena", a.dugme_skip, "", 0f, 0f, -0.1f);

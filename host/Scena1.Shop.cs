@@ -5,7 +5,6 @@
 // VK. Every card is a frame, a picture and a label (they start a swipe) and a button; clickable_obj
 // holds all 76 in the order of the shop's switch. Komunikacija sends the shop its effects and the
 // free offers' state; the HUD gets the free-coins button's layout (RasporedDugmicaAndroid).
-using System.Linq;
 using UnityEngine;
 
 namespace Host
