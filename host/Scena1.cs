@@ -21,11 +21,7 @@ namespace Host
 		public static GameObject IzlazniEkran;
 
 		// A dialog that the back key closes (Podesavanja sends it KlikNaDugmeBack while it is open).
-		public static GameObject Ekran(GameObject dijalog)
-		{
-			ekrani.Add(dijalog);
-			return dijalog;
-		}
+		public static GameObject Ekran(GameObject dijalog) { ekrani.Add(dijalog); return dijalog; }
 
 		// A weapon rig: the holder's child at that index (r_b_oruzja = index + 1).
 		public static GameObject Rig(int indeks) { return Holder.transform.GetChild(indeks).gameObject; }
