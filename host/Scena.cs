@@ -4,7 +4,6 @@
 // the field, under the object that holds it), and a field that points at one of the scene's central
 // objects is set to it by name, as the scene author wired it.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -58,38 +57,101 @@ namespace Host
 
 		public static T Add<T>(this GameObject go) where T : Component { return go.AddComponent<T>(); }
 
-		public static TextMesh Text(string name, Transform parent, string text = "")
+		// A solid part: a box collider (w x h x d) and a rigidbody (kinematic: it only follows its parent or
+		// the finger; without gravity: it flies straight).
+		public static GameObject Telo(GameObject go, float w, float h, float d, bool kinematic = false, bool gravitacija = true)
 		{
-			var t = Obj(name, parent).AddComponent<TextMesh>();
+			go.AddComponent<BoxCollider>().size = new Vector3(w, h, d);
+			var rb = go.AddComponent<Rigidbody>();
+			rb.isKinematic = kinematic;
+			rb.useGravity = gravitacija;
+			return go;
+		}
+
+		// A label (TextMesh or EasyFontTextMesh) at x, y, z of its parent.
+		public static TextMesh Text(string name, Transform parent, string text = "", float x = 0f, float y = 0f, float z = 0f)
+		{
+			var t = Obj(name, parent, x, y, z).AddComponent<TextMesh>();
 			t.text = text;
 			return t;
 		}
 
-		public static EasyFontTextMesh EasyText(string name, Transform parent, string text = "")
+		public static EasyFontTextMesh EasyText(string name, Transform parent, string text = "", float x = 0f, float y = 0f, float z = 0f)
 		{
-			var t = Obj(name, parent).AddComponent<EasyFontTextMesh>();
+			var t = Obj(name, parent, x, y, z).AddComponent<EasyFontTextMesh>();
 			t.Text = text;
 			return t;
 		}
 
-		public static AudioSource Sound(GameObject go, float length)
+		// Pictures of which the game shows one child (prefiks + its index), broj of them, all hidden.
+		public static Transform Slicice(string ime, Transform parent, float x, float y, float z, string prefiks, int broj)
+		{
+			var go = Obj(ime, parent, x, y, z);
+			for (int i = 0; i < broj; i++) Obj(prefiks + i, go.transform, false);
+			return go.transform;
+		}
+
+		public static AudioSource Sound(GameObject go, float length, bool loop = false)
 		{
 			var a = go.AddComponent<AudioSource>();
 			a.clip = new AudioClip { name = go.name, length = length };
+			a.loop = loop;
 			return a;
 		}
 
-		// An effect pool: PoolBoy copies its inactive prefab, which PoolKapUMoru sends back after trajanje
-		// seconds; the prefab's child (the particles) is switched on again at each use.
+		// A dialog: closed at start, at depth z, its content laid out in its own units (skala world units each).
+		// A backdrop of w x h world units takes the taps that miss its buttons: a plate of that name (zastor)
+		// at zastorZ behind its face, or with no name the dialog's own collider.
+		public static GameObject Dijalog(string ime, Transform parent, float z, float w, float h, string zastor = null, float zastorZ = 0f, float skala = 1f)
+		{
+			var d = Obj(ime, parent, 0f, 0f, z, false);
+			d.transform.localScale = new Vector3(skala, skala, skala);
+			if (zastor == null) d.AddComponent<BoxCollider>().size = new Vector3(w, h, 1f);
+			else Button(zastor, d.transform, 0f, 0f, zastorZ, w / skala, h / skala);
+			return d;
+		}
+
+		// Ammo: broj inactive objects named ime (ime_0, ime_1, ... when numbered) at pozicija under their home
+		// (tatko): a holder of that name under the owner, or with no name the owner itself; napravi makes
+		// each (the object, its tatko).
+		public static Transform[] Municija(GameObject vlasnik, string ime, int broj, Action<GameObject, Transform> napravi,
+			string holder = "Municija", bool numerisana = false, Vector3 pozicija = default(Vector3))
+		{
+			var tatko = holder == null ? vlasnik.transform : Obj(holder, vlasnik.transform).transform;
+			return Enumerable.Range(0, broj).Select(i =>
+			{
+				var m = Obj(numerisana ? ime + "_" + i : ime, tatko, pozicija.x, pozicija.y, pozicija.z, false);
+				napravi(m, tatko);
+				return m.transform;
+			}).ToArray();
+		}
+
+		// A pooled effect: an inactive prefab that PoolKapUMoru sends back to its pool after trajanje
+		// seconds; sadrzaj adds what it shows.
+		public static GameObject Efekat(string ime, float trajanje, Action<GameObject> sadrzaj = null)
+		{
+			var efekat = Obj(ime, null, false);
+			efekat.AddComponent<PoolKapUMoru>().vreme_trajanja = trajanje;
+			if (sadrzaj != null) sadrzaj(efekat);
+			return Engine.MakePrefab(efekat);
+		}
+
+		// An effect pool: PoolBoy copies its prefab at each use.
+		public static PoolBoy Bazen(string ime, Transform parent, GameObject prefab)
+		{
+			var pool = Obj(ime, parent).AddComponent<PoolBoy>();
+			pool.prefab_objekta = prefab;
+			return pool;
+		}
+
+		// An effect pool with a prefab of its own, whose child (the particles) is switched on again at each use.
 		public static PoolBoy Bazen(string ime, Transform parent, float trajanje, Action<GameObject> cestice = null)
 		{
-			var efekat = Obj(ime + "_Efekat", null, false);
-			efekat.AddComponent<PoolKapUMoru>().vreme_trajanja = trajanje;
-			var c = Obj("Cestice", efekat.transform);
-			if (cestice != null) cestice(c);
-			var pool = Obj(ime, parent).AddComponent<PoolBoy>();
-			pool.prefab_objekta = Engine.MakePrefab(efekat);
-			return pool;
+			return Bazen(ime, parent, Efekat(ime + "_Efekat", trajanje, e =>
+			{
+				var c = Obj("Cestice", e.transform);
+				if (cestice != null) cestice(c);
+			}));
 		}
 
 		// -------------------------------------------------------------- the inspector's remaining fields

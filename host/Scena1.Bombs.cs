@@ -65,10 +65,8 @@ namespace Host
 		{
 			// Where ammo lives while in play: one holder per row.
 			var bombe = Koren("Bombe");
-			var eksplozija = Scena.Obj("Eksplozija", null, false);
-			eksplozija.Add<PoolKapUMoru>().vreme_trajanja = 1f;
-			bazenBombi = Scena.Obj("Bazen_Eksplozija", bombe.transform, -200f, -200f, 0f).Add<PoolBoy>();
-			bazenBombi.prefab_objekta = Engine.MakePrefab(eksplozija);
+			bazenBombi = Scena.Bazen("Bazen_Eksplozija", bombe.transform, Scena.Efekat("Eksplozija", 1f));
+			bazenBombi.transform.localPosition = new Vector3(-200f, -200f, 0f);
 			foreach (var o in Host.Oruzja.Sva.Where(x => bombeIEksplozivi.ContainsKey(x.Porodica)))
 			{
 				var pater = Scena.Obj("U_sceni_" + (o.Indeks + 1), bombe.transform).transform;
@@ -94,27 +92,6 @@ namespace Host
 			return s;
 		}
 
-		// A body that physics reports contacts of.
-		static GameObject Telo(GameObject go, float velicina)
-		{
-			go.Add<BoxCollider>().size = new Vector3(velicina, velicina, velicina);
-			go.Add<Rigidbody>();
-			return go;
-		}
-
-		// Ammo: inactive objects under "Municija" of their owner, or right under it (their tatko), each
-		// made by napravi.
-		static Transform[] Municija(GameObject vlasnik, string ime, int broj, Action<GameObject, Transform> napravi, bool uVlasniku = false)
-		{
-			var tatko = uVlasniku ? vlasnik.transform : Scena.Obj("Municija", vlasnik.transform).transform;
-			return Enumerable.Range(0, broj).Select(i =>
-			{
-				var m = Scena.Obj(ime, tatko, false);
-				napravi(m, tatko);
-				return m.transform;
-			}).ToArray();
-		}
-
 		// ------------------------------------------------------------------ swipe to throw
 		// KontrolerBombe: a touch on the background puts a bomb there (Podesavanja.postavibombucimkliknes);
 		// the bomb (KontrolerBombeSaDraggerom) goes off on a hard hit or after 3 s.
@@ -122,7 +99,7 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerBombe>();
 			k.paterFamilias = pater;
-			k.nizBombi = Municija(rig, "Bombica", 5, (m, t) => Skripta<KontrolerBombeSaDraggerom>(Telo(m, 2f), r, t).ukljucenTajmer = true);
+			k.nizBombi = Scena.Municija(rig, "Bombica", 5, (m, t) => Skripta<KontrolerBombeSaDraggerom>(Scena.Telo(m, 2f, 2f, 2f), r, t).ukljucenTajmer = true);
 		}
 
 		// KontrolerKamenje: a swipe over the background throws a stone from where it ends, along it.
@@ -130,14 +107,14 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerKamenje>();
 			k.paterFamilias = pater;
-			k.nizKamenja = Municija(rig, "Grudva", 5, (m, t) => Kamen(m, r, u, t));
+			k.nizKamenja = Scena.Municija(rig, "Grudva", 5, (m, t) => Kamen(m, r, u, t));
 		}
 
 		// A stone (KontrolerKamenKatapult): hurts the doll when it hits fast; a glowing one (upgraded)
 		// bursts on any hit.
 		static void Kamen(GameObject m, int r, bool u, Transform tatko)
 		{
-			Skripta<KontrolerKamenKatapult>(Telo(m, 1.5f), r, tatko).bool_uzareno_kamenje = u;
+			Skripta<KontrolerKamenKatapult>(Scena.Telo(m, 1.5f, 1.5f, 1.5f), r, tatko).bool_uzareno_kamenje = u;
 		}
 
 		// ------------------------------------------------------------------ grab and fling
@@ -148,7 +125,7 @@ namespace Host
 			var k = rig.Add<KontrolerSamoPostaviTestBombe>();
 			k.paterFamilias = pater;
 			k.bool_odmah_bacanje = odmah;
-			k.nizMunicije = Municija(rig, ime, 5, (m, t) => napravi(Telo(m, 2f), t));
+			k.nizMunicije = Scena.Municija(rig, ime, 5, (m, t) => napravi(Scena.Telo(m, 2f, 2f, 2f), t));
 		}
 
 		// The grenade (pin out after 1 s or on the throw, fuse 3 s, goes off on a hit over 100) and the
@@ -179,9 +156,9 @@ namespace Host
 			var k = rig.Add<KontrolerPostaviILocirajLika>();
 			k.paterFamilias = pater;
 			// The penguins wait under the rig (tatko), where they find the doll (KontrolerPostaviILocirajLika.Ragdoll).
-			k.nizMunicije = Municija(rig, "Pingvin", 3, (pingvin, t) =>
+			k.nizMunicije = Scena.Municija(rig, "Pingvin", 3, (pingvin, t) =>
 			{
-				Telo(pingvin, 3f);
+				Scena.Telo(pingvin, 3f, 3f, 3f);
 				var izgled = Scena.Obj("Izgled", pingvin.transform);
 				var anim = izgled.Add<Animation>();
 				anim.AddClip("PingvinKlajKlaj", 1f).wrapMode = WrapMode.Loop;
@@ -190,8 +167,8 @@ namespace Host
 				var p = Skripta<KontrolerPingvin>(pingvin, r, t);
 				p.tatko_za_metkovi_tj_bombone = pater;
 				p.pozicija_na_koju_treba_da_se_postavi_metak = Scena.Obj("Kljun", pingvin.transform, 2f, 1f, 0f).transform;
-				p.nizMunicije = Municija(pingvin, "Bombona", 3, (m, bt) => Skripta<KontrolerBombonePingvin>(Telo(m, 1f), r, bt));
-			}, true);
+				p.nizMunicije = Scena.Municija(pingvin, "Bombona", 3, (m, bt) => Skripta<KontrolerBombonePingvin>(Scena.Telo(m, 1f, 1f, 1f), r, bt));
+			}, null);
 			UHolder("holderiPostaviILocirajLika", rig);
 		}
 
@@ -202,10 +179,10 @@ namespace Host
 			var k = Skripta<KontrolerSamoPostaviRaketa>(rig, r, null);
 			k.paterFamilias = pater;
 			k.inicijalno_rotiraj = false;
-			k.nizMunicije = Municija(rig, "Projektil", 3, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig, "Projektil", 3, (m, t) =>
 			{
 				Skripta<Raketa_postavljanje_i_usmeravanje>(m, r, t);
-				Skripta<KontrolerRaketa>(Telo(Scena.Obj("Let", m.transform), 2f), r, t).brzina_kretanja = 10f;
+				Skripta<KontrolerRaketa>(Scena.Telo(Scena.Obj("Let", m.transform), 2f, 2f, 2f), r, t).brzina_kretanja = 10f;
 			});
 			UHolder("holderSamoPostaviRaketa", rig);
 		}
@@ -217,9 +194,9 @@ namespace Host
 			var k = Skripta<KontrolerSamoPostaviNuclear>(rig, r, null);
 			k.paterFamilias = pater;
 			k.inicijalno_rotiraj = false;
-			k.nizMunicije = Municija(rig, "Atomska", 3, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig, "Atomska", 3, (m, t) =>
 			{
-				Telo(m, 3f).GetComponent<Rigidbody>().isKinematic = true;
+				Scena.Telo(m, 3f, 3f, 3f, true);
 				Skripta<Atomska_postavljanje_i_usmeravanje>(m, r, t);
 				var g = Skripta<KontrolerBojevaGlava>(m, r, t);
 				// Shell 5 is child 0 (shown with the warhead), shells 4..1 open one by one.
@@ -240,7 +217,7 @@ namespace Host
 		// it back (PoolKapUMoru).
 		static void Mermeri(GameObject rig, int r)
 		{
-			rig.Add<KontrolerPostaviPozicijuPo_x>().nizMunicije = Municija(rig, "Mermer", 5, (m, t) =>
+			rig.Add<KontrolerPostaviPozicijuPo_x>().nizMunicije = Scena.Municija(rig, "Mermer", 5, (m, t) =>
 			{
 				m.Add<SphereCollider>();
 				m.Add<Rigidbody>();
@@ -269,14 +246,14 @@ namespace Host
 			var k = rig.Add<KontrolerLandMineHolder>();
 			k.paterFamilias = pater;
 			// The mines wait under the rig (tatko), which lays them again when all have gone off.
-			k.nizMunicije = Municija(rig, "LandMine", 5, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig, "LandMine", 5, (m, t) =>
 			{
 				m.transform.localPosition = new Vector3(0f, -18.5f, 0f);
 				var a = Skripta<KontrolerLandMineAmmo>(m, r, t);
 				a.Zastavica = Scena.Button("Zastavica", m.transform, 0f, 2f, 0f, 2f, 3f);
 				a.Mina = Scena.Button("Mina", m.transform, 0f, 0f, 0f, 3f, 1f, false);
 				Skripta<KontrolerMinaOkidanje>(a.Mina, r, null);
-			}, true);
+			}, null);
 		}
 
 		// ------------------------------------------------------------------ drone
@@ -291,7 +268,7 @@ namespace Host
 			k.Levo_dugme = Scena.Button("Dron_levo", Kamera.transform, -31f, -16f, 20f, 4f, 4f, false);
 			k.Desno_dugme = Scena.Button("Dron_desno", Kamera.transform, -25f, -16f, 20f, 4f, 4f, false);
 			k.oruzje = Scena.Obj("Dron", rig.transform, false);
-			var vozilo = Telo(Scena.Obj("Vozilo", k.oruzje.transform, 0f, -16.5f, 0f), 3f);
+			var vozilo = Scena.Telo(Scena.Obj("Vozilo", k.oruzje.transform, 0f, -16.5f, 0f), 3f, 3f, 3f);
 			vozilo.Add<Animation>().AddClip("Dron_tockovi", 1f).wrapMode = WrapMode.Loop;
 			var d = Skripta<KontrolerDron>(vozilo, r, rig.transform);
 			d.dugme_levo = k.Levo_dugme.transform;
@@ -308,12 +285,12 @@ namespace Host
 		{
 			var k = rig.Add<KontrolerPticiceAirStrike>();
 			k.paterFamilias = pater;
-			k.nizMunicije = Municija(rig, "Ptica", 3, (m, t) =>
+			k.nizMunicije = Scena.Municija(rig, "Ptica", 3, (m, t) =>
 			{
 				var p = Skripta<KontrolerPticica>(m, r, t);
 				p.brzina = 12f;
 				p.dva_govanceta = u;
-				p.nizMunicije = Municija(m, "Govance", 2, (g, gt) => Skripta<KontrolerPticjeGovance>(Telo(g, 1f), r, gt));
+				p.nizMunicije = Scena.Municija(m, "Govance", 2, (g, gt) => Skripta<KontrolerPticjeGovance>(Scena.Telo(g, 1f, 1f, 1f), r, gt));
 			});
 		}
 
@@ -328,7 +305,7 @@ namespace Host
 			var k = Skripta<KontrolerKatapult_Gadjanje>(rig, r, null);
 			k.pater_familias = pater;
 			k.lazni_kamen = Scena.Obj("LazniKamen", rig.transform, 3f, 5f, 0f).transform;
-			k.niz = Municija(rig, "Kamen", 5, (m, t) => Kamen(m, r, u, t));
+			k.niz = Scena.Municija(rig, "Kamen", 5, (m, t) => Kamen(m, r, u, t));
 		}
 
 		// ------------------------------------------------------------------ tank
@@ -356,7 +333,7 @@ namespace Host
 			c.holderZaAktivnuPusku = put.transform;
 			c.bool_eksplozija = true;
 			c.maxMunicija = c.preostalaMunicija = 3;
-			var djule = Telo(Scena.Obj("Djule", null), 1.5f);
+			var djule = Scena.Telo(Scena.Obj("Djule", null), 1.5f, 1.5f, 1.5f);
 			var m = Skripta<KontrolerMetka>(djule, r, null);
 			m.bool_djule = m.bool_eksplozija_udara = true;
 			c.pref_metak = Engine.MakePrefab(djule);

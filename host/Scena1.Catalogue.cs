@@ -155,28 +155,13 @@ namespace Host
 		}
 
 		// ------------------------------------------------------------------ crafting dialogs
-		// A dialog over everything (the back key closes it); its plate takes the taps that miss its buttons.
-		static GameObject Dijalog(string ime, float z)
-		{
-			var d = Scena.Obj(ime, Dijalozi.transform, 0f, 0f, z, false);
-			d.Add<BoxCollider>().size = new Vector3(71f, 40f, 1f);
-			Ekran(d);
-			return d;
-		}
-
-		// Pictures of which one child is shown (an item's or a weapon's), `broj` of them.
-		static Transform Slicice(string ime, Transform parent, float x, float y, int broj)
-		{
-			var go = Scena.Obj(ime, parent, x, y, -0.5f);
-			for (int i = 0; i < broj; i++) Scena.Obj("Slicica_" + i, go.transform, false);
-			return go.transform;
-		}
+		// Both over everything (the back key closes them); their plate takes the taps that miss their buttons.
 
 		// EkranAssemble: the weapon, its three items (have / need, a check mark each) and its price;
 		// Assemble when every item is there, otherwise Get it now (the missing items for diamonds).
 		static GameObject AssembleBuild()
 		{
-			var d = Dijalog("EkranAssemble", -6f);
+			var d = Ekran(Scena.Dijalog("EkranAssemble", Dijalozi.transform, -6f, 71f, 40f));
 			var t = d.transform;
 			var e = d.Add<EkranAssemble>();
 			e.dugme_back = Scena.Button("dugme_back", t, 22f, 12f, -1f, 4f, 4f).transform;
@@ -184,12 +169,12 @@ namespace Host
 			e.dugme_skip = Scena.Button("dugme_skip", t, 8f, -12f, -1f, 12f, 4f).transform;
 			e.naslov = Scena.EasyText("naslov", t, "Assemble");
 			e.ime_oruzja = Scena.EasyText("ime_oruzja", t);
-			e.slicica_oruzja = Slicice("slicica_oruzja", t, -14f, 2f, 50);
+			e.slicica_oruzja = Scena.Slicice("slicica_oruzja", t, -14f, 2f, -0.5f, "Slicica_", 50);
 			e.requirements = Scena.EasyText("requirements", t, "Requirements");
 			var itemi = new[] { Scena.Obj("Item_1", t, 0f, 4f, -0.5f), Scena.Obj("Item_2", t, 0f, 0f, -0.5f), Scena.Obj("Item_3", t, 0f, -4f, -0.5f) };
-			e.slicica_item_1 = Slicice("slicica_item_1", itemi[0].transform, 0f, 0f, 20);
-			e.slicica_item_2 = Slicice("slicica_item_2", itemi[1].transform, 0f, 0f, 20);
-			e.slicica_item_3 = Slicice("slicica_item_3", itemi[2].transform, 0f, 0f, 20);
+			e.slicica_item_1 = Scena.Slicice("slicica_item_1", itemi[0].transform, 0f, 0f, -0.5f, "Slicica_", 20);
+			e.slicica_item_2 = Scena.Slicice("slicica_item_2", itemi[1].transform, 0f, 0f, -0.5f, "Slicica_", 20);
+			e.slicica_item_3 = Scena.Slicice("slicica_item_3", itemi[2].transform, 0f, 0f, -0.5f, "Slicica_", 20);
 			e.text_koliko_od_koliko_item_1 = Scena.EasyText("koliko_od_koliko", itemi[0].transform);
 			e.text_koliko_od_koliko_item_2 = Scena.EasyText("koliko_od_koliko", itemi[1].transform);
 			e.text_koliko_od_koliko_item_3 = Scena.EasyText("koliko_od_koliko", itemi[2].transform);
@@ -212,14 +197,14 @@ namespace Host
 		// EkranAssembling: the weapon being crafted, the time left, Finish now for diamonds.
 		static GameObject AssemblingBuild()
 		{
-			var d = Dijalog("EkranAssembling", -8f);
+			var d = Ekran(Scena.Dijalog("EkranAssembling", Dijalozi.transform, -8f, 71f, 40f));
 			var t = d.transform;
 			var e = d.Add<EkranAssembling>();
 			e.dugme_back = Scena.Button("dugme_back", t, 22f, 12f, -1f, 4f, 4f).transform;
 			e.dugme_skip = Scena.Button("dugme_skip", t, 0f, -12f, -1f, 12f, 4f).transform;
 			e.naslov = Scena.EasyText("naslov", t, "Assembling");
 			e.ime_oruzja = Scena.EasyText("ime_oruzja", t);
-			e.slicica_oruzja = Slicice("slicica_oruzja", t, -14f, 2f, 50);
+			e.slicica_oruzja = Scena.Slicice("slicica_oruzja", t, -14f, 2f, -0.5f, "Slicica_", 50);
 			e.assemblig_complete_in = Scena.EasyText("complete_in", t, "Complete in");
 			e.tekst = Scena.EasyText("preostalo_vreme", t);
 			e.finish_now = Scena.EasyText("finish_now", e.dugme_skip, "Finish now");

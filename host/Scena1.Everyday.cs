@@ -22,12 +22,11 @@ namespace Host
 			public static void Sve()
 			{
 				soba = Soba.transform;
-				iskre = Scena.Obj("Iskre", null, false);
-				var kap = iskre.Add<PoolKapUMoru>();
-				kap.vreme_trajanja = 1f;
-				kap.pool_iz_koga_potice = iskre.transform;
-				Scena.Obj("Cestice", iskre.transform).Add<ParticleSystem>();
-				Engine.MakePrefab(iskre);
+				iskre = Scena.Efekat("Iskre", 1f, e =>
+				{
+					e.GetComponent<PoolKapUMoru>().pool_iz_koga_potice = e.transform;
+					Scena.Obj("Cestice", e.transform).Add<ParticleSystem>();
+				});
 				// The fart clouds' root: FartNestajanje reports each cloud that goes to it.
 				var oblaci = Koren("Oblaci_Prdeza");
 				oblaci.Add<FartVratiRoditelju>().pravi_roditelj = oblaci.transform;
@@ -55,27 +54,6 @@ namespace Host
 				}
 			}
 
-			// An effect pool (PoolBoy) under the rig.
-			static PoolBoy Bazen(string ime, GameObject rig)
-			{
-				var b = Scena.Obj(ime, rig.transform).Add<PoolBoy>();
-				b.prefab_objekta = iskre;
-				return b;
-			}
-
-			static AudioSource Zvuk(string ime, GameObject rig, float duzina, bool petlja)
-			{
-				var a = Scena.Sound(Scena.Obj(ime, rig.transform), duzina);
-				a.loop = petlja;
-				return a;
-			}
-
-			static Transform[] Municija(GameObject rig, string ime, int koliko, System.Func<GameObject, Transform, GameObject> napravi)
-			{
-				var holder = Scena.Obj(ime, rig.transform).transform;
-				return Enumerable.Range(0, koliko).Select(i => napravi(Scena.Obj(ime + "_" + i, holder, 200f, 200f, 0f, false), holder).transform).ToArray();
-			}
-
 			// Gumball machine: tapping the background puts the machine at a side (it changes sides every
 			// 5 s); a quick tap on the machine shoots a gum ball, which sticks where it lands.
 			static void AparatZaZvake(GameObject rig, int r)
@@ -89,8 +67,8 @@ namespace Host
 				k.pater_familias = soba;
 				k.r_b_oruzja = r;
 				k.zvuk_pucnja = true;
-				var mrlje = Bazen("Mrlje_Zvaka", rig);
-				k.nizMunicije = Municija(rig, "Zvaka", 10, (z, holder) =>
+				var mrlje = Scena.Bazen("Mrlje_Zvaka", rig.transform, iskre);
+				k.nizMunicije = Scena.Municija(rig, "Zvaka", 10, (z, holder) =>
 				{
 					z.Add<Rigidbody>();
 					z.Add<SphereCollider>().radius = 0.6f;
@@ -101,8 +79,7 @@ namespace Host
 					s.partikli_za_udarac_u_lika = true;
 					s.Bazen_Partikli_za_udarac_u_lika = mrlje;
 					s.zvuk_uboda = true;
-					return z;
-				});
+				}, "Zvaka", true, van);
 			}
 
 			// Fart: each press of the fart button sends a cloud that drifts to the doll and hurts it;
@@ -119,15 +96,14 @@ namespace Host
 				znak.Add<Animation>().AddClip("Znak_BioHazard", 2f).AddEvent(1.9f, "Iskljuci_Se");
 				k.Znak_BioHazard = znak;
 				// Six clouds, as many as the fart sounds (each cloud plays one while it lives).
-				k.nizMunicije = Municija(rig, "Oblak", 6, (o, holder) =>
+				k.nizMunicije = Scena.Municija(rig, "Oblak", 6, (o, holder) =>
 				{
 					var a = o.Add<KontrolerFartAmmo>();
 					a.tatko = holder;
 					a.r_b_oruzja = r;
 					o.Add<FartNestajanje>().pater_familias = oblaci;
 					Scena.Obj("Cestice", Scena.Obj("Dim", o.transform).transform).Add<ParticleSystem>();
-					return o;
-				});
+				}, "Oblak", true, van);
 			}
 
 			// Magnet: held on the background it pulls the doll and hurts it every 0.5 s; released, it throws him.
@@ -137,7 +113,7 @@ namespace Host
 				k.oruzje = Scena.Obj("Magnet", rig.transform, van.x, van.y, 0f, false);
 				k.r_b_oruzja = r;
 				k.zvuk_magneta = true;
-				k.ZvukMagneta = Zvuk("ZvukMagneta", rig, 2f, true);
+				k.ZvukMagneta = Scena.Sound(Scena.Obj("ZvukMagneta", rig.transform), 2f, true);
 				UHolder("holderiMagnet", rig);
 			}
 
@@ -148,9 +124,9 @@ namespace Host
 				k.oruzje = Scena.Obj("Oblak_Munja", rig.transform, van.x, van.y, 0f, false);
 				k.r_b_oruzja = r;
 				k.partikli_za_udarac = true;
-				k.Bazen_Partikli = Bazen("Munje", rig);
+				k.Bazen_Partikli = Scena.Bazen("Munje", rig.transform, iskre);
 				k.zvuk_magneta = true;
-				k.ZvukMunje = Zvuk("ZvukMunje", rig, 2f, true);
+				k.ZvukMunje = Scena.Sound(Scena.Obj("ZvukMunje", rig.transform), 2f, true);
 				UHolder("holderiTapHoldAimLightning", rig);
 			}
 
@@ -161,12 +137,11 @@ namespace Host
 				k.pater_familias = soba;
 				k.r_b_oruzja = r;
 				k.zvuk_udarca = true;
-				k.nizMunicije = Municija(rig, "POW", 3, (p, holder) =>
+				k.nizMunicije = Scena.Municija(rig, "POW", 3, (p, holder) =>
 				{
 					p.Add<KontrolerComicBookAmmo>().tatko = holder;
 					Scena.EasyText("Tekst", p.transform, "POW");
-					return p;
-				});
+				}, "POW", true, van);
 				UHolder("holderComicBook", rig);
 			}
 
@@ -194,10 +169,10 @@ namespace Host
 				d.radijus_eksplozije = 12f;
 				d.eksplozivna_sila_za_lutku = 3000f;
 				d.eksplozivna_sila_za_ostalo = 1000f;
-				d.Bazen_eksplozije = Bazen("Eksplozije", rig);
+				d.Bazen_eksplozije = Scena.Bazen("Eksplozije", rig.transform, iskre);
 				d.r_b_oruzja = r;
 				d.zvuk_fitilja = true;
-				d.Zvuk_fitilja = Zvuk("ZvukFitilja", rig, 5f, false);
+				d.Zvuk_fitilja = Scena.Sound(Scena.Obj("ZvukFitilja", rig.transform), 5f);
 				d.zvuk_eksplozije = true;
 			}
 
@@ -218,7 +193,7 @@ namespace Host
 				k.Poklopac = Scena.Obj("Poklopac", kabina.transform, false);
 				k.r_b_oruzja = r;
 				k.zvuk_przenja = true;
-				k.ZvukPrzenjaLoop = Zvuk("ZvukPrzenja", rig, 3f, true);
+				k.ZvukPrzenjaLoop = Scena.Sound(Scena.Obj("ZvukPrzenja", rig.transform), 3f, true);
 				var vatrice = Scena.Obj("Vatrice", kabina.transform, 0f, 6f, 0f).transform;
 				k.fires_of_truth_parent = vatrice;
 				k.fires_of_truth = Enumerable.Range(0, 4).Select(i =>
@@ -250,14 +225,12 @@ namespace Host
 					new KontrolerTapHoldMecanim.Sekvenca { ime_kruga = "Perje", indeks_animacije = 2, broj_ponavljanja = 1 },
 				};
 				k.partikli_udarca = true;
-				k.BazenEksplozije = Bazen("Udarci", rig);
+				k.BazenEksplozije = Scena.Bazen("Udarci", rig.transform, iskre);
 				k.r_b_oruzja = r;
 				k.zvuk_udarca = true;
 				var animirani = Scena.Obj("Animirani", jastuk.transform);
 				animirani.Add<Animator>();
-				var udarac = Scena.Obj("Udarac", animirani.transform);
-				udarac.Add<BoxCollider>().size = new Vector3(4f, 3f, 2f);
-				udarac.Add<Rigidbody>().isKinematic = true;
+				var udarac = Scena.Telo(Scena.Obj("Udarac", animirani.transform), 4f, 3f, 2f, true);
 				udarac.Add<DetektujUdaracNaLikaIJavi2>().Objekat_Kome_se_Prijavljuje_Udarac = rig;
 				var perca = Scena.Obj("Perca", rig.transform, van.x, van.y, 0f);
 				perca.Add<ParticleSystem>();
@@ -284,10 +257,10 @@ namespace Host
 				k.ime_animacije = "Pucanje";
 				k.temp_metak = Scena.Obj("Cev", puska.transform, 0f, 1.5f, 0f).transform;
 				k.holderZaAktivnuPusku = soba;
-				k.nizMunicije = Municija(rig, viljuske ? "Viljuska" : "Poljubac_Strela", 6, (s, holder) =>
+				string strele = viljuske ? "Viljuska" : "Poljubac_Strela";
+				k.nizMunicije = Scena.Municija(rig, strele, 6, (s, holder) =>
 				{
-					s.Add<Rigidbody>();
-					s.Add<BoxCollider>().size = new Vector3(0.6f, 2f, 0.6f);
+					Scena.Telo(s, 0.6f, 2f, 0.6f);
 					var ks = s.Add<KontrolerStrele>();
 					ks.tatko = holder;
 					ks.r_b_oruzja = r;
@@ -304,8 +277,7 @@ namespace Host
 						ks.osnovno_oruzje = Scena.Obj("Leteca_Viljuska", s.transform);
 					}
 					else trag.Add<KontrolerPoljubciZaKurmini>().tatko = s.transform;
-					return s;
-				});
+				}, strele, true, van);
 				UHolder("holderiLukIStrela", rig);
 			}
 

@@ -5,7 +5,6 @@
 // VK. Every card is a frame, a picture and a label (they start a swipe) and a button; clickable_obj
 // holds all 76 in the order of the shop's switch. Komunikacija sends the shop its effects and the
 // free offers' state; the HUD gets the free-coins button's layout (RasporedDugmicaAndroid).
-using System.Linq;
 using UnityEngine;
 
 namespace Host
@@ -18,9 +17,9 @@ namespace Host
 			var okvir = Scena.Button(ime, parent, x, y, 0f, 3.3f, 5f);
 			var slika = Scena.Button("Slika", okvir.transform, 0f, 0.9f, -0.1f, 2f, 1.8f);
 			var opis = Scena.Button("Natpis", okvir.transform, 0f, -0.6f, -0.1f, 2.6f, 0.7f);
-			TabNatpis("Tekst", opis.transform, 0f, 0f, natpis);
+			Scena.EasyText("Tekst", opis.transform, natpis, 0f, 0f, -0.1f);
 			var d = Scena.Button("dugme", okvir.transform, 0f, -1.8f, -0.2f, 2.8f, 1f);
-			TabNatpis("Cena", d.transform, 0f, 0f, cena);
+			Scena.EasyText("Cena", d.transform, cena, 0f, 0f, -0.1f);
 			klik[delovi[0]] = okvir.transform;
 			klik[delovi[1]] = slika.transform;
 			klik[delovi[2]] = opis.transform;
@@ -35,7 +34,6 @@ namespace Host
 			var k = tab.Add<Kontroler_Shop_interfejs>();
 			var kom = Komunikacija.GetComponent<Komunikacija>();
 			kom.Shop_Interfejs = tab;
-			kom.Interfejs_ = HUD;
 			// While the platform shows an ad, a collider over the whole screen takes the taps.
 			kom.Kolajder_Za_Chartboost = Scena.Button("Kolajder_Za_Chartboost", UI.transform, 0f, 0f, -15f, 72f, 41f, false);
 
@@ -96,9 +94,7 @@ namespace Host
 			k.partikli_dijamanti = cestice("Partikli_dijamanti");
 			k.partikli_srca = cestice("Partikli_srca");
 
-			// The main screen's free-coins button: hidden at start on this layout, shown when a video is there.
-			if (ik.dugme_free_na_glavnom_ekranu == null)
-				ik.dugme_free_na_glavnom_ekranu = Scena.Button("dugme_free_na_glavnom_ekranu", HUD.transform, 30f, 12f, 0f, 3f, 2f);
+			// The main screen's free-coins button (built with the menu): hidden at start on this layout, shown when a video is there.
 			var raspored = HUD.Add<RasporedDugmicaAndroid>();
 			raspored.dugme_free_coins = ik.dugme_free_na_glavnom_ekranu;
 			raspored.dugmici = new Transform[0];

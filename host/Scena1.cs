@@ -11,8 +11,8 @@ namespace Host
 	public static partial class Scena1
 	{
 		// The objects that the areas' builders reach for.
-		public static GameObject Kamera, UI, Dijalozi, Komunikacija, Podesavanja, Zvuk, Health, GlavnaOruzja, Holder,
-			Likovi, Soba, Patos, Plafon, Misije, Leveli, Tekstovi, Meni, Interfejs, HUD, Tutorial, Dragger;
+		public static GameObject Kamera, UI, Dijalozi, Komunikacija, Zvuk, Health, GlavnaOruzja, Holder,
+			Likovi, Soba, Patos, Plafon, Misije, Leveli, Tekstovi, Meni, HUD, Tutorial, Dragger;
 		public static KontrolerHealth KontrolerHealth;
 		static readonly Dictionary<string, List<GameObject>> holderi = new Dictionary<string, List<GameObject>>();
 		static readonly List<GameObject> koreni = new List<GameObject>();
@@ -21,7 +21,7 @@ namespace Host
 		public static GameObject IzlazniEkran;
 
 		// A dialog that the back key closes (Podesavanja sends it KlikNaDugmeBack while it is open).
-		public static void Ekran(GameObject dijalog) { ekrani.Add(dijalog); }
+		public static GameObject Ekran(GameObject dijalog) { ekrani.Add(dijalog); return dijalog; }
 
 		// A weapon rig: the holder's child at that index (r_b_oruzja = index + 1).
 		public static GameObject Rig(int indeks) { return Holder.transform.GetChild(indeks).gameObject; }
@@ -47,7 +47,6 @@ namespace Host
 			holderi.Clear();
 			koreni.Clear();
 			ekrani.Clear();
-			IzlazniEkran = null;
 
 			// The camera rig: the camera shakes through its parent's clips; UI and dialogs hang under it.
 			var kameraRig = Koren("KameraHolder");
@@ -89,8 +88,7 @@ namespace Host
 			drag.dragger = Dragger;
 			drag.forTouchScreen = true;
 
-			Podesavanja = Koren("Podesavanja");
-			var podesavanja = Podesavanja.Add<Podesavanja>();
+			var podesavanja = Koren("Podesavanja").Add<Podesavanja>();
 			podesavanja.Interfejs = Meni;
 
 			Oblasti();
@@ -98,9 +96,7 @@ namespace Host
 			// The areas' lists, then the texts that Spisak_Tekstova fills, then the dialogs the back key closes.
 			foreach (var h in holderi) Scena.Set(KontrolerHealth, h.Key, h.Value.ToArray());
 			tekstovi.tekstovi = TekstoviZaPrevod();
-			if (IzlazniEkran == null) IzlazniEkran = Scena.Obj("EkranAreYouSureYouWantToExit", Dijalozi.transform, false);
 			podesavanja.niz_ekrana = ekrani.Concat(new[] { IzlazniEkran }).ToArray();
-			Scena.Obj("Kraj", Dijalozi.transform, false);
 			Scena.Finish(koreni.Concat(Engine.AllObjects().Where(g => g.transform.parent == null && Engine.IsPrefab(g))));
 		}
 
@@ -122,7 +118,7 @@ namespace Host
 			var z = Zvuk.Add<KontrolerZvuka>();
 			var t = Zvuk.transform;
 			z.pozadinske_obj = Enumerable.Range(0, 5).Select(i => Scena.Obj("Pozadinska_" + (i + 1), t, i == 0)).ToArray();
-			z.pozadinske = z.pozadinske_obj.Select(o => { var a = Scena.Sound(o, 60f); a.loop = true; return a; }).ToArray();
+			z.pozadinske = z.pozadinske_obj.Select(o => Scena.Sound(o, 60f, true)).ToArray();
 			z.zvuci_ouch = Enumerable.Range(0, 6).Select(i => Scena.Sound(Scena.Obj("Ouch_" + i, t), 0.6f)).ToArray();
 			z.zvuci_puske = Enumerable.Range(0, 43).Select(i => Scena.Sound(Scena.Obj("Puska_" + i, t), 0.3f)).ToArray();
 			z.zvuci_novcic_parent = ZvukPool("Novcici", t, 4, 5, 0.3f).transform;
@@ -185,9 +181,7 @@ namespace Host
 		{
 			var go = Scena.Obj(ime, parent, x, y, 0f);
 			go.tag = "lutka";
-			go.Add<BoxCollider>().size = new Vector3(w, h, 2f);
-			var rb = go.Add<Rigidbody>();
-			rb.mass = 1f;
+			Scena.Telo(go, w, h, 2f);
 			go.Add<ConstantForce>().enabled = indeks == 4 || indeks == 5;
 			var izgled = go.Add<SkriptaResetujIzgled>();
 			var standardno = Scena.Obj("Standardno", go.transform);
