@@ -196,7 +196,7 @@ namespace Host
 		}
 
 		// Plain scenery for a field: an inactive object with the component the field's type asks for.
-		public static Object Placeholder(Transform owner, string fieldName, Type type)
+		static Object Placeholder(Transform owner, string fieldName, Type type)
 		{
 			if (type == typeof(Material)) return new Material { name = fieldName };
 			if (type == typeof(AudioClip)) return new AudioClip { name = fieldName, length = 1f };
