@@ -111,6 +111,7 @@ namespace Host
 			{
 				var k = rig.Add<KontrolerMagnet>();
 				k.oruzje = Scena.Obj("Magnet", rig.transform, van.x, van.y, 0f, false);
+				k.oruzje.Add<KontrolerMagnetLights>().lights = Scena.Obj("lights", k.oruzje.transform);
 				k.r_b_oruzja = r;
 				k.zvuk_magneta = true;
 				k.ZvukMagneta = Scena.Sound(Scena.Obj("ZvukMagneta", rig.transform), 2f, true);

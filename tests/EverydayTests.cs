@@ -108,6 +108,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MagnetLightsGoOffNearTheDollAndOnAgainAwayFromHim()
+		{
+			Igrac.PosleTutoriala();
+			Izaberi(86);
+			Igrac.Do("down 496 324", "wait 0.3");
+			var lights = Nadji("Magnet").transform.GetChild(0).gameObject;
+			Assert.False(lights.activeSelf);
+			Igrac.Do("move 100 600", "wait 0.3");
+			Assert.True(lights.activeSelf);
+			Assert.Equal(0, Igrac.Greske);
+		}
+
+		[Fact]
 		public void LightningHeldStrikesTheDollEveryHalfSecond()
 		{
 			Igrac.PosleTutoriala();
