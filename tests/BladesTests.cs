@@ -100,6 +100,11 @@ namespace Tests
 			Izaberi(35);
 			Assert.Equal(0, Pogoci("tap 280 180", "down Motka_36/Motka", "move 400 180", "hit Motka_36/Motka Mglava 80"));
 			Assert.Equal(1, Pogoci("move 1000 180", "hit Motka_36/Motka Mglava 80", "up 1000 180"));
+			// Held again when 6 s have passed since that hit, it fires its nails; 15 s later they are back in it.
+			Igrac.Do("down Motka_36/Motka", "wait 6");
+			Assert.Equal("Motka_36", Roditelj("Motka_36/Ekser_0").name);
+			Igrac.Do("up", "wait 15");
+			Assert.Equal("Ekseri", Roditelj("Motka_36/Motka/Ekseri/Ekser_0").name);
 			// The upgraded sword still held 5 s after a hit fires its nails; one let go keeps them.
 			Izaberi(203);
 			Assert.Equal(1, Pogoci("tap 280 540", "down Motka_204/Motka", "move 640 540", "hit Motka_204/Motka Mglava 80"));

@@ -25,6 +25,7 @@ public class KontrolerSpikyRod : MonoBehaviour {
 	GameObject temp;
 	private Vector3[] niz_lok_pozicija_eksera;
 	private float[] niz_lok_rotacije_po_z_eksera;
+	private Transform[] niz_eksera;
 	public Transform pater_familias;
 	private bool kolizijaslutkom=false;
 	public bool bool_zvuk_udarca_kontrola;
@@ -44,8 +45,10 @@ public class KontrolerSpikyRod : MonoBehaviour {
 	void Start () {
 		niz_lok_pozicija_eksera = new Vector3[holderEkseri.childCount];
 		niz_lok_rotacije_po_z_eksera = new float[holderEkseri.childCount];
+		niz_eksera = new Transform[holderEkseri.childCount];
 		for (int i=holderEkseri.childCount -1; i > -1; i--) {
 				
+						niz_eksera [i] = holderEkseri.GetChild (i);
 						niz_lok_pozicija_eksera [i] = holderEkseri.GetChild (i).transform.localPosition;
 						niz_lok_rotacije_po_z_eksera [i] = holderEkseri.GetChild (i).transform.localRotation.eulerAngles.z;
 				}
@@ -249,18 +252,19 @@ public class KontrolerSpikyRod : MonoBehaviour {
 
 
 	void Vraca_Eksere_Na_Mesto(){
-		for (int i=holderEkseri.childCount -1; i > -1; i--) {
-			holderEkseri.GetChild (i).transform.localPosition = niz_lok_pozicija_eksera[i];
-			holderEkseri.GetChild (i).transform.localRotation = Quaternion.Euler(0,0,niz_lok_rotacije_po_z_eksera[i]);
+		for (int i=niz_eksera.Length -1; i > -1; i--) {
+			niz_eksera [i].parent = holderEkseri;
+			niz_eksera [i].localPosition = niz_lok_pozicija_eksera[i];
+			niz_eksera [i].localRotation = Quaternion.Euler(0,0,niz_lok_rotacije_po_z_eksera[i]);
 			
 			
 			
-			holderEkseri.GetChild (i).collider.enabled = false;
+			niz_eksera [i].collider.enabled = false;
 			
-			holderEkseri.GetChild (i).rigidbody.isKinematic = true;
+			niz_eksera [i].rigidbody.isKinematic = true;
 			
 			
-			holderEkseri.GetChild (i).gameObject.SetActive(true);
+			niz_eksera [i].gameObject.SetActive(true);
 		}
 		
 		eksplodirali_ekseri=false;
