@@ -183,7 +183,7 @@ public class Spisak_Tekstova : MonoBehaviour
 		for(int i = 0; i < xml_sve_recenice.Length; i++)
 		{
 			xml_sve_recenice[i] = xnode.ChildNodes[i].InnerText;			
-			xml_sve_sklaliranja[i] = float.Parse( xnode.ChildNodes[i].Attributes[0].Value.ToString());
+			xml_sve_sklaliranja[i] = float.Parse( xnode.ChildNodes[i].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 		}
 		
 		
