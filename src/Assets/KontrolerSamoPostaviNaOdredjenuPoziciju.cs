@@ -77,6 +77,7 @@ public class KontrolerSamoPostaviNaOdredjenuPoziciju : MonoBehaviour { //stavlja
 	}
 	void OnEnable () {
 		StopCoroutine("PromeniPozicijuKor");
+		promeni_poziciju = true;
 		ubacen_u_scenu = false;
 	}
 	
@@ -108,6 +109,7 @@ public class KontrolerSamoPostaviNaOdredjenuPoziciju : MonoBehaviour { //stavlja
 	
 	void Izbacen (){ //Zove se u Health skriptu
 		StopCoroutine("PromeniPozicijuKor");
+		promeni_poziciju = true;
 		ubacen_u_scenu = false;
 		oruzje.gameObject.SetActive(false);		
 	}
