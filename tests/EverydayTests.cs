@@ -105,6 +105,12 @@ namespace Tests
 			Igrac.Do("up " + Levo);
 			Assert.False(Nadji("Magnet").activeInHierarchy);
 			Assert.Equal(12000f, telo.velocity.x - vx, 0);
+			// Put away and taken again before its next hit, it still hurts him.
+			Igrac.Do("down " + Levo, "wait 0.2", "up " + Levo);
+			Izaberi(96);
+			Izaberi(86);
+			Igrac.Do("down " + Levo, "wait 1.05", "up " + Levo);
+			Assert.Equal(320, KontrolerHealth.Health);
 		}
 
 		[Fact]

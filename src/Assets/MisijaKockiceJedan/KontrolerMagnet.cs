@@ -120,6 +120,7 @@ public class KontrolerMagnet : MonoBehaviour {
 	void OnEnable()
 	{
 		StopCoroutine("Damage");
+		nanesi_damage = true;
 		omoguceno_desno_za_misiju_66 = false;
 		omoguceno_levo_za_misiju_66 = false;
 	}
