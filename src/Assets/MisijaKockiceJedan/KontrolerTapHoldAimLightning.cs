@@ -70,13 +70,15 @@ public class KontrolerTapHoldAimLightning : MonoBehaviour {
 	void OnEnable()
 	{
 		StopCoroutine("Damage");
+		nanesi_damage = true;
 	}
 	
 	IEnumerator Damage()
 	{
 		yield return new WaitForSeconds(0.5f);
 		KontrolerHealth.SendMessage("Damage", r_b_oruzja);
-		AktivirajPartikleNaPoziciji(Ragdoll.transform.position + (pozicijaklika - Ragdoll.transform.position).normalized * 3.5f);
+		if (partikli_za_udarac)
+			AktivirajPartikleNaPoziciji(Ragdoll.transform.position + (pozicijaklika - Ragdoll.transform.position).normalized * 3.5f);
 		nanesi_damage = true;
 	}
 	
