@@ -14,6 +14,7 @@ public class KontrolerKatapult_Gadjanje : MonoBehaviour {
 	private Vector3 sila = new Vector3(350,250,0);
 	private bool pustena_animacija;
 	private float random_sila_x = 350;
+	private float osnovna_sila_x;
 	public float randomizator = 50;
 	public bool zvuk_bacanja;
 	public AudioSource  ZvukBacanja;
@@ -25,7 +26,7 @@ public class KontrolerKatapult_Gadjanje : MonoBehaviour {
 	}
 	
 	void Start () {
-	
+		osnovna_sila_x = random_sila_x;
 	}
 	
 	void Update () {
@@ -48,7 +49,7 @@ public class KontrolerKatapult_Gadjanje : MonoBehaviour {
 	
 	IEnumerator Bacaj(){
 		pustena_animacija = true;
-		random_sila_x = Random.Range(random_sila_x - randomizator,random_sila_x + randomizator);
+		random_sila_x = Random.Range(osnovna_sila_x - randomizator,osnovna_sila_x + randomizator);
 		float trajanje_animacije = animation["Katapult_izbaci"].length;
 		animation.Play();
 
