@@ -32,6 +32,8 @@ public class KontrolerVilica : MonoBehaviour {
 	public GameObject Kontroler_zvuka;
 	
 	void OnEnable(){
+		transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
+		transform.GetChild(0).GetChild(1).gameObject.SetActive(false);
 		transform.GetChild(0).animation.Play();
 		Ragdoll = tatko.GetComponent<KontrolerPostaviILocirajLika>().Ragdoll;
 		collider.enabled = true;
