@@ -41,6 +41,11 @@ namespace Tests
 			Igra.Do("tap dugme_off");
 			Assert.True(slide.IsPlaying("PadaInterfejs") && slide["PadaInterfejs"].speed < 0f);
 			Assert.True(Aktivan("Interfejs"));
+			// Opened again at the shop while it slides out, it stays open.
+			Igra.Do("tap dugme_plus_novcici");
+			Igra.Wait(0.5f);
+			Assert.True(Aktivan("Interfejs") && Aktivan("holder_Shop"));
+			Igra.Do("tap dugme_off");
 			Igra.Wait(0.5f);
 			Assert.False(Aktivan("Interfejs"));
 		}

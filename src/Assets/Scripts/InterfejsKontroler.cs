@@ -315,7 +315,7 @@ public class InterfejsKontroler : MonoBehaviour
 		
 		if(!startovana_korutina_iskljucivanja_interfejsa)
 		{
-			StartCoroutine(Korutina_Iskljucuje_Interfejs());
+			StartCoroutine("Korutina_Iskljucuje_Interfejs");
 		}
 
 		zuti_trouglic.transform.localPosition = new Vector3(0, -0.03f, 0);
@@ -338,6 +338,12 @@ public class InterfejsKontroler : MonoBehaviour
 	void UkljuciInterfejs()
 	{
 		Animirani_deo_dijaloga.animation["PadaInterfejs"].speed = 1;
+		
+		if(startovana_korutina_iskljucivanja_interfejsa)
+		{
+			StopCoroutine("Korutina_Iskljucuje_Interfejs");
+			startovana_korutina_iskljucivanja_interfejsa = false;
+		}
 		
 		if(EkranSettings.zvuk && !_Interfejs.activeInHierarchy)
 		{
