@@ -83,7 +83,7 @@ public class KontrolerArmadilo : MonoBehaviour
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			if(Physics.Raycast(ray, out hit) && bool_vozi)
+			if(bool_vozi)
 			{
 				bool_vozi = false;
 				Lansiraj();
