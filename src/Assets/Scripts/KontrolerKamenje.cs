@@ -149,7 +149,7 @@ public class KontrolerKamenje : MonoBehaviour {
 			final = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		}
 		if((final.x - startpos.x) < 1 && (final.x - startpos.x) > -1 && (final.y - startpos.y) < 1 && (final.y-startpos.y) > -1){
-		return;}
+		final = startpos; return;}
 		final.z = 0;
 		indekskamena++;
 		if(indekskamena == nizKamenja.Length)
