@@ -278,7 +278,7 @@ public class KontrolerLutke : MonoBehaviour {
                 delovi[i].transform.position = new Vector3(Podesavanja.gornjeDesnoCose.x - 2, delovi[i].transform.position.y, delovi[i].transform.position.z);
             }
             if (delovi[i].transform.position.y > Podesavanja.gornjeDesnoCose.y) {
-                delovi[i].transform.position = new Vector3(delovi[i].transform.position.x, Podesavanja.donjeLevoCose.y + 2, delovi[i].transform.position.z);
+                delovi[i].transform.position = new Vector3(delovi[i].transform.position.x, Podesavanja.gornjeDesnoCose.y - 2, delovi[i].transform.position.z);
             }
         }
 
