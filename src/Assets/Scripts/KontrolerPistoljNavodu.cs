@@ -96,7 +96,7 @@ public class KontrolerPistoljNavodu : MonoBehaviour {
 					dozvolazapucanje=false;
 					StopCoroutine ("CekajDozvoluZaPucanje");
 					NamestiPusku();
-					if(testiranje){
+					if(testiranje && !testiranje2){
 						Partikli_Vatra.transform.localPosition=lokalna_pozicija_partikala;
 						Partikli_Vatra.transform.localRotation=lokalna_rotacija_partikala;
 					}
