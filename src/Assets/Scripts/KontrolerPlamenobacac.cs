@@ -78,6 +78,7 @@ public class KontrolerPlamenobacac : MonoBehaviour {
 		
 		if (Input.GetMouseButtonUp(0)){
 			namestenaplamenobacac = false;
+			StopCoroutine("PovecajPlamen");
 			plamenobacac.transform.position = pozicijareset;
 			 rotacija = nula;
 			plamenobacac.transform.rotation = nulaQuat;
@@ -168,7 +169,7 @@ public class KontrolerPlamenobacac : MonoBehaviour {
 		
 		IEnumerator CekDaAnimacijaKrenePaPucaj(float vreme){
 			if(!Partikli_Vatra.activeInHierarchy){
-				StartCoroutine(PovecajPlamen());
+				StartCoroutine("PovecajPlamen");
 			}
 			yield return new WaitForSeconds (vreme);
 			Opali ();
