@@ -90,7 +90,7 @@ namespace Tests
 			// The torch sword follows the finger, its ends kept on the screen (DrziMotkuUnutra).
 			Izaberi(121);
 			Igrac.Do("down Motka", "move 1279 360", "wait 0.1");
-			Assert.InRange(Igra.Find("Motka").transform.position.x, 25f, 34f);
+			Assert.Equal(35.48f, Igra.Find("Motka").transform.position.x, 2);
 			Assert.All(new[] { "Ivica_Gore", "Ivica_Dole" }, i => Assert.True(Igra.Find("Motka/" + i).transform.position.x <= 35.6f));
 			Igrac.Do("up 1279 360");
 			// KontrolerMac: a contact below relative speed 70 only pushes the doll.

@@ -51,7 +51,7 @@ public class KontrolerVatreniMac : MonoBehaviour
 				{
 					Podesavanja.dozvoljenklik = false;
 					
-					pocetnaPozicijaKlika = pozicijaklika;
+					pocetnaPozicijaKlika = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 					
 					rigidbody.useGravity=false;
 					rigidbody.drag=5f;
