@@ -1302,8 +1302,10 @@ public class KontrolerZvuka : MonoBehaviour
 
 		if(EkranSettings.zvuk)
 		{
-			while(parent_poola_zvukova_prdeza.GetChild(niz_indekasa_dece[indeks_prdez]).audio.isPlaying)
+			int pokusaji = 0;
+			while(pokusaji < parent_poola_zvukova_prdeza.childCount && parent_poola_zvukova_prdeza.GetChild(niz_indekasa_dece[indeks_prdez]).audio.isPlaying)
 			{
+				pokusaji++;
 				indeks_prdez++;
 				if(indeks_prdez == parent_poola_zvukova_prdeza.childCount)
 				{
