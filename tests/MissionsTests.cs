@@ -119,6 +119,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheDaysInARowMissionCountsTheFirstKillOfADayAndKeepsItsCountOnTheSameDay()
+		{
+			Igrac.PosleTutoriala();
+			int[] ostvareno = PlayerPrefsX.GetIntArray("niz_ostvareno");
+			ostvareno[82] = 2;
+			PlayerPrefsX.SetIntArray("niz_ostvareno", ostvareno);
+			PlayerPrefsX.SetIntArray("niz_omogucenih", new[] { 82, 1, 2 });
+			PlayerPrefs.SetString("datum_za_misiju_83", DateTime.Now.Date.ToString());
+			Igrac.Ponovo();
+			Igra.Wait(1f);
+			Ubij();
+			Assert.Equal(3, PlayerPrefsX.GetIntArray("niz_ostvareno")[82]);
+			Igra.Wait(19f);
+			Ubij();
+			Assert.Equal(3, PlayerPrefsX.GetIntArray("niz_ostvareno")[82]);
+		}
+
+		[Fact]
 		public void DailyBonusStreakStartsOverAfterTwoDaysAndWaitsADay()
 		{
 			Igrac.PosleTutoriala();

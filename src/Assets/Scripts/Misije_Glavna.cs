@@ -946,7 +946,7 @@ public class Misije_Glavna : MonoBehaviour {
 						if(niz_koliko_je_ostvareno[82]==opisi[82].broj_potrebno_za_ostvarenje){
 							Dodaj_Notif_Bedz();
 						}
-					}else{								// ukoliko je datum sutrasnji, resetuj ovaj uslov
+					}else if(datum_pom<System.DateTime.Now.Date){	// ukoliko je datum prosao, resetuj ovaj uslov
 						opisi[82].trenutno_ostvareno=koliko;
 						niz_koliko_je_ostvareno[82]=koliko;
 						PlayerPrefsX.SetIntArray("niz_ostvareno", niz_koliko_je_ostvareno);
@@ -975,7 +975,7 @@ public class Misije_Glavna : MonoBehaviour {
 						if(niz_koliko_je_ostvareno[87]==opisi[87].broj_potrebno_za_ostvarenje){
 							Dodaj_Notif_Bedz();
 						}
-					}else{								// ukoliko je datum sutrasnji, resetuj ovaj uslov
+					}else if(datum_pom<System.DateTime.Now.Date){	// ukoliko je datum prosao, resetuj ovaj uslov
 						opisi[87].trenutno_ostvareno=koliko;
 						niz_koliko_je_ostvareno[87]=koliko;
 						PlayerPrefsX.SetIntArray("niz_ostvareno", niz_koliko_je_ostvareno);
