@@ -166,6 +166,7 @@ private void KlikDole()
             startpos = Camera.main.ScreenToWorldPoint(pozicijaTacke);
             startpos.z = 0f;
             startposTemp = startpos;
+            final = startpos;
 
             kliknuto = true;
             vreme = Time.time;
