@@ -15,6 +15,7 @@ public class SkriptaZaGlavu : MonoBehaviour {
 
 	void OnEnable () {
 	KontrolerHealth = GameObject.Find("KontrolerHealth");
+	kolizijaBool = false;
 	}
 
 	void  OnCollisionEnter (Collision o) {
