@@ -65,7 +65,7 @@ public class KontrolerOskariGremiji : MonoBehaviour
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
 
-            if (Physics.Raycast(ray, out hit))
+            if (Physics.Raycast(ray, out hit) || bool_vozi)
             {
                 if (bool_vozi)
                 {
