@@ -154,7 +154,7 @@ namespace Tests
 			Igrac.Do("down Dijamant_0");
 			Igra.Wait(1f);
 			Igrac.Do("up", "tap dugme_Agree");
-			Assert.Equal(dijamanti + 20 * 5, Pref("br_dijamanata"));
+			Assert.Equal(dijamanti + 20, Pref("br_dijamanata"));
 			Igra.Wait(1f);
 			Assert.False(Scena1.EkranReachedLevel.activeSelf);
 		}

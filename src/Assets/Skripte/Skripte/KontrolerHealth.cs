@@ -834,7 +834,7 @@ public class KontrolerHealth : MonoBehaviour {
 	}
 	
 	private void DodajDijamant (int koliko) {
-		PlayerPrefs.SetInt("br_dijamanata",broj_dijamanata + koliko + 4);
+		PlayerPrefs.SetInt("br_dijamanata",broj_dijamanata + koliko);
 		OsveziBrojOzivljavanjaDijamanataNovcica();
 	}
 
