@@ -8,6 +8,7 @@ public class EkranDailyBonus : MonoBehaviour {
 	public EasyFontTextMesh[] tekstovi;	
 
 	int broj_dijamanata;
+	bool bonus_dodat = false;
 
 	bool pustena_animacija_dugmeta = false;
 	Transform transform_koji_se_animira;
@@ -19,6 +20,8 @@ public class EkranDailyBonus : MonoBehaviour {
 	public GameObject Kontroler_zvuka;
 
 	void OnEnable(){
+
+		bonus_dodat = false;
 				
 		if(zvuk_bool && EkranSettings.zvuk){
 			Kontroler_zvuka.SendMessage("Fanfare");		
@@ -121,6 +124,10 @@ public class EkranDailyBonus : MonoBehaviour {
 
 	void KlikNaDugmeAgree(){
 		
+		if(bonus_dodat){
+			return;
+		}
+		bonus_dodat = true;
 		StopCoroutine("KlikDugmeAgreeKorut");
 		StartCoroutine("KlikDugmeAgreeKorut");		
 	}

@@ -113,7 +113,8 @@ namespace Tests
 			Assert.Equal(2, Pref("dana_za_redom_daily_bonus"));
 			Assert.Equal(DateTime.Now.Date.ToString(), PlayerPrefs.GetString("datum_daily_bonus"));
 			int dijamanti = Pref("br_dijamanata");
-			Igrac.Do("tap EkranDailyBonus/dugme_Agree", "wait 1");
+			// A second tap while the dialog leaves adds nothing more.
+			Igrac.Do("tap EkranDailyBonus/dugme_Agree", "tap EkranDailyBonus/dugme_Agree", "wait 1");
 			Assert.False(Aktivan("EkranDailyBonus"));
 			Assert.Equal(dijamanti + 40, Pref("br_dijamanata"));
 		}
