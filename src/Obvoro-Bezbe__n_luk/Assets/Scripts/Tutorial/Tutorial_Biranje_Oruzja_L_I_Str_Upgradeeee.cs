@@ -190,6 +190,7 @@ public class Tutorial_Biranje_Oruzja : MonoBehaviour {
 			luk_i_strela.GetChild(1).gameObject.SetActive(true);
 			
 				Maske_Za_Upgrade(true);
+				maske_za_upgrade[5].SetActive(false);
 		}
 		
 		private void Maske_Za_Upgrade(bool ukljuci_ili_iskljuci)
