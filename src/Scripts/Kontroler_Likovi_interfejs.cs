@@ -337,6 +337,8 @@ public class Kontroler_Likovi_interfejs : MonoBehaviour {
 	void Sklapaj_Stoko(){
 		bool_sklapanje_likova_u_toku[PlayerPrefs.GetInt("indeks_lika_za_sklapanje")] = true;	//Bool koji dozvoljava sklapanje
 		PlayerPrefsX.SetBoolArray("niz_likova_sklapanje", bool_sklapanje_likova_u_toku);
+		PlayerPrefsX.SetFloatArray("preostalo_vreme_za_sklapanje_likova", potrebno_vreme_za_sklapanje);
+		proteklo_vreme_f = 0f;
 		Inicijalizuj_Sve();
 	}
 	
