@@ -18,14 +18,28 @@ public class MojDrag : MonoBehaviour
 
 	private SpringJoint springJoint;
 	private bool dragging;
+	private bool pritisnuto;
+	private bool fiksni_korak;
 	
 	void Start()
 	{
 		springJoint = dragger.GetComponent<SpringJoint>();
 	}
 
+	void Update()
+	{
+		if(!fiksni_korak && (forTouchScreen ? (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) : Input.GetMouseButtonDown(0)))
+		{
+			pritisnuto = true;
+		}
+		fiksni_korak = false;
+	}
+
 	void FixedUpdate () 
 	{
+		bool pritisak = pritisnuto;
+		pritisnuto = false;
+		fiksni_korak = true;
 		if(dragger.activeInHierarchy == true)
 		{
 			if(forTouchScreen ? Input.touchCount > 0 : Input.GetMouseButton(0))
@@ -47,7 +61,7 @@ public class MojDrag : MonoBehaviour
 				RaycastHit hit;		
 				if(Physics.Raycast(ray,out hit))
 				{
-					if(forTouchScreen ? Input.GetTouch(0).phase == TouchPhase.Began : Input.GetMouseButtonDown(0))
+					if(pritisak || (forTouchScreen ? Input.GetTouch(0).phase == TouchPhase.Began : Input.GetMouseButtonDown(0)))
 					{
 						if (hit.collider && !dragging)  
 						{		
