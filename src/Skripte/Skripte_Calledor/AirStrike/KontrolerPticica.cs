@@ -36,7 +36,7 @@ public class KontrolerPticica : MonoBehaviour
 		{
 			baceno_jedno = false;
 			vreme_bacanja_govanceta_1 = Time.time + Random.Range (donje_vreme_bacanja_govanceta, gornje_vreme_bacanja_govanceta - 2);
-			vreme_bacanja_govanceta_2 = Time.time + Random.Range (vreme_bacanja_govanceta_1 + 1, gornje_vreme_bacanja_govanceta);
+			vreme_bacanja_govanceta_2 = Random.Range (vreme_bacanja_govanceta_1 + 1, Time.time + gornje_vreme_bacanja_govanceta);
 		}
 		if(zvuk_kretanja && EkranSettings.zvuk)
 		{
