@@ -59,7 +59,7 @@ public class KontrolerMac : MonoBehaviour {
 
 				korekcija_posle_kolizije = Vector3.zero;
 
-				pocetnaPozicijaKlika = pozicijaklika;
+				pocetnaPozicijaKlika = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				rigidbody.useGravity=false;
 				rigidbody.drag = 5;
 				kliknutamotka = true;

@@ -80,7 +80,7 @@ public class KontrolerSpikyRod : MonoBehaviour {
 
 				korekcija_posle_kolizije = Vector3.zero;
 
-				pocetnaPozicijaKlika = pozicijaklika;
+				pocetnaPozicijaKlika = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				rigidbody.useGravity=false;
 				rigidbody.drag = 5;
 				kliknutamotka = true;
