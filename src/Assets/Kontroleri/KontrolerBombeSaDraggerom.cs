@@ -97,7 +97,7 @@ bool vadi_osigurac=true;
 		     Ray rayy; 
               RaycastHit hit1;
 			  rayy = Camera.main.ScreenPointToRay (Input.mousePosition);             
-                  if (Physics.Raycast(rayy, out hit1))
+                  if (Physics.Raycast(rayy, out hit1) || bool_vozi)
                   {
 					  
                       if(bool_vozi)

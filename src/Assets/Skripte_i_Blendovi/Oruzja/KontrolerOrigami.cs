@@ -60,7 +60,7 @@ public class KontrolerOrigami : MonoBehaviour {
 		} else if (Input.GetMouseButtonUp (0)) {
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit cos;
-			if (Physics.Raycast (ray, out cos) && bool_vozi) {
+			if (bool_vozi) {
 				bool_vozi = false;
 				Lansiraj ();
 			}
