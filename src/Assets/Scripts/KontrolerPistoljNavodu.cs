@@ -113,6 +113,7 @@ public class KontrolerPistoljNavodu : MonoBehaviour {
 				testiranje2=false;
 			}
 			namestenaplamenobacac=false;
+			StopCoroutine ("PovecajPlamen");
 			plamenobacac.transform.position=pozicijareset;
 			rotacija=nula;
 		    plamenobacac.transform.rotation=nulaQuat;
@@ -202,7 +203,7 @@ public class KontrolerPistoljNavodu : MonoBehaviour {
 	}
 	private IEnumerator CekDaAnimacijaKrenePaPucaj(float vreme){
 		if(Partikli_Vatra.activeInHierarchy==false){
-			StartCoroutine(PovecajPlamen());
+			StartCoroutine("PovecajPlamen");
 		}
 		yield return new WaitForSeconds(vreme);
 		Opali();
