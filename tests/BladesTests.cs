@@ -90,7 +90,7 @@ namespace Tests
 			// The torch sword follows the finger, its ends kept on the screen (DrziMotkuUnutra).
 			Izaberi(121);
 			Igrac.Do("down Motka", "move 1279 360", "wait 0.1");
-			Assert.InRange(Igra.Find("Motka").transform.position.x, 25f, 34f);
+			Assert.Equal(35.48f, Igra.Find("Motka").transform.position.x, 2);
 			Assert.All(new[] { "Ivica_Gore", "Ivica_Dole" }, i => Assert.True(Igra.Find("Motka/" + i).transform.position.x <= 35.6f));
 			Igrac.Do("up 1279 360");
 			// KontrolerMac: a contact below relative speed 70 only pushes the doll.
@@ -100,6 +100,11 @@ namespace Tests
 			Izaberi(35);
 			Assert.Equal(0, Pogoci("tap 280 180", "down Motka_36/Motka", "move 400 180", "hit Motka_36/Motka Mglava 80"));
 			Assert.Equal(1, Pogoci("move 1000 180", "hit Motka_36/Motka Mglava 80", "up 1000 180"));
+			// Held again when 6 s have passed since that hit, it fires its nails; 15 s later they are back in it.
+			Igrac.Do("down Motka_36/Motka", "wait 6");
+			Assert.Equal("Motka_36", Roditelj("Motka_36/Ekser_0").name);
+			Igrac.Do("up", "wait 15");
+			Assert.Equal("Ekseri", Roditelj("Motka_36/Motka/Ekseri/Ekser_0").name);
 			// The upgraded sword still held 5 s after a hit fires its nails; one let go keeps them.
 			Izaberi(203);
 			Assert.Equal(1, Pogoci("tap 280 540", "down Motka_204/Motka", "move 640 540", "hit Motka_204/Motka Mglava 80"));

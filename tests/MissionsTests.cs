@@ -113,9 +113,28 @@ namespace Tests
 			Assert.Equal(2, Pref("dana_za_redom_daily_bonus"));
 			Assert.Equal(DateTime.Now.Date.ToString(), PlayerPrefs.GetString("datum_daily_bonus"));
 			int dijamanti = Pref("br_dijamanata");
-			Igrac.Do("tap EkranDailyBonus/dugme_Agree", "wait 1");
+			// A second tap while the dialog leaves adds nothing more.
+			Igrac.Do("tap EkranDailyBonus/dugme_Agree", "tap EkranDailyBonus/dugme_Agree", "wait 1");
 			Assert.False(Aktivan("EkranDailyBonus"));
 			Assert.Equal(dijamanti + 40, Pref("br_dijamanata"));
+		}
+
+		[Fact]
+		public void TheDaysInARowMissionCountsTheFirstKillOfADayAndKeepsItsCountOnTheSameDay()
+		{
+			Igrac.PosleTutoriala();
+			int[] ostvareno = PlayerPrefsX.GetIntArray("niz_ostvareno");
+			ostvareno[82] = 2;
+			PlayerPrefsX.SetIntArray("niz_ostvareno", ostvareno);
+			PlayerPrefsX.SetIntArray("niz_omogucenih", new[] { 82, 1, 2 });
+			PlayerPrefs.SetString("datum_za_misiju_83", DateTime.Now.Date.ToString());
+			Igrac.Ponovo();
+			Igra.Wait(1f);
+			Ubij();
+			Assert.Equal(3, PlayerPrefsX.GetIntArray("niz_ostvareno")[82]);
+			Igra.Wait(19f);
+			Ubij();
+			Assert.Equal(3, PlayerPrefsX.GetIntArray("niz_ostvareno")[82]);
 		}
 
 		[Fact]
