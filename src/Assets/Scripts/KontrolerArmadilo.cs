@@ -81,8 +81,6 @@ public class KontrolerArmadilo : MonoBehaviour
 		}
 		else if(Input.GetMouseButtonUp(0))
 		{
-			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit hit;
 			if(bool_vozi)
 			{
 				bool_vozi = false;

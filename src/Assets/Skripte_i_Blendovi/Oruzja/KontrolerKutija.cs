@@ -60,8 +60,6 @@ public class KontrolerDumbbells : MonoBehaviour {
 				}
 			}
 		} else if (Input.GetMouseButtonUp (0)) {
-			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-			RaycastHit cos;
 			if (bool_vozi) {
 				bool_vozi = false;
 				Lansiraj ();

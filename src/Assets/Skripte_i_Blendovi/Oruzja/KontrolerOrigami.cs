@@ -58,8 +58,6 @@ public class KontrolerOrigami : MonoBehaviour {
 				}
 			}
 		} else if (Input.GetMouseButtonUp (0)) {
-			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-			RaycastHit cos;
 			if (bool_vozi) {
 				bool_vozi = false;
 				Lansiraj ();
