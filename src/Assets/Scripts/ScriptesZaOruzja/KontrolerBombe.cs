@@ -160,7 +160,6 @@ private void KlikDole()
       {
           if (hit.transform == kolajderZaPucanje) 
           {
-            final = Vector3.zero;
             SW = false;
 
             startpos = Camera.main.ScreenToWorldPoint(pozicijaTacke);
